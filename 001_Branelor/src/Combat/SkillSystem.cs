@@ -1,0 +1,6 @@
+namespace Branelor.Combat
+{
+    public class SkillSystem : BaseSystem, ISkillSystem
+    {
+    }
+}

@@ -1,0 +1,62 @@
+namespace Branelor.Events
+{
+	/// <summary>
+	/// Raised when an agent reaches a waypoint; carries the waypoint position.
+	/// </summary>
+	public struct WaypointReachedEvent : ISimulationEvent
+	{
+		public Entity entity;
+		public Vector3 position;
+
+		public WaypointReachedEvent(Entity entity, Vector3 position)
+		{
+			this.entity = entity;
+			this.position = position;
+		}
+	}
+	
+	/// <summary>
+	/// Raised when an agent finishes its whole path.
+	/// </summary>
+	public struct PathFinishedEvent : ISimulationEvent
+	{
+		public Entity entity;
+
+		public PathFinishedEvent(Entity entity)
+		{
+			this.entity = entity;
+		}
+	}
+	
+	/// <summary>
+	/// Raised when the entity gains a target; the entity is the one doing the targeting.
+	/// </summary>
+	public struct TargetAcquiredEvent : IEntitySimulationEvent
+	{
+		private Entity ep;
+		
+		public Entity target;
+
+		public Entity entity
+		{
+			get => ep;
+			set => ep = value;
+		}
+	}
+	
+	/// <summary>
+	/// Raised when the entity loses its target.
+	/// </summary>
+	public struct TargetLostEvent : IEntitySimulationEvent
+	{
+		private Entity eq;
+		
+		public Entity target;
+
+		public Entity entity
+		{
+			get => eq;
+			set => eq = value;
+		}
+	}
+}

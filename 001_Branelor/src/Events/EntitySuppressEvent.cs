@@ -1,0 +1,21 @@
+using System;
+
+namespace Branelor.Events
+{
+	/// <summary>
+	/// Reports suppression applied to an entity and when it happened.
+	/// </summary>
+	public struct EntitySuppressEvent : IEntitySimulationEvent
+	{
+		private Entity en;
+		
+		public float supression;
+		public DateTime when;
+
+		public Entity entity
+		{
+			get => en;
+			set => en = value;
+		}
+	}
+}

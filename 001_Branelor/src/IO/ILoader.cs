@@ -1,0 +1,10 @@
+namespace Branelor.IO
+{
+    /// <summary>
+    /// The bool reports whether loading succeeded.
+    /// </summary>
+    public interface ILoader
+    {
+        bool Load(string path);
+    }
+}

@@ -1,0 +1,13 @@
+namespace Branelor.Math
+{
+    /// <summary>
+    /// Global reference frames.
+    /// </summary>
+    public enum GlobalCoordinateSystem
+    {
+        ENU,
+        ECEF,
+        WGS84Geodetic,
+        LeftHandedYUp
+    }
+}

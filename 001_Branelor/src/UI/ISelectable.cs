@@ -1,0 +1,10 @@
+namespace Branelor.UI
+{
+    /// <summary>
+    /// Selects this element.
+    /// </summary>
+    public interface ISelectable
+    {
+        void Select();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Branelor.Combat
+{
+    [AddComponentMenu("")]
+    public class CivilianBootstrap : EntityDataBootstrap<Civilian>
+    {
+    }
+}

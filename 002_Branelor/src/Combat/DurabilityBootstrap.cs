@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Branelor.Combat
+{
+    [AddComponentMenu("")]
+    public class DurabilityBootstrap : EntityDataBootstrap<Durability>{}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Branelor.Combat
+{
+    [AddComponentMenu("")]
+    public class TargetSearcherBootstrap : EntityDataBootstrap<TargetSearcher>    {}
+
+}

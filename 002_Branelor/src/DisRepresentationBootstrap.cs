@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace Branelor
+{
+    /// <summary>
+    /// An empty menu path keeps this component out of the Add Component menu.
+    /// </summary>
+    [AddComponentMenu("")]
+    public class DisRepresentationBootstrap : EntityDataBootstrap<DisRepresentation>
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Branelor.Examples
+{
+    public class ExampleCharacterAnimation : UnityApplicationEntryPoint
+    {
+        public override void InitApi()
+        {
+            base.InitApi();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine.AI;
+using UnityEngine;
+
+using Branelor.Combat;
+
+namespace Branelor.Examples
+{
+    public class ExampleTargetAcquisition : UnityApplicationEntryPoint
+    {
+        public override void InitApi()
+        {
+            base.InitApi();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor
+{
+    [AddComponentMenu("")]
+    public class LookAtPositionBootstrap : EntityDataBootstrap<LookAtPosition>
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor
+{
+    [AddComponentMenu("")]
+    public class OriginBootstrap : EntityDataBootstrap<Origin>
+    {
+
+    }
+}

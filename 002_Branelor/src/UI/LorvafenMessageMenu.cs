@@ -1,0 +1,39 @@
+using UnityEngine;
+using Branelor.Events;
+
+namespace Branelor.UI
+{
+	/// <summary>
+	/// Requests changes to the simulation control state.
+	/// </summary>
+	[AddComponentMenu("")]
+	public class LorvafenMessageMenu : UnityMenu
+	{
+		public void BeginSimulation()
+		{
+			// All four methods send the same event type and differ only in the state.
+			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.TypeSetSimulationControl,
+				new SetSimulationControlEvent() { state = SimulationControlType.BeginSimulation });
+		}
+
+		public void EndSimulation()
+		{
+			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.TypeSetSimulationControl,
+				new SetSimulationControlEvent() { state = SimulationControlType.EndSimulation });
+		}
+
+		public void PauseSimulation()
+		{
+			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.TypeSetSimulationControl,
+				new SetSimulationControlEvent() { state = SimulationControlType.PauseSimulation });
+		}
+
+		public void ResumeSimulation()
+		{
+			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.TypeSetSimulationControl,
+				new SetSimulationControlEvent() { state = SimulationControlType.ResumeSimulation });
+		}
+	}
+
+
+} // Branelor.UI

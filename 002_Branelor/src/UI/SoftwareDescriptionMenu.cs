@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor.UI {
+	[AddComponentMenu("")]
+	public class SoftwareDescriptionMenu : UnityMenu {
+
+	}
+
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Branelor.UI {
+	[AddComponentMenu("")]
+	public class SoftwareVersionMenu : UnityMenu {
+
+	}
+
+}

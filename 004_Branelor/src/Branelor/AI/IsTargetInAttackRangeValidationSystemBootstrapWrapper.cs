@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor.AI
+{
+    /// <summary>
+    /// Empty subclass that adds this component to the editor's component menu.
+    /// </summary>
+    [AddComponentMenu("Call to Action/AI/Is Target InRange Validation System")]
+    public class IsTargetInAttackRangeValidationSystemBootstrapWrapper : IsTargetInAttackRangeValidationSystemBootstrap { }
+}

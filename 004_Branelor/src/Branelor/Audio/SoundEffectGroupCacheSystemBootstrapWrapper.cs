@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor.Audio
+{
+    /// <summary>
+    /// Empty subclass that adds this component to the editor's component menu.
+    /// </summary>
+    [AddComponentMenu("Call to Action/Audio/Sound Effect Group Cache System")]
+    public class SoundEffectGroupCacheSystemBootstrapWrapper : SoundEffectGroupCacheSystemBootstrap { }
+}

@@ -1,0 +1,10 @@
+using Branelor;
+using UnityEngine;
+
+namespace Branelor.Examples {
+    public class ExampleCharacterAnimation : UnityApplicationEntryPoint {
+        public override void InitApi() {
+            base.InitApi();
+        }
+    }
+}

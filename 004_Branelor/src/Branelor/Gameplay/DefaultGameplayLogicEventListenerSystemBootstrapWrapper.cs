@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor.Gameplay
+{
+    /// <summary>
+    /// Empty subclass that adds this component to the editor's component menu.
+    /// </summary>
+    [AddComponentMenu("Call to Action/Gameplay/Default Gameplay Logic Event Listener System")]
+    public class DefaultGameplayLogicEventListenerSystemBootstrapWrapper : DefaultGameplayLogicEventListenerSystemBootstrap { }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor.Movement
+{
+    /// <summary>
+    /// Empty subclass that adds this component to the editor's component menu.
+    /// </summary>
+    [AddComponentMenu("Call to Action/Movement/Path")]
+    public class PathBootstrapWrapper : PathBootstrap { }
+}

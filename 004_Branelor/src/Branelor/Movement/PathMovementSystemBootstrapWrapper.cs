@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Branelor.Movement
+{
+
+    /// <summary>
+    /// Empty subclass that adds this component to the editor's component menu.
+    /// </summary>
+    [AddComponentMenu("Call to Action/Movement/Path Movement System")]
+    public class PathMovementSystemBootstrapWrapper : PathMovementSystemBootstrap { }
+}

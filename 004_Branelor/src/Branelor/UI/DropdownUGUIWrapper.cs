@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor.UI
+{
+    /// <summary>
+    /// Empty subclass that adds this component to the editor's component menu.
+    /// </summary>
+    [AddComponentMenu("Call to Action/UI/Elements/Dropdown (UGUI)")]
+    public class DropdownUGUIWrapper : DropdownUGUI { }
+}

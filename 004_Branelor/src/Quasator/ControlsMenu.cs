@@ -1,0 +1,17 @@
+using Branelor;
+using Branelor.Events;
+using Branelor.Input;
+using Branelor.UI;
+using Branelor.Utils;
+using UnityEngine;
+
+namespace Quasator
+{
+	/// <summary>
+	/// Menu class with no members of its own; everything it does comes from UnityMenu.
+	/// </summary>
+	public class ControlsMenu : UnityMenu
+	{
+
+	}
+}

@@ -1,0 +1,19 @@
+using Branelor;
+using Branelor.Factories;
+using UnityEngine;
+
+namespace Quasator
+{
+	/// <summary>
+	/// Hidden base bootstrap; the wrapper gives it the "Quasator/Look At Player" menu entry.
+	/// </summary>
+	[AddComponentMenu("")]
+	public class LookAtPlayerBootstrap : EntityDataBootstrap<LookAtPlayer>
+	{
+	}
+
+	[AddComponentMenu("Quasator/Look At Player")]
+	public class LookAtPlayerBootstrapWrapper : LookAtPlayerBootstrap
+	{
+	}
+}

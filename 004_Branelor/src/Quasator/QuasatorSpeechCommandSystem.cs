@@ -1,0 +1,52 @@
+using Branelor;
+using Branelor.Events;
+using Branelor.Lorvafen;
+using System;
+
+namespace Quasator
+{
+	/// <summary>
+	/// Maps recognised speech phrases to actions.
+	/// </summary>
+	public class QuasatorSpeechCommandSystem : BaseSystem
+	{
+		private delegate void DoSpeechCommand();
+
+		private Dictionary<string, DoSpeechCommand> m_speechCommandLookupTable = new Dictionary<string, DoSpeechCommand>();
+
+		public override void Init()
+		{
+			base.Init();
+
+			api.eventSystem.AddListener<SpeechAnalyzedEvent>(SimulationEventTypes.SpeechAnalyzed, OnSpeechAnalyzed);
+			
+			// Dictionary.Add throws on a duplicate key, so calling Init twice would throw here.
+			m_speechCommandLookupTable.Add("show entity menu", OnShowEntityMenu);
+			m_speechCommandLookupTable.Add("night vision on", OnNightVisionOn);
+		}
+
+		private void OnSpeechAnalyzed(SpeechAnalyzedEvent e)
+		{
+			// Each command whose phrase contains the trimmed utterance runs, so one utterance can
+			// trigger several commands. For example, "on" matches "night vision on". An utterance
+			// that is empty after trimming matches every command.
+			string utterance = e.result.text.Trim();
+
+			foreach (var command in m_speechCommandLookupTable)
+			{
+				if (command.Key.Contains(utterance))
+				{
+					command.Value();
+				}
+			}
+		}
+
+		private void OnShowEntityMenu()
+		{
+		}
+
+		private void OnNightVisionOn()
+		{
+		}
+	}
+}
