@@ -223,7 +223,7 @@ namespace Branelor.Combat
 
 			if (EntityExists(owner))
 			{
-				equipment = m_entityEquipment[owner].items.ToArray();
+				equipment = m_entityEquipment[owner].ToArray();
 			}
 			
 			return equipment;

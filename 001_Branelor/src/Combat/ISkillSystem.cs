@@ -15,7 +15,7 @@ namespace Branelor.Combat
         /// </summary>
         SkillID[] AddSkills(Entity entity, ISkill[] skills);
 
-        void RemoveSkill(SkillID entity, SkillID skillID);
+        void RemoveSkill(Entity entity, SkillID skillID);
 
         bool HasSkill(Entity entity, SkillID skill);
     }

@@ -110,7 +110,7 @@ namespace Branelor.Combat
 
         public void SetTimeOfDay(int hour)
         {
-            this.api.networkSystem.SetTimeOfDay(hour);
+            this.networkSystem.SetTimeOfDay(hour);
         }
     } // class NetworkEventRelaySystem
 } // namespace Branelor.Combat

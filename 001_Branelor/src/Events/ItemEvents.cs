@@ -1,3 +1,5 @@
+using Branelor.Combat;
+
 namespace Branelor.Events
 {
 	/// <summary>

@@ -5,7 +5,7 @@ namespace Branelor.Events
 	/// <summary>
 	/// Keeps events of the chosen types only and clears them all every flush interval.
 	/// </summary>
-	public class SpecificEventListenerCacheSystem : BaseSystem, IEventCacheSystem
+	public class SpecificEventListenerCacheSystem : BaseSystem, IEventCacheSystem, IEventLogSystem
 	{
 		/// <summary>
 		/// Not read anywhere here, so the cache lists can grow past it between flushes.

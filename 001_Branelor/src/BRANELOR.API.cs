@@ -1,0 +1,4 @@
+// Former namespace of the core; core files still import it with `using BRANELOR.API;`, so it stays declared.
+namespace BRANELOR.API
+{
+}

@@ -1,0 +1,9 @@
+namespace Branelor.Events
+{
+    /// <summary>
+    /// Raised once the api and its systems are initialised.
+    /// </summary>
+    public struct ApiInitializedEvent : ISimulationEvent
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Branelor.Combat;
+
+namespace Branelor.Events
+{
+    /// <summary>
+    /// Raised after the combat resolution system has produced an attack's result.
+    /// </summary>
+    public struct AttackResultCalculatedEvent : ISimulationEvent
+    {
+        public AttackResult result;
+    }
+}

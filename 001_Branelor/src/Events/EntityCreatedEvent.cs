@@ -1,0 +1,12 @@
+namespace Branelor.Events
+{
+    /// <summary>
+    /// Raised when an entity has been created, with its position and rotation.
+    /// </summary>
+    public struct EntityCreatedEvent : IEntitySimulationEvent
+    {
+        public Entity entity { get; set; }
+        public Vector3 position;
+        public Quaternion rotation;
+    }
+}

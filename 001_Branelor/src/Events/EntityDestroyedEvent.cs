@@ -1,0 +1,10 @@
+namespace Branelor.Events
+{
+    /// <summary>
+    /// Raised when an entity is destroyed.
+    /// </summary>
+    public struct EntityDestroyedEvent : IEntitySimulationEvent
+    {
+        public Entity entity { get; set; }
+    }
+}

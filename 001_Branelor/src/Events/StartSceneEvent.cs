@@ -1,0 +1,9 @@
+namespace Branelor.Events
+{
+    /// <summary>
+    /// Request to start the scene.
+    /// </summary>
+    public struct StartSceneEvent : ISimulationEvent
+    {
+    }
+}

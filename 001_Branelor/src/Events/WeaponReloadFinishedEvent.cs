@@ -1,0 +1,14 @@
+using Branelor.Combat;
+
+namespace Branelor.Events
+{
+    /// <summary>
+    /// Raised when a weapon has finished reloading, with its refilled ammo.
+    /// </summary>
+    public struct WeaponReloadFinishedEvent : ISimulationEvent
+    {
+        public Entity reloader;
+        public Entity weapon;
+        public AmmoCapacity ammo;
+    }
+}

@@ -1,0 +1,12 @@
+namespace Branelor.Events
+{
+    /// <summary>
+    /// Raised when a weapon is raised or lowered.
+    /// </summary>
+    public struct WeaponUpToggledEvent : ISimulationEvent
+    {
+        public Entity owner;
+        public Entity weapon;
+        public bool isUp;
+    }
+}
