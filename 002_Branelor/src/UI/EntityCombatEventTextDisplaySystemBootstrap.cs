@@ -12,7 +12,7 @@ namespace Branelor.UI
 		[TypeConstraint(typeof(IEntityEventTextDisplayMenu))]
 		public GameObject displayMenuInternal;
 
-        public ReferencePointType displayRefPoint = ReferencePointType.RIGHT_HAND;
+        public ReferencePointType displayRefPoint = ReferencePointType.Right_Hand;
 
         public IEntityEventTextDisplaySystem GetSystem(ISystemAccessSystem systemAccessor, IEntityConversionSystem conversionSystem)
         {

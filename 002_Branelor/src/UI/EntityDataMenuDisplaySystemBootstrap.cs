@@ -11,7 +11,7 @@ namespace Branelor.UI
 	{
 		[TypeConstraint(typeof(IEntityDataDisplayMenu))]
 		public GameObject m_displayMenu;
-		public ReferencePointType m_uiDisplayRefPoint = ReferencePointType.RIGHT_HAND;
+		public ReferencePointType m_uiDisplayRefPoint = ReferencePointType.Right_Hand;
 
 		public IEntityDataDisplaySystem GetSystem(ISystemAccessSystem systemAccessor, IEntityConversionSystem conversionSystem)
 		{

@@ -10,7 +10,7 @@ namespace Branelor.UI
     public class EntityHealthBarLookAtTargetDisplaySystemBootstrap
         : SystemBootstrap<EntityHealthBarLookAtTargetDisplaySystem>, ISystemBootstrap<IEntityHealthBarDisplaySystem>
     {
-		public ReferencePointType displayPoint = ReferencePointType.RIGHT_HAND;
+		public ReferencePointType displayPoint = ReferencePointType.Right_Hand;
 		/// <summary>
 		/// Each dependency is given as the game object holding its bootstrap, so systems are
 		/// resolved through their own bootstraps.

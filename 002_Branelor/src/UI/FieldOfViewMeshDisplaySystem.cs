@@ -30,7 +30,7 @@ namespace Branelor.UI
         public override void Init()
         {
             base.Init();
-            api.eventSystem.AddListener<EntityCreatedEvent>(SimulationEventTypes.ENTITY_CREATED, OnEntityCreated);
+            api.eventSystem.AddListener<EntityCreatedEvent>(SimulationEventTypes.EntityCreated, OnEntityCreated);
         }
 
         /// <summary>

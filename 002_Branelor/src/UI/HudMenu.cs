@@ -32,15 +32,15 @@ namespace Branelor.UI {
 		protected override void AddEventListeners()
 		{
 			base.AddEventListeners();
-			api.eventSystem.AddListener<HealthModifiedEvent>(SimulationEventTypes.TypeHealthModified, OnHealthModified);
-			api.eventSystem.AddListener<WeaponFiredEvent>(SimulationEventTypes.TypeWeaponFired, OnWeaponFired);
-			api.eventSystem.AddListener<WeaponReloadStartedEvent>(SimulationEventTypes.TypeWeaponReloadStarted, OnWeaponReloadStarted);
-			api.eventSystem.AddListener<WeaponReloadFinishedEvent>(SimulationEventTypes.TypeWeaponReloadFinished, OnWeaponReloadFinished);
-			api.eventSystem.AddListener<ItemMalfunctionedEvent>(SimulationEventTypes.TypeItemMalfunctioned, OnWeaponMalfunctioned);
-			api.eventSystem.AddListener<ItemRepairStartedEvent>(SimulationEventTypes.TypeItemRepairStarted, OnItemRepairStarted);
-			api.eventSystem.AddListener<ItemRepairFinishedEvent>(SimulationEventTypes.TypeItemRepairFinished, OnItemRepairFinished);
-			api.eventSystem.AddListener<WeaponSafetyToggledEvent>(SimulationEventTypes.TypeWeaponSafetyToggled, OnWeaponSafetyToggled);
-			api.eventSystem.AddListener<WeaponUpToggledEvent>(SimulationEventTypes.TypeWeaponUpToggled, OnWeaponUpToggled);
+			api.eventSystem.AddListener<HealthModifiedEvent>(SimulationEventTypes.HealthModified, OnHealthModified);
+			api.eventSystem.AddListener<WeaponFiredEvent>(SimulationEventTypes.WeaponFired, OnWeaponFired);
+			api.eventSystem.AddListener<WeaponReloadStartedEvent>(SimulationEventTypes.WeaponReloadStarted, OnWeaponReloadStarted);
+			api.eventSystem.AddListener<WeaponReloadFinishedEvent>(SimulationEventTypes.WeaponReloadFinished, OnWeaponReloadFinished);
+			api.eventSystem.AddListener<ItemMalfunctionedEvent>(SimulationEventTypes.ItemMalfunctioned, OnWeaponMalfunctioned);
+			api.eventSystem.AddListener<ItemRepairStartedEvent>(SimulationEventTypes.ItemRepairStarted, OnItemRepairStarted);
+			api.eventSystem.AddListener<ItemRepairFinishedEvent>(SimulationEventTypes.ItemRepairFinished, OnItemRepairFinished);
+			api.eventSystem.AddListener<WeaponSafetyToggledEvent>(SimulationEventTypes.WeaponSafetyToggled, OnWeaponSafetyToggled);
+			api.eventSystem.AddListener<WeaponUpToggledEvent>(SimulationEventTypes.WeaponUpToggled, OnWeaponUpToggled);
 		}
 
 		private void OnHealthModified(HealthModifiedEvent e)
@@ -202,7 +202,7 @@ namespace Branelor.UI {
 			if (equipmentSys != null) {
 				// The weapon is only resolved when an equipment system exists. Otherwise
 				// m_trackedWeapon keeps its previous value.
-				m_trackedWeapon = api.systemAccessor.GetSystem<IEquipmentSystem>().GetItem<Weapon>(entity);
+				m_trackedWeapon = api.systemAccessor.GetSystem<IEquipmentSystem>().GetItem<Combat.Weapon>(entity);
 				if (api.entityComponentSystem.HasComponent<AmmoCapacity>(m_trackedWeapon)) {
 					var ammoCapacity = api.entityComponentSystem.GetComponent<AmmoCapacity>(m_trackedWeapon);
 					SetAmmo(ammoCapacity.currentRounds, ammoCapacity.maxRounds);

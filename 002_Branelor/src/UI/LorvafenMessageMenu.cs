@@ -12,26 +12,26 @@ namespace Branelor.UI
 		public void BeginSimulation()
 		{
 			// All four methods send the same event type and differ only in the state.
-			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.TypeSetSimulationControl,
-				new SetSimulationControlEvent() { state = SimulationControlType.BeginSimulation });
+			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlState,
+				new SetSimulationControlEvent() { state = SimulationControlType.Begin });
 		}
 
 		public void EndSimulation()
 		{
-			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.TypeSetSimulationControl,
-				new SetSimulationControlEvent() { state = SimulationControlType.EndSimulation });
+			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlState,
+				new SetSimulationControlEvent() { state = SimulationControlType.End });
 		}
 
 		public void PauseSimulation()
 		{
-			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.TypeSetSimulationControl,
-				new SetSimulationControlEvent() { state = SimulationControlType.PauseSimulation });
+			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlState,
+				new SetSimulationControlEvent() { state = SimulationControlType.Pause });
 		}
 
 		public void ResumeSimulation()
 		{
-			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.TypeSetSimulationControl,
-				new SetSimulationControlEvent() { state = SimulationControlType.ResumeSimulation });
+			eventSystem.DispatchEvent<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlState,
+				new SetSimulationControlEvent() { state = SimulationControlType.Resume });
 		}
 	}
 

@@ -12,7 +12,7 @@ namespace Branelor.UI {
 		public Label m_receivedText;
 
 		public void Send() {
-			api.eventSystem.DispatchEvent<SendMessageEvent>(SimulationEventTypes.TypeSendMessage, new SendMessageEvent() {
+			api.eventSystem.DispatchEvent<SendMessageEvent>(SimulationEventTypes.SendMessage, new SendMessageEvent() {
 				message = m_messageField.text,
 			});
 			// The field is cleared right after dispatch, whether or not the message was delivered.

@@ -43,22 +43,22 @@ namespace Branelor.UI {
 		protected override void AddEventListeners()
 		{
 			base.AddEventListeners();
-			eventSystem.AddListener<ServerStartedEvent>(SimulationEventTypes.TypeServerStarted, OnServerStarted);
-			eventSystem.AddListener<ServerStoppedEvent>(SimulationEventTypes.TypeServerStopped, OnServerStopped);
-			eventSystem.AddListener<ClientConnectedEvent>(SimulationEventTypes.TypeClientConnected, OnClientConnected);
-			eventSystem.AddListener<ClientDisconnectedEvent>(SimulationEventTypes.TypeClientDisconnected, OnClientDisconnected);
+			eventSystem.AddListener<ServerStartedEvent>(SimulationEventTypes.ServerStarted, OnServerStarted);
+			eventSystem.AddListener<ServerStoppedEvent>(SimulationEventTypes.ServerStopped, OnServerStopped);
+			eventSystem.AddListener<ClientConnectedEvent>(SimulationEventTypes.ClientConnected, OnClientConnected);
+			eventSystem.AddListener<ClientDisconnectedEvent>(SimulationEventTypes.ClientDisconnected, OnClientDisconnected);
 			// Registered with priority -50, unlike the other listeners here. Its order relative to
 			// other listeners of the same event follows from that value.
-			eventSystem.AddListener<StartServerEvent>(SimulationEventTypes.TypeStartServer, OnStartServer, -50);
-			eventSystem.AddListener<StartHostEvent>(SimulationEventTypes.TypeStartHost, OnStartHost, -50);
-			eventSystem.AddListener<ConnectClientEvent>(SimulationEventTypes.TypeConnectClient, OnConnectClient);
+			eventSystem.AddListener<StartServerEvent>(SimulationEventTypes.StartServer, OnStartServer, -50);
+			eventSystem.AddListener<StartHostEvent>(SimulationEventTypes.StartHost, OnStartHost, -50);
+			eventSystem.AddListener<ConnectClientEvent>(SimulationEventTypes.ConnectClient, OnConnectClient);
 			// Shows the disconnected panel as soon as the listeners are in place.
 			SetState(NetworkConnectionState.Disconnected);
 		}
 
 		private void OnServerStarted(ServerStartedEvent e)
 		{
-			SetState(NetworkConnectionState.Initialized);
+			SetState(NetworkConnectionState.Connected);
 		}
 
 		private void OnServerStopped(ServerStoppedEvent e)
@@ -70,7 +70,7 @@ namespace Branelor.UI {
 		private void OnClientConnected(ClientConnectedEvent e)
 		{
 			if (e.isLocalClient) {
-				SetState(NetworkConnectionState.Initialized);
+				SetState(NetworkConnectionState.Connected);
 			}
 			AddConnectedClientListing(e.client);
 		}
@@ -87,17 +87,17 @@ namespace Branelor.UI {
 
 		private void OnStartServer(StartServerEvent e)
 		{
-			SetState(NetworkConnectionState.Initializing);
+			SetState(NetworkConnectionState.Connecting);
 		}
 
 		private void OnStartHost(StartHostEvent e)
 		{
-			SetState(NetworkConnectionState.Initializing);
+			SetState(NetworkConnectionState.Connecting);
 		}
 
 		private void OnConnectClient(ConnectClientEvent e)
 		{
-			SetState(NetworkConnectionState.Initializing);
+			SetState(NetworkConnectionState.Connecting);
 		}
 
 		/// <summary>
@@ -159,7 +159,7 @@ namespace Branelor.UI {
 
 		public void OnStartHost()
 		{
-			eventSystem.DispatchEvent(SimulationEventTypes.TypeStartHost, new StartHostEvent() {
+			eventSystem.DispatchEvent(SimulationEventTypes.StartHost, new StartHostEvent() {
 				serverName = m_playerNameField.text,
 				clientName = m_playerNameField.text,
 				password = m_passwordField.text,
@@ -169,7 +169,7 @@ namespace Branelor.UI {
 
 		public void OnStartServer()
 		{
-			eventSystem.DispatchEvent(SimulationEventTypes.TypeStartServer, new StartServerEvent() {
+			eventSystem.DispatchEvent(SimulationEventTypes.StartServer, new StartServerEvent() {
 				serverName = m_playerNameField.text,
 				clientName = m_playerNameField.text,
 				password = m_passwordField.text,
@@ -179,7 +179,7 @@ namespace Branelor.UI {
 
 		public void OnStartClient()
 		{
-			eventSystem.DispatchEvent(SimulationEventTypes.TypeConnectClient, new ConnectClientEvent() {
+			eventSystem.DispatchEvent(SimulationEventTypes.ConnectClient, new ConnectClientEvent() {
 				ip = m_ipField.text,
 				port = ParseUtils.ToInt(m_portField.text),
 				clientName = m_playerNameField.text,
@@ -192,7 +192,7 @@ namespace Branelor.UI {
 			// The panel switches to disconnected right away, without waiting for a disconnect
 			// event to come back.
 			SetState(NetworkConnectionState.Disconnected);
-			eventSystem.DispatchEvent(SimulationEventTypes.TypeDisconnect, new DisconnectEvent());
+			eventSystem.DispatchEvent(SimulationEventTypes.Disconnect, new DisconnectEvent());
 		}
 
 		public void OnSetPlayerName(string playerName)

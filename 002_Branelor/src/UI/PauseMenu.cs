@@ -13,11 +13,11 @@ namespace Branelor.UI {
 
 		public void Return() {
 			// Resuming is a request with pause = false. The menu does not hide itself here.
-			api.eventSystem.DispatchEvent<PauseSimulationRequest>(SimulationEventTypes.TypePauseSimulationRequest, new PauseSimulationRequest() { pause = false });
+			api.eventSystem.DispatchEvent<PauseSimulationRequest>(SimulationEventTypes.PauseSimulationRequest, new PauseSimulationRequest() { pause = false });
 		}
 
 		public void LoadMainMenu() {
-			api.eventSystem.DispatchEvent<LoadSceneEvent>(SimulationEventTypes.TypeLoadScene, new LoadSceneEvent() { sceneName = mainMenuSceneName });
+			api.eventSystem.DispatchEvent<LoadSceneEvent>(SimulationEventTypes.LoadScene, new LoadSceneEvent() { sceneName = mainMenuSceneName });
 		}
 
 		public void QuitApplication() {

@@ -71,7 +71,7 @@ namespace Branelor.UI {
 		public void LoadDemo()
 		{
 			// If no scene was ever selected, the scene name sent is null.
-			api.eventSystem.DispatchEvent<LoadSceneEvent>(SimulationEventTypes.TypeLoadScene, new LoadSceneEvent() {
+			api.eventSystem.DispatchEvent<LoadSceneEvent>(SimulationEventTypes.LoadScene, new LoadSceneEvent() {
 				sceneName = m_currentSelection,
 			});
 		}

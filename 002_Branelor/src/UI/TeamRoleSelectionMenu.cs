@@ -26,7 +26,7 @@ namespace Branelor.UI {
 		public void SetTeam(int id, Forces force)
 		{
 			// Only the force is shown. The id is ignored.
-			m_blueTeamToggle.isOn = (force == Forces.Blue);
+			m_blueTeamToggle.isOn = (force == Forces.Blufor);
 		}
 
 		/// <summary>
@@ -45,10 +45,10 @@ namespace Branelor.UI {
 		/// </summary>
 		public void SelectTeamRole()
 		{
-			api.eventSystem.DispatchEvent(SimulationEventTypes.TypeSelectTeamRole, new SelectTeamRoleEvent() {
+			api.eventSystem.DispatchEvent(SimulationEventTypes.SelectTeamRole, new SelectTeamRoleEvent() {
 				team = new Team() {
 					id = 0,
-					force = m_blueTeamToggle.isOn? Forces.Blue : Forces.Red,
+					force = m_blueTeamToggle.isOn? Forces.Blufor : Forces.Opfor,
 				},
 				role = Convert(m_roleDropdown.text),
 			});

@@ -75,14 +75,14 @@ namespace Branelor.UI
                 new Transition
                 {
                     type = TransitionType.Scale,
-                    ease = Math.Easing.EasingType.Quadratic_inout,
+                    ease = Math.Easing.EasingType.QuadraticInOut,
                     duration = 0.2f
                 },
 
                 new Transition
                 {
                     type = TransitionType.Fade,
-                    ease = Math.Easing.EasingType.Quadratic_inout,
+                    ease = Math.Easing.EasingType.QuadraticInOut,
                     duration = 0.2f
                 },
             };
@@ -92,14 +92,14 @@ namespace Branelor.UI
                 new Transition
                 {
                     type = TransitionType.Scale,
-                    ease = Math.Easing.EasingType.Quadratic_inout,
+                    ease = Math.Easing.EasingType.QuadraticInOut,
                     duration = 0.2f
                 },
 
                 new Transition
                 {
                     type = TransitionType.Fade,
-                    ease = Math.Easing.EasingType.Quadratic_inout,
+                    ease = Math.Easing.EasingType.QuadraticInOut,
                     duration = 0.2f
                 },
             };
@@ -232,7 +232,7 @@ namespace Branelor.UI
                 float start = wasTransitioning ? canvasGroup.alpha : show ? 0.0f : 1.0f;
                 float end = show ? 1.0f : 0.0f;
 
-                int easeID = easingSystem.Ease(start, end, transition.duration, transition.ease, Math.Easing.EasingFinishType.NORMAL,
+                int easeID = easingSystem.Ease(start, end, transition.duration, transition.ease, Math.Easing.EasingFinishType.Stop,
                                                (float current) =>
                                                {
                                                    canvasGroup.alpha = current;
@@ -251,7 +251,7 @@ namespace Branelor.UI
         {
             // Like the fade, starts from the current local scale after a reversal, otherwise zero
             // to one on show and one to zero on hide.
-            int easeID = easingSystem.EaseScale(myEntity, wasTransitioning ? api.transformSystem.GetLocalScale(myEntity) : show ? Vector3.zero : Vector3.one, show ? Vector3.one : Vector3.zero, transition.duration, transition.ease, Math.Easing.EasingFinishType.NORMAL,
+            int easeID = easingSystem.EaseScale(myEntity, wasTransitioning ? api.transformSystem.GetLocalScale(myEntity) : show ? Vector3.zero : Vector3.one, show ? Vector3.one : Vector3.zero, transition.duration, transition.ease, Math.Easing.EasingFinishType.Stop,
                                                 (int easeID) => OnTransitionFinished(easeID, show));
             m_transitionIDs.Add(easeID);
         }

@@ -6,7 +6,7 @@ namespace Branelor.UI {
 	/// Base implementation for Unity based <see cref="IMenu"/>s.
 	/// Fades through the <see cref="CanvasGroup"/> of its <see cref="Canvas"/> when one exists.
 	/// </summary>
-	public abstract class UnityMenu : UIElement {
+	public abstract class UnityMenu : UIElement, IMenu {
 
 		protected Entity AddToLayoutFromScene(LayoutGroup layoutGroup, string sceneObjectName)
 		{

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Branelor.Events;
-using UnityEngine.EventSystems;
+using EventSystem = UnityEngine.EventSystems.EventSystem;
 
 namespace Branelor.UI
 {
@@ -27,8 +27,8 @@ namespace Branelor.UI
             // initial state.
             for (int i = 0; i < elements.Length; ++i)
             {
-                //we put the instance id of the current item in our hash
-                Entity entity = (Entity)GameObjectUtils.GetEngineInstanceID(elements[i].gameObject);
+                //we put the entity of the current item in our hash
+                Entity entity = gameObjectSystem.ConvertToEntity(GameObjectUtils.GetEngineInstanceID(elements[i].gameObject));
                 // If two elements map to the same entity, only the first is kept, but InitState
                 // and Init still run on both.
                 if (!m_elements.ContainsKey(entity))
