@@ -96,12 +96,12 @@ namespace Branelor
             return new Vector3(v);
         }
 
-        public static explicit operator Vector3(Vector3d v)
+        public static implicit operator Vector3(Vector3d v)
         {
             return new Vector3((float)v.x, (float)v.y, (float)v.z);
         }
 
-        public static explicit operator Vector3d(Vector3 v)
+        public static implicit operator Vector3d(Vector3 v)
         {
             return new Vector3d(v.x, v.y, v.z);
         }

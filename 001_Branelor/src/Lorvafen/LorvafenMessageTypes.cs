@@ -85,11 +85,7 @@ namespace Branelor.Lorvafen
 
     public struct SetEntityPositionMessage : ILorvafenMessage
     {
-        /// <summary>
-        /// Scenario.Entity is written out in full here; it names the same Entity type the other
-        /// messages use through the Branelor.Scenario import.
-        /// </summary>
-        public Scenario.Entity entity;
+        public Entity entity;
         public Vector3 position;
         public DateTime when;
 

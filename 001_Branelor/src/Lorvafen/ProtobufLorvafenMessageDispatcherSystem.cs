@@ -1,14 +1,20 @@
-using Branelor.Communication;
 using Branelor.Math;
 using Branelor.Network;
 using Branelor.Scenario;
 using Branelor.Terrain;
 using Branelor.Lorvafen.Protobuf;
 using Grpc.Core;
+using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using Global = Branelor;
+using AngleType = Branelor.Math.AngleType;
+using CoordinateSystem = Branelor.Math.CoordinateSystem;
+using GlobalCoordinateSystem = Branelor.Math.GlobalCoordinateSystem;
+using OrientationType = Branelor.Math.OrientationType;
+using RotationSequence = Branelor.Math.RotationSequence;
 
 namespace Branelor.Lorvafen
 {
@@ -112,6 +118,7 @@ namespace Branelor.Lorvafen
             api.eventSystem.AddListener<Events.WeaponReloadFinishedEvent>(Events.SimulationEventTypes.WeaponReloadFinished, OnWeaponReloadFinished);
             api.eventSystem.AddListener<Events.WeaponSafetyToggledEvent>(Events.SimulationEventTypes.WeaponSafetyToggled, OnWeaponSafetyToggled);
             api.eventSystem.AddListener<Events.WeaponUpToggledEvent>(Events.SimulationEventTypes.WeaponUpToggled, OnWeaponUpToggled);
+            api.eventSystem.AddListener<Events.EntityCreatedEvent>(Events.SimulationEventTypes.EntityCreated, OnEntityCreated);
             api.eventSystem.AddListener<SpeechAnalyzedEvent>(Events.SimulationEventTypes.SpeechAnalyzed, OnVoiceCommAnalyzed);
             AddOnReceiveLorvafenMessage(HandleLorvafenMessage);
         }
@@ -473,7 +480,7 @@ namespace Branelor.Lorvafen
             IMessage protoMessage = null;
             ILorvafenMessage message = null;
             EventType eventType = (EventType)BitConverter.ToInt16(data, MessageBegin.Length);
-            int dataLength = BitConverter.ToInt32(data, 2);
+            int dataLength = BitConverter.ToInt32(data, 6);
 
             // Handle Protobuf messages
             switch (eventType)

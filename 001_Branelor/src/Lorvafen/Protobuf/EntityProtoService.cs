@@ -33,10 +33,10 @@ namespace Branelor.Lorvafen.Protobuf
         {
             GetDisTypeResponse response = new GetDisTypeResponse();
 
-            Entity requestedEntity = ProtobufUtils.GetEntity(request.Entity, api.systemAccessor.GetSystem<ISimulationIDSystem>());
+            Branelor.Entity requestedEntity = ProtobufUtils.GetEntity(request.Entity, api.systemAccessor.GetSystem<ISimulationIDSystem>());
             // An unknown simulation ID resolves to Entity.Null; the empty response leaves Dis
             // unset and Force at its default.
-            if (requestedEntity == Entity.Null)                                                        { return Task.FromResult(response); }
+            if (requestedEntity == Branelor.Entity.Null)                                                        { return Task.FromResult(response); }
             // Entities without a DIS representation get no type and no force either, even if they
             // carry a team.
             if (!api.entityComponentSystem.HasComponent<DisRepresentation>(requestedEntity)) { return Task.FromResult(response); } 
@@ -89,8 +89,8 @@ namespace Branelor.Lorvafen.Protobuf
         {
             SetHighlightResponse response = new SetHighlightResponse();
 
-            Entity requestedEntity = ProtobufUtils.GetEntity(request.Entity, api.systemAccessor.GetSystem<ISimulationIDSystem>());
-            if (requestedEntity == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity requestedEntity = ProtobufUtils.GetEntity(request.Entity, api.systemAccessor.GetSystem<ISimulationIDSystem>());
+            if (requestedEntity == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             // First we try the event relay system - this system is used in LORVAFEN 2.1 and later
             IEventRelaySystem eventRelaySystem = api.systemAccessor.GetSystem<IEventRelaySystem>();
@@ -114,19 +114,19 @@ namespace Branelor.Lorvafen.Protobuf
         {
             SetPositionResponse response = new SetPositionResponse();
 
-            Entity requestedEntity = ProtobufUtils.GetEntity(request.Entity, api.systemAccessor.GetSystem<ISimulationIDSystem>());
-            if (requestedEntity == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity requestedEntity = ProtobufUtils.GetEntity(request.Entity, api.systemAccessor.GetSystem<ISimulationIDSystem>());
+            if (requestedEntity == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             IGeoReferenceSystem geoReferenceSystem = api.systemAccessor.GetSystem<IGeoReferenceSystem>();
 
             // The raw vector is used as is when there is no geo reference system; otherwise it is
             // first converted from the request's coordinate system.
-            Vector3 position = ProtobufUtils.GetBranelorVector(request.Position);
+            Branelor.Vector3 position = ProtobufUtils.GetBranelorVector(request.Position);
             if (geoReferenceSystem != null)
             {
                 // The engine works in left-handed Y-up coordinates, so the incoming position is
                 // converted into that system before it is applied.
-                position = geoReferenceSystem.ConvertSystem(ProtobufUtils.GetGcsFromProtoMsg(request.PositionGcs), position, GlobalCoordinateSystem.LeftHandedYUp);
+                position = geoReferenceSystem.ConvertSystem(ProtobufUtils.GetGcsFromProtoMsg(request.PositionGcs), position, Branelor.Math.GlobalCoordinateSystem.LeftHandedYUp);
             }
             
             api.transformSystem.SetPosition(requestedEntity, position);
@@ -142,7 +142,7 @@ namespace Branelor.Lorvafen.Protobuf
 
             // Only the entity array of the pair is used; each entity is mapped back to its ID by
             // the helper below.
-            Pair<Entity[], SimulationID[]> simulationEntitiesAndIDs = simulationIDSystem.GetSimulationIDs();
+            Pair<Branelor.Entity[], SimulationID[]> simulationEntitiesAndIDs = simulationIDSystem.GetSimulationIDs();
 
             for (int i = 0; i < simulationEntitiesAndIDs.first.Length; i++)
             {
@@ -156,9 +156,9 @@ namespace Branelor.Lorvafen.Protobuf
         {
             GetNameResponse response = new GetNameResponse();
 
-            Entity requestedEntity = ProtobufUtils.GetEntity(request.Entity, api.systemAccessor.GetSystem<ISimulationIDSystem>());
+            Branelor.Entity requestedEntity = ProtobufUtils.GetEntity(request.Entity, api.systemAccessor.GetSystem<ISimulationIDSystem>());
             // An unresolved entity yields an empty name rather than an error.
-            if (requestedEntity != Entity.Null)
+            if (requestedEntity != Branelor.Entity.Null)
             {
                 response.Name = api.entitySystem.GetName(requestedEntity);
             }

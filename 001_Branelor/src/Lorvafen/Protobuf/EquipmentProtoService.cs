@@ -10,8 +10,8 @@ using Branelor.Scenario;
 namespace Branelor.Lorvafen.Protobuf
 {
     /// <summary>
-    /// Weapon and equipment queries and faults. An unresolved item or a missing weapon-action or
-    /// equipment system gives a default response.
+    /// Weapon and equipment queries and faults. An unresolved item or a missing weapon-action,
+    /// equipment or event-relay system gives a default response.
     /// </summary>
     public class EquipmentProtoService : EquipmentService.EquipmentServiceBase, IBaseLorvafenService
     {
@@ -26,8 +26,8 @@ namespace Branelor.Lorvafen.Protobuf
         {
             IsWeaponSafetyOnResponse response = new IsWeaponSafetyOnResponse();
 
-            Entity requestedEntity = ProtobufUtils.GetEntity(request.Weapon, api.systemAccessor.GetSystem<ISimulationIDSystem>());
-            if (requestedEntity == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity requestedEntity = ProtobufUtils.GetEntity(request.Weapon, api.systemAccessor.GetSystem<ISimulationIDSystem>());
+            if (requestedEntity == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             IWeaponActionSystem weaponAction = api.systemAccessor.GetSystem<IWeaponActionSystem>();
             if (weaponAction == null) { return Task.FromResult(response); }
@@ -43,8 +43,8 @@ namespace Branelor.Lorvafen.Protobuf
         {
             GetWeaponTypeResponse response = new GetWeaponTypeResponse();
 
-            Entity requestedEntity = ProtobufUtils.GetEntity(request.Weapon, api.systemAccessor.GetSystem<ISimulationIDSystem>());
-            if (requestedEntity == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity requestedEntity = ProtobufUtils.GetEntity(request.Weapon, api.systemAccessor.GetSystem<ISimulationIDSystem>());
+            if (requestedEntity == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             // The Weapon component is read without a HasComponent check, unlike the DIS lookup in
             // the entity service.
@@ -58,8 +58,8 @@ namespace Branelor.Lorvafen.Protobuf
         {
             IsWeaponUpResponse response = new IsWeaponUpResponse();
 
-            Entity requestedEntity = ProtobufUtils.GetEntity(request.Weapon, api.systemAccessor.GetSystem<ISimulationIDSystem>());
-            if (requestedEntity == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity requestedEntity = ProtobufUtils.GetEntity(request.Weapon, api.systemAccessor.GetSystem<ISimulationIDSystem>());
+            if (requestedEntity == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             IWeaponActionSystem weaponAction = api.systemAccessor.GetSystem<IWeaponActionSystem>();
             if (weaponAction == null) { return Task.FromResult(response); }
@@ -75,14 +75,14 @@ namespace Branelor.Lorvafen.Protobuf
 
             ISimulationIDSystem simulationIDSystem = api.systemAccessor.GetSystem<ISimulationIDSystem>();
 
-            Entity requestedEntity = ProtobufUtils.GetEntity(request.Owner, simulationIDSystem);
-            if (requestedEntity == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity requestedEntity = ProtobufUtils.GetEntity(request.Owner, simulationIDSystem);
+            if (requestedEntity == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             IEquipmentSystem equipmentSystem = api.systemAccessor.GetSystem<IEquipmentSystem>();
             if (equipmentSystem == null) { return Task.FromResult(response); }
 
             // Looks up the first Weapon item held by the owner and returns its simulation ID.
-            Entity weapon = equipmentSystem.GetItem<Weapon>(requestedEntity);
+            Branelor.Entity weapon = equipmentSystem.GetItem<Weapon>(requestedEntity);
             response.Weapon = ProtobufUtils.GetSimulationID(weapon, simulationIDSystem);
 
             return Task.FromResult(response);
@@ -94,8 +94,8 @@ namespace Branelor.Lorvafen.Protobuf
 
             ISimulationIDSystem simulationIDSystem = api.systemAccessor.GetSystem<ISimulationIDSystem>();
 
-            Entity requestedEquipmentEntity = ProtobufUtils.GetEntity(request.Item, simulationIDSystem);
-            if (requestedEquipmentEntity == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity requestedEquipmentEntity = ProtobufUtils.GetEntity(request.Item, simulationIDSystem);
+            if (requestedEquipmentEntity == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             // A zero duration means the fault lasts indefinitely, so it is widened to
             // float.MaxValue before it is relayed.
@@ -105,6 +105,7 @@ namespace Branelor.Lorvafen.Protobuf
             }
 
             IEventRelaySystem eventRelaySystem = api.systemAccessor.GetSystem<IEventRelaySystem>();
+            if (eventRelaySystem == null) { return Task.FromResult(response); }
             eventRelaySystem.MalfunctionEquipment(requestedEquipmentEntity, request.Duration);
 
             return Task.FromResult(response);
@@ -116,10 +117,11 @@ namespace Branelor.Lorvafen.Protobuf
 
             ISimulationIDSystem simulationIDSystem = api.systemAccessor.GetSystem<ISimulationIDSystem>();
 
-            Entity requestedEquipmentEntity = ProtobufUtils.GetEntity(request.Item, simulationIDSystem);
-            if (requestedEquipmentEntity == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity requestedEquipmentEntity = ProtobufUtils.GetEntity(request.Item, simulationIDSystem);
+            if (requestedEquipmentEntity == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             IEventRelaySystem eventRelaySystem = api.systemAccessor.GetSystem<IEventRelaySystem>();
+            if (eventRelaySystem == null) { return Task.FromResult(response); }
             // The duration is passed on unchanged here; zero is not widened as it is for
             // Malfunction.
             eventRelaySystem.RepairEquipment(requestedEquipmentEntity, request.Duration);

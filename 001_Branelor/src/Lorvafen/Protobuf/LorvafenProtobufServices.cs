@@ -1,11 +1,8 @@
-using Branelor.Logging;
 using Branelor.Scenario;
-using Branelor.Util;
 using Branelor.Math;
 using Grpc.Core;
 using Google.Protobuf;
 using System;
-using static Branelor.Logging.Logger;
 
 namespace Branelor.Lorvafen.Protobuf
 {

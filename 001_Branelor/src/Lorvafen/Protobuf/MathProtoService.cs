@@ -68,33 +68,33 @@ namespace Branelor.Lorvafen.Protobuf
         /// Offsets from the sphere centre for point checks, scaled by the radius: 3, 5 and 9 rays
         /// per fidelity level.
         /// </summary>
-        private readonly Vector3[][] m_fidelityDirections = new Vector3[][]
+        private readonly Branelor.Vector3[][] m_fidelityDirections = new Branelor.Vector3[][]
         {
-            new Vector3[]
+            new Branelor.Vector3[]
             {
-                Vector3.zero,            // Center
-                Vector3.up,              // Up
-                Vector3.down,            // Down
+                Branelor.Vector3.zero,            // Center
+                Branelor.Vector3.up,              // Up
+                Branelor.Vector3.down,            // Down
             },
-            new Vector3[]
+            new Branelor.Vector3[]
             {
-                Vector3.zero,            // Center
-                Vector3.up,              // Up
-                Vector3.down,            // Down
-                Vector3.left,            // Left
-                Vector3.right,           // Right
+                Branelor.Vector3.zero,            // Center
+                Branelor.Vector3.up,              // Up
+                Branelor.Vector3.down,            // Down
+                Branelor.Vector3.left,            // Left
+                Branelor.Vector3.right,           // Right
             },
-            new Vector3[]
+            new Branelor.Vector3[]
             {
-                Vector3.zero,            // Center
-                Vector3.up,              // Up
-                Vector3.down,            // Down
-                Vector3.left,            // Left
-                Vector3.right,           // Right
-                new Vector3(Diagonal,  Diagonal, 0f),
-                new Vector3(Diagonal, -Diagonal, 0f),
-                new Vector3(-Diagonal,  Diagonal, 0f),
-                new Vector3(-Diagonal, -Diagonal, 0f),
+                Branelor.Vector3.zero,            // Center
+                Branelor.Vector3.up,              // Up
+                Branelor.Vector3.down,            // Down
+                Branelor.Vector3.left,            // Left
+                Branelor.Vector3.right,           // Right
+                new Branelor.Vector3(Diagonal,  Diagonal, 0f),
+                new Branelor.Vector3(Diagonal, -Diagonal, 0f),
+                new Branelor.Vector3(-Diagonal,  Diagonal, 0f),
+                new Branelor.Vector3(-Diagonal, -Diagonal, 0f),
             },
         };
         
@@ -108,20 +108,20 @@ namespace Branelor.Lorvafen.Protobuf
         /// Returns false when the viewer is unknown. The frustum then stays null, and viewDistance
         /// keeps its default of 1000.
         /// </summary>
-        private bool InitVisibilityData(int viewerSimID, out Entity viewer, out Plane[] frustum, out float viewDistance)
+        private bool InitVisibilityData(int viewerSimID, out Branelor.Entity viewer, out Plane[] frustum, out float viewDistance)
         {
-            viewer       = Entity.Null;
+            viewer       = Branelor.Entity.Null;
             frustum      = null;
             viewDistance = 1000.0f;
 
             ISimulationIDSystem simulationIDSystem = api.systemAccessor.GetSystem<ISimulationIDSystem>();
             viewer = ProtobufUtils.GetEntity(viewerSimID, simulationIDSystem);
-            if (viewer == Entity.Null) { return false; }
+            if (viewer == Branelor.Entity.Null) { return false; }
 
             IReferencePointSystem referencePointSystem = api.systemAccessor.GetSystem<IReferencePointSystem>();
             if (referencePointSystem != null && referencePointSystem.HasReferencePointInHierarchy(viewer, ReferencePointType.Camera))
             {
-                Entity requestedCamera = referencePointSystem.GetReferencePointInHierarchy(viewer, ReferencePointType.Camera);
+                Branelor.Entity requestedCamera = referencePointSystem.GetReferencePointInHierarchy(viewer, ReferencePointType.Camera);
                 frustum = api.cameraSystem.CreateFrustum(requestedCamera);
 
                 viewDistance = api.cameraSystem.GetFarClipPlane(requestedCamera);
@@ -141,24 +141,24 @@ namespace Branelor.Lorvafen.Protobuf
         public override Task<IsVisibleEntityResponse> IsVisibleEntity(IsVisibleEntityRequest request, ServerCallContext context)
         {
             IsVisibleEntityResponse response = new IsVisibleEntityResponse();
-            Entity viewer;
+            Branelor.Entity viewer;
             Plane[] frustum;
             float viewDistance;
 
             ISimulationIDSystem simulationIDSystem = api.systemAccessor.GetSystem<ISimulationIDSystem>();
-            Entity target = ProtobufUtils.GetEntity(request.Target, simulationIDSystem);
-            if (target == Entity.Null) { return Task.FromResult(response); }
+            Branelor.Entity target = ProtobufUtils.GetEntity(request.Target, simulationIDSystem);
+            if (target == Branelor.Entity.Null) { return Task.FromResult(response); }
 
             // The result is ignored, so an unknown viewer continues as Entity.Null.
             InitVisibilityData(request.Viewer, out viewer, out frustum, out viewDistance);
-            Vector3 viewerPosition = api.transformSystem.GetPosition(viewer);
+            Branelor.Vector3 viewerPosition = api.transformSystem.GetPosition(viewer);
 
-            Vector3 targetPosition = api.transformSystem.GetPosition(target);
+            Branelor.Vector3 targetPosition = api.transformSystem.GetPosition(target);
 
             IReferencePointSystem referencePointSystem = api.systemAccessor.GetSystem<IReferencePointSystem>();
             if (referencePointSystem != null && referencePointSystem.HasReferencePointInHierarchy(viewer, ReferencePointType.Camera))
             {
-                Entity requestedCamera = referencePointSystem.GetReferencePointInHierarchy(viewer, ReferencePointType.Camera);
+                Branelor.Entity requestedCamera = referencePointSystem.GetReferencePointInHierarchy(viewer, ReferencePointType.Camera);
                 frustum = api.cameraSystem.CreateFrustum(requestedCamera);
 
                 viewDistance = api.cameraSystem.GetFarClipPlane(requestedCamera);
@@ -169,7 +169,7 @@ namespace Branelor.Lorvafen.Protobuf
                 frustum = api.cameraSystem.CreateFrustum(60.0f, aspect, 0.3f, viewDistance, viewer);
             }
 
-            Vector3 targetSize = api.rigidBodySystem.GetSize(target);
+            Branelor.Vector3 targetSize = api.rigidBodySystem.GetSize(target);
             // A target outside the view frustum counts as not visible, and no rays are cast.
             if (!api.cameraSystem.IsInView(frustum, targetPosition, targetSize))
             {
@@ -187,7 +187,7 @@ namespace Branelor.Lorvafen.Protobuf
             int hits = 0;
             for (int i = 0; i < refPoints.Length; i++)
             {
-                Vector3 hitPoint = Vector3.zero;
+                Branelor.Vector3 hitPoint = Branelor.Vector3.zero;
                 // A missing reference point leaves hitPoint at the world origin, so that ray is
                 // aimed at the origin.
                 if (referencePointSystem != null && referencePointSystem.HasReferencePointInHierarchy(target, refPoints[i]))
@@ -217,19 +217,19 @@ namespace Branelor.Lorvafen.Protobuf
         {
             IsVisiblePointResponse response = new IsVisiblePointResponse();
 
-            Entity       viewer;
+            Branelor.Entity       viewer;
             Plane[]      frustum;
             float        viewDistance;
             InitVisibilityData(request.Viewer, out viewer, out frustum, out viewDistance);
-            Vector3 viewerPosition = api.transformSystem.GetPosition(viewer);
+            Branelor.Vector3 viewerPosition = api.transformSystem.GetPosition(viewer);
 
             IGeoReferenceSystem geoReferenceSystem = api.systemAccessor.GetSystem<IGeoReferenceSystem>();
             
             // The point is read without a null check, so the request must carry Point.
-            Vector3 point = new Vector3(request.Point.X, request.Point.Y, request.Point.Z);
+            Branelor.Vector3 point = new Branelor.Vector3(request.Point.X, request.Point.Y, request.Point.Z);
             if (geoReferenceSystem != null)
             {
-                point = geoReferenceSystem.ConvertSystem(ProtobufUtils.GetGcsFromProtoMsg(request.PointGcs), point, GlobalCoordinateSystem.LeftHandedYUp);
+                point = geoReferenceSystem.ConvertSystem(ProtobufUtils.GetGcsFromProtoMsg(request.PointGcs), point, Branelor.Math.GlobalCoordinateSystem.LeftHandedYUp);
             }
 
             if (!api.cameraSystem.IsInView(frustum, point, request.Radius))
@@ -242,7 +242,7 @@ namespace Branelor.Lorvafen.Protobuf
             int fidelityIndex = MathDefines.Clamp((int)request.Fidelity, 0, m_fideltyReferencePoints.Length - 1);
 
             // Grab refernece points for requested LOS terrain fidelity
-            Vector3[] refPoints = m_fidelityDirections[fidelityIndex];
+            Branelor.Vector3[] refPoints = m_fidelityDirections[fidelityIndex];
 
             Ray    ray = default(Ray);
             int visibleRayCount = 0;
@@ -251,7 +251,7 @@ namespace Branelor.Lorvafen.Protobuf
             {
                 // Rays aim at 95% of the radius so that the sample points lie just inside the
                 // sphere that the check below tests against.
-                Vector3 rayTarget = point + refPoints[i] * (request.Radius * 0.95f);
+                Branelor.Vector3 rayTarget = point + refPoints[i] * (request.Radius * 0.95f);
                 ray.direction = rayTarget - viewerPosition;
                 ray.origin = viewerPosition;
 
@@ -261,7 +261,7 @@ namespace Branelor.Lorvafen.Protobuf
                 if (hit.isHit)
                 {
                     rayDistance = hit.distance;
-                    distanceToRayTarget = Vector3.Distance(rayTarget, hit.point);
+                    distanceToRayTarget = Branelor.Vector3.Distance(rayTarget, hit.point);
                 }
                 else
                 {
@@ -269,16 +269,16 @@ namespace Branelor.Lorvafen.Protobuf
                     rayDistance = viewDistance;
                 }
 
-                Vector3 projectedRayOnToSphere = MathDefines.ProjectPointOntoLine(ray.origin, ray.direction * rayDistance, rayTarget);
-                float distanceFromPointToSphere = Vector3.Distance(point, projectedRayOnToSphere);
+                Branelor.Vector3 projectedRayOnToSphere = MathDefines.ProjectPointOntoLine(ray.origin, ray.origin + ray.direction.normalized * rayDistance, rayTarget);
+                float distanceFromPointToSphere = Branelor.Vector3.Distance(point, projectedRayOnToSphere);
 
                 // Takes whichever is closer to the target: the actual hit or the ray's projection
                 // near the sphere. A miss keeps distanceToRayTarget at MaxValue, so the projection
                 // is used.
-                Vector3 rayImpactPoint = distanceToRayTarget < distanceFromPointToSphere ? hit.point : projectedRayOnToSphere;
+                Branelor.Vector3 rayImpactPoint = distanceToRayTarget < distanceFromPointToSphere ? hit.point : projectedRayOnToSphere;
 
                 // A ray counts as visible only if its effective end lies inside the target sphere.
-                if (Vector3.Distance(rayImpactPoint, point) < request.Radius)
+                if (Branelor.Vector3.Distance(rayImpactPoint, point) < request.Radius)
                 {
                     visibleRayCount++;
                 }

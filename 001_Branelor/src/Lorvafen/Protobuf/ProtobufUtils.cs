@@ -30,7 +30,7 @@ namespace Branelor.Lorvafen.Protobuf
 			return simIDSystem.GetID(entity).id;
 		}
 
-		public static Branelor.Vector3 GetBranelorVector(BranelorProtoVector3 pos)
+		public static Branelor.Vector3 GetBranelorVector(this BranelorProtoVector3 pos)
 		{
 			return new Branelor.Vector3()
 			{
@@ -40,7 +40,7 @@ namespace Branelor.Lorvafen.Protobuf
 			};
 		}
 
-		public static BranelorProtoVector3 GetProtoVector(Branelor.Vector3 pos)
+		public static BranelorProtoVector3 GetProtoVector(this Branelor.Vector3 pos)
 		{
 			return new BranelorProtoVector3()
 			{
@@ -54,7 +54,7 @@ namespace Branelor.Lorvafen.Protobuf
 		/// Overloads GetEntity(int, ...), which goes the other way, from a simulation id to an
 		/// engine entity.
 		/// </summary>
-		public static BranelorProtoEntity GetEntity(Branelor.Entity entity, IEntitySystem entitySystem,
+		public static BranelorProtoEntity GetEntity(this Branelor.Entity entity, IEntitySystem entitySystem,
 											   ISimulationIDSystem simIDSystem)
 		{
 			// Two different ids travel together: EngineID is the engine's own entity value, SimID
@@ -67,7 +67,7 @@ namespace Branelor.Lorvafen.Protobuf
 			};
 		}
 
-		public static Branelor.Entity GetEntityFromProtoMsg(BranelorProtoEntity protoEntity, ISimulationIDSystem simIDSystem)
+		public static Branelor.Entity GetEntityFromProtoMsg(this BranelorProtoEntity protoEntity, ISimulationIDSystem simIDSystem)
 		{
 			// A missing entity message maps to Entity.Null instead of throwing. Lookup is by SimID
 			// alone; EngineID and Name in the message are ignored.
@@ -76,7 +76,7 @@ namespace Branelor.Lorvafen.Protobuf
 			return simIDSystem.GetEntityFromID(protoEntity.SimID);
 		}
 
-		public static Branelor.Health GetEntityHealthFromProtoMsg(BranelorProtoHealth protoEntityHealth)
+		public static Branelor.Health GetEntityHealthFromProtoMsg(this BranelorProtoHealth protoEntityHealth)
 		{
 			return new Branelor.Health()
 			{
@@ -85,7 +85,7 @@ namespace Branelor.Lorvafen.Protobuf
 			};
 		}
 
-		public static BranelorProtoHealth GetEntityHealth(Branelor.Health health)
+		public static BranelorProtoHealth GetEntityHealth(this Branelor.Health health)
 		{
 			return new BranelorProtoHealth()
 			{
@@ -94,7 +94,7 @@ namespace Branelor.Lorvafen.Protobuf
 			};
 		}
 
-		public static DateTime GetTimeStampFromProtoMsg(Timestamp timeOfDay)
+		public static DateTime GetTimeStampFromProtoMsg(this Timestamp timeOfDay)
 		{
 			return new DateTime()
 			{
@@ -106,7 +106,7 @@ namespace Branelor.Lorvafen.Protobuf
 		/// Google.Protobuf's ToTimestamp only accepts UTC DateTime values, so the value is
 		/// converted to UTC first; a local time otherwise throws.
 		/// </summary>
-		public static Timestamp GetTimeStamp(DateTime dateTime)
+		public static Timestamp GetTimeStamp(this DateTime dateTime)
 		{
 			return dateTime.dateTime.ToUniversalTime().ToTimestamp();
 		}
@@ -121,12 +121,12 @@ namespace Branelor.Lorvafen.Protobuf
 			return EnumUtils.ParseEnum<Protobuf.GlobalCoordinateSystem>(gcs, true);
 		}
 
-		public static Branelor.Combat.RoleType GetBranelorRoleType(Protobuf.RoleType roleType)
+		public static Branelor.Combat.RoleType GetBranelorRoleType(this Protobuf.RoleType roleType)
 		{
 			return EnumUtils.ParseEnum<Branelor.Combat.RoleType>(roleType, true);
 		}
 
-		public static Protobuf.RoleType GetProtoRoleType(Branelor.Combat.RoleType roleType)
+		public static Protobuf.RoleType GetProtoRoleType(this Branelor.Combat.RoleType roleType)
 		{
 			return EnumUtils.ParseEnum<Protobuf.RoleType>(roleType, true);
 		}
@@ -135,9 +135,9 @@ namespace Branelor.Lorvafen.Protobuf
 			return EnumUtils.ParseEnum<Branelor.Lorvafen.EventType>(eventType, true);
 		}
 
-		public static Protobuf.RoleType GetProtoLorvafenEventType(Branelor.Lorvafen.EventType roleType)
+		public static Protobuf.EventType GetProtoLorvafenEventType(Branelor.Lorvafen.EventType roleType)
 		{
-			return EnumUtils.ParseEnum<Protobuf.RoleType>(roleType, true);
+			return EnumUtils.ParseEnum<Protobuf.EventType>(roleType, true);
 		}
 
 		public static SimulatedEntity[] GetSimulatedEntities(BranelorProtoEntity[] entities)

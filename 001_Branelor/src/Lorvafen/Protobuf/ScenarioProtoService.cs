@@ -65,14 +65,14 @@ namespace Branelor.Lorvafen.Protobuf
                 request.Duration = float.MaxValue;
             }
 
-            Entity trainee = Entity.Null;
+            Branelor.Entity trainee = Branelor.Entity.Null;
             // Only a specific receiver needs resolving; for all trainees, trainee stays
             // Entity.Null and is not used.
             if (request.ReceiverType == ReceiverType.SpecificTrainee)
             {
                 ISimulationIDSystem simulationIDSystem = api.systemAccessor.GetSystem<ISimulationIDSystem>();
                 trainee = ProtobufUtils.GetEntity(request.Receiver, simulationIDSystem);
-                if (trainee == Entity.Null) { return Task.FromResult(response); }
+                if (trainee == Branelor.Entity.Null) { return Task.FromResult(response); }
             }
 
             IEventRelaySystem eventRelaySystem = api.systemAccessor.GetSystem<IEventRelaySystem>();
@@ -97,11 +97,11 @@ namespace Branelor.Lorvafen.Protobuf
                 {
                     // For audio, Message holds the clip name; playback uses the zero vector as its
                     // position.
-                    eventRelaySystem.PlayAudio(request.Message, Vector3.zero);
+                    eventRelaySystem.PlayAudio(request.Message, Branelor.Vector3.zero);
                 }
                 else
                 {
-                    eventRelaySystem.PlayAudio(trainee, request.Message, Vector3.zero);
+                    eventRelaySystem.PlayAudio(trainee, request.Message, Branelor.Vector3.zero);
                 }
             }
             
