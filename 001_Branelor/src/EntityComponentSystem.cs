@@ -83,6 +83,15 @@ namespace Branelor
         }
 
         /// <summary>
+        /// Removes all of the entity's components.
+        /// </summary>
+        public void Remove(Entity entity)
+        {
+            foreach (var store in m_components.Values)
+                store.Remove(entity);
+        }
+
+        /// <summary>
         /// Stores the component (replacing one of the same type) and returns the stored value.
         /// </summary>
         public T AddComponent<T>(Entity entity, T comp) where T : IEntityComponent

@@ -23,6 +23,10 @@ namespace Branelor
         /// </summary>
         Entity Create<T>(String name, Vector3 position, Quaternion rotation, params T[] components)
             where T : IEntityComponent;
+        /// <summary>
+        /// Takes components of different types.
+        /// </summary>
+        Entity Create(String name, Vector3 position, Quaternion rotation, params IEntityComponent[] components);
         Entity Create(EntityCreationMethod method, String path);
         Entity Create(EntityCreationMethod method, String path, Vector3 position, Quaternion rotation, Entity parent);
         Entity Create(EntityCreationMethod method, String path, Vector3 position, Quaternion rotation);

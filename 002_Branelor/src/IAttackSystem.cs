@@ -1,9 +1,5 @@
 using Branelor.Combat;
-using Branelor.Environment;
 using Branelor.Events;
-using Branelor.Simulation;
-using Branelor.Weapon;
-using Branelor.Weapon.Model;
 using UnityEngine;
 
 namespace Branelor {

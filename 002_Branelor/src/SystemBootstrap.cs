@@ -46,12 +46,16 @@ namespace Branelor
             else
             {
                 system = CreateSystem(systemAccessor, conversionSystem);
+                if (system == null)
+                {
+                    return system;
+                }
                 system.priority = priority;
-                systemID = system.id;
 
                 // Only newly created systems are injected; an adopted system is assumed to be
-                // registered already.
+                // registered already. Registering gives the system its ID.
                 injectFunc?.Invoke(system);
+                systemID = system.id;
             }
 
             return system;
@@ -60,8 +64,11 @@ namespace Branelor
         public override void Create(ISystemAccessSystem systemAccessor, IEntityConversionSystem conversionSystem)
         {
             var sys = GetOrCreateSystem(systemAccessor, conversionSystem);
-            sys.priority = priority;
-            systemID = sys.id;
+            if (sys != null)
+            {
+                sys.priority = priority;
+                systemID = sys.id;
+            }
         }
 
 

@@ -197,7 +197,7 @@ namespace Branelor
         /// </summary>
         private Entity InitHierarchy(GameObject root, bool dispatchMessages = true)
         {
-            GameObject[] gos = GameObjectUtils.GetAllGameObjectsInHierarchyRecursive(root);
+            GameObject[] gos = GameObjectUtils.GetAllGameObjectsInHierarchyRecursive(root, false);
 
             // If the list of descendants also contains the root, Add returns the same entity
             // again, so the root would be initialized twice.
@@ -279,6 +279,11 @@ namespace Branelor
             }
 
             return InitHierarchy(go);
+        }
+
+        public Entity Create(string name, Vector3 position, Quaternion rotation, params IEntityComponent[] components)
+        {
+            return Create<IEntityComponent>(name, position, rotation, components);
         }
 
         private GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent)
@@ -621,7 +626,7 @@ namespace Branelor
             Entity entity = Entity.Null;
             switch (method)
             {
-                case EntityCreationMethod.Prefab:
+                case EntityCreationMethod.Preset:
                     entity = CreateFromPreset(path, position, rotation);
                     break;
                 case EntityCreationMethod.Scene:

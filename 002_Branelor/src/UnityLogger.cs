@@ -6,7 +6,7 @@ namespace Branelor
 	public class UnityLogger : UnityBaseSystem, IOutputLogSystem, IEventLogSystem
 	{
 		/// <summary>
-		/// Higher priority than the other systems here, which use -49 and -50.
+		/// Lower priority (SystemPriority.Low) than the other systems here, which use -49 and -50.
 		/// </summary>
 		public override int priority { get; set; } = 50;
 

@@ -9,7 +9,7 @@ namespace Branelor
     /// </summary>
     public class UnityMonoCameraSystem : UnityBaseSystem, ICameraSystem
     {
-        private Entity m_mainCamera = null;
+        private Entity m_mainCamera = Entity.Null;
         private ITransformSystem transformSystem;
         private IApplicationSystem applicationSystem;
 
@@ -36,7 +36,7 @@ namespace Branelor
 
             // Cameras are set up as entities are created, so entities that already existed before
             // Init are not given a Unity Camera here.
-            AddEventListener<Events.EntityCreatedEvent>(Events.SimulationEventTypes.EntityCreatedEvent, OnEntityCreated);
+            AddEventListener<Events.EntityCreatedEvent>(Events.SimulationEventTypes.EntityCreated, OnEntityCreated);
         }
 
         private void OnEntityCreated(Events.EntityCreatedEvent e)
