@@ -20,7 +20,7 @@ namespace Branelor.Gameplay
         /// </summary>
         public float raycastDistance = 10;
 
-        public MouseButton mouseButton = MouseButton.LeftMouse;
+        public MouseButton mouseButton = MouseButton.Left;
 
         [TypeConstraint(typeof(ISystemBootstrap<IEntityDataDisplaySystem>))]
         public GameObject displaySystem;
