@@ -6,7 +6,7 @@ using Branelor.Combat;
 public class Weapon : UnityMonoBehaviour
 {
     [SerializeField]
-    private Branelor.List<WeaponAttachmentNode> attachmentNodes = new Branelor.List<WeaponAttachmentNode>();
+    private List<WeaponAttachmentNode> attachmentNodes = new List<WeaponAttachmentNode>();
 
     [SerializeField]
     private Branelor.Combat.WeaponAttachmentTypes desiredWeaponAttachments;

@@ -6,7 +6,7 @@ using Branelor.Combat;
 public class WeaponAttachmentNode : UnityMonoBehaviour
 {
     [SerializeField]
-    private Branelor.List<GameObject> Attachments = new Branelor.List<GameObject>();
+    private List<GameObject> Attachments = new List<GameObject>();
 
     [SerializeField]
     private WeaponAttachmentTypes attachmentSelection;

@@ -48,7 +48,7 @@ namespace Branelor.Lorvafen.Protobuf
 
             // The Weapon component is read without a HasComponent check, unlike the DIS lookup in
             // the entity service.
-            Weapon weaponComponent = api.entityComponentSystem.GetComponent<Weapon>(requestedEntity);
+            Combat.Weapon weaponComponent = api.entityComponentSystem.GetComponent<Combat.Weapon>(requestedEntity);
             response.Type = EnumUtils.ParseEnum<WeaponType>(weaponComponent.type);
 
             return Task.FromResult(response);
@@ -82,7 +82,7 @@ namespace Branelor.Lorvafen.Protobuf
             if (equipmentSystem == null) { return Task.FromResult(response); }
 
             // Looks up the first Weapon item held by the owner and returns its simulation ID.
-            Branelor.Entity weapon = equipmentSystem.GetItem<Weapon>(requestedEntity);
+            Branelor.Entity weapon = equipmentSystem.GetItem<Combat.Weapon>(requestedEntity);
             response.Weapon = ProtobufUtils.GetSimulationID(weapon, simulationIDSystem);
 
             return Task.FromResult(response);
@@ -138,7 +138,7 @@ namespace Branelor.Lorvafen.Protobuf
             
             // Only weapons that carry a SimulationID are listed, so the tool can address each one
             // it receives.
-            EntityQuery query = entityComponentSystem.GetEntitiesWith(typeof(Weapon), typeof(SimulationID));
+            EntityQuery query = entityComponentSystem.GetEntitiesWith(typeof(Combat.Weapon), typeof(SimulationID));
 
             for (int i = 0; i < query.entities.Length; i++)
             {
