@@ -10,9 +10,9 @@ namespace Branelor.Animation
     /// </summary>
     public class UnityMonoAnimationSystem : UnityBaseSystem, IAnimationSystem
     {
-        private UnityMonoAnimationClipCache m_clipCache;
+        private UnityMonoAnimationClipCacheBootstrap m_clipCache;
 
-        public UnityMonoAnimationSystem(UnityMonoAnimationClipCache clipCache)
+        public UnityMonoAnimationSystem(UnityMonoAnimationClipCacheBootstrap clipCache)
         {
             m_clipCache = clipCache;
         }
@@ -23,7 +23,7 @@ namespace Branelor.Animation
             // Falls back to the first clip cache in the scene when none was passed in.
             if (m_clipCache == null)
             {
-                m_clipCache = GameObject.FindObjectOfType<UnityMonoAnimationClipCache>();
+                m_clipCache = GameObject.FindObjectOfType<UnityMonoAnimationClipCacheBootstrap>();
             }
         }
 

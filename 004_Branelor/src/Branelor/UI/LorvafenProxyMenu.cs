@@ -35,7 +35,7 @@ namespace Branelor.UI
         /// <summary>
         /// Keep track of spawned message entites so we can destroy them all when ClearMessages() is called.
         /// </summary>
-        private Branelor.List<Branelor.Entity> m_messages = new Branelor.List<Branelor.Entity>();
+        private System.Collections.Generic.List<Branelor.Entity> m_messages = new System.Collections.Generic.List<Branelor.Entity>();
 
         #region Variables
 
@@ -289,7 +289,7 @@ namespace Branelor.UI
         public void OnSetEntityPosition()
         {
             // Moves the selected entity to the fixed world point (0, 5, 0).
-            GetService<IEntityService>().SetPosition(GetSelectedEntity(), new Branelor.Vector3(0.0f, 5.0f, 0.0f), Branelor.Math.GlobalCoordinateSystem.World);
+            GetService<IEntityService>().SetPosition(GetSelectedEntity(), new Branelor.Vector3(0.0f, 5.0f, 0.0f), Branelor.Math.GlobalCoordinateSystem.LeftHandedYUp);
         }
 
         public void OnPlayAudio()
@@ -330,7 +330,7 @@ namespace Branelor.UI
             Branelor.Entity projectile = api.entitySystem.Find("Projectile");
             Branelor.Entity weapon = api.entitySystem.Find("Weapon");
 
-            api.eventSystem.DispatchEvent(Branelor.Events.SimulationEventTypes.EntityFiresWeaponEvent, new Branelor.Events.EntityFireWeaponEvent
+            api.eventSystem.DispatchEvent(Branelor.Events.SimulationEventTypes.EntityFireWeapon, new Branelor.Events.EntityFireWeaponEvent
             {
                 firingEntity = firingEntity,
                 projectile = projectile,
@@ -344,7 +344,7 @@ namespace Branelor.UI
             Branelor.Entity entity = api.entitySystem.Find(m_playerName);
             Branelor.Entity obj = api.entitySystem.Find("Tool");
 
-            api.eventSystem.DispatchEvent(Branelor.Events.SimulationEventTypes.EntityUseObjectEvent, new Branelor.Events.EnityUseObjectEvent
+            api.eventSystem.DispatchEvent(Branelor.Events.SimulationEventTypes.EntityUseObject, new Branelor.Events.EnityUseObjectEvent
             {
                 entity = entity,
                 obj = obj,
@@ -358,7 +358,7 @@ namespace Branelor.UI
             Branelor.Entity suppressor = api.entitySystem.Find("Enemy");
 
             // The suppression value is the suppressor entity cast to int.
-            api.eventSystem.DispatchEvent(Branelor.Events.SimulationEventTypes.EntitySuppressEvent, new Branelor.Events.EntitySuppressEvent
+            api.eventSystem.DispatchEvent(Branelor.Events.SimulationEventTypes.EntitySuppress, new Branelor.Events.EntitySuppressEvent
             {
                 entity = entity,
                 supression = (int)suppressor,
@@ -375,7 +375,7 @@ namespace Branelor.UI
 
             // The visibility fraction is shown as a whole percent. For example, 0.456 shows as
             // "Visibility = 46%" for 3.0.
-            float visibility = GetService<IMathService>().GetEntityVisibility(simIDSystem.GetID(entity), simIDSystem.GetID(other));
+            float visibility = GetService<IMathService>().GetEntityVisibility(simIDSystem.GetID(entity), simIDSystem.GetID(other), Fidelity.Low);
             api.systemAccessor.GetSystem<IPopUpMessageSystem>().Show("Visibility = " + (visibility*100.0f).ToString("f0") + "%", 3.0f);
         }
 
@@ -389,7 +389,7 @@ namespace Branelor.UI
             // Checks the player against the other entity's current position, not against the
             // entity itself.
             float visibility = GetService<IMathService>().GetLocationVisibility(simIDSystem.GetID(entity), 
-                                                                                api.transformSystem.GetPosition(other));
+                                                                                api.transformSystem.GetPosition(other), 0f, Fidelity.Low, Branelor.Math.GlobalCoordinateSystem.LeftHandedYUp);
             api.systemAccessor.GetSystem<IPopUpMessageSystem>().Show("Visibility = " + (visibility * 100.0f).ToString("f0") + "%", 3.0f);
         }
 

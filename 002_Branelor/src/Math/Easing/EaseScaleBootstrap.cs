@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Branelor.Math.Easing
+{
+    /// <summary>
+    /// Gives this GameObject's entity the EaseScale component set in the inspector; the easing system starts it.
+    /// </summary>
+    [AddComponentMenu("")]
+    public class EaseScaleBootstrap : EntityDataBootstrap<EaseScale> {}
+}
