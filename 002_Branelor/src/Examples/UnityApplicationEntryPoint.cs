@@ -1,7 +1,5 @@
 using Branelor.Physics;
-using Branelor.Simulation;
 using Branelor.Combat;
-using Branelor.Environment;
 using Branelor.Events;
 using Branelor.Scenario;
 using Branelor.UI;
@@ -13,7 +11,7 @@ using UnityEngine.UI;
 using BranelorUnity.Examples;
 
 
-namespace Branelor.Examples
+namespace Branelor
 {	
 	[RequireComponent(typeof(AudioSource))]
 	public partial class UnityApplicationEntryPoint : MonoBehaviour

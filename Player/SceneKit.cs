@@ -1,0 +1,194 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using Branelor.UI;
+using UnityEngine;
+using UnityEngine.Events;
+using UButton = UnityEngine.UI.Button;
+using UInputField = UnityEngine.UI.InputField;
+using UText = UnityEngine.UI.Text;
+using UToggle = UnityEngine.UI.Toggle;
+
+namespace Player
+{
+    /// <summary>
+    /// Helpers for scene builders: named objects, components with their inspector values (set by field or property
+    /// name, private serialized fields of base classes included), the entry point, bootstraps, the main camera and the
+    /// common UI pieces. The wiring of UI events to handlers, which the inspector holds in Unity, is given as a
+    /// listener here.
+    /// </summary>
+    public static class SceneKit
+    {
+        /// <summary>
+        /// A new GameObject, under parent when given.
+        /// </summary>
+        public static GameObject Object(string name, GameObject parent = null)
+        {
+            var go = new GameObject(name);
+            if (parent != null)
+            {
+                go.transform.SetParent(parent.transform, false);
+            }
+            return go;
+        }
+
+        /// <summary>
+        /// A new GameObject at a world position, under parent when given.
+        /// </summary>
+        public static GameObject Object(string name, float x, float y, float z, GameObject parent = null)
+        {
+            GameObject go = Object(name, parent);
+            go.transform.position = new Vector3(x, y, z);
+            return go;
+        }
+
+        /// <summary>
+        /// Adds a component and sets its fields, e.g. Add&lt;X&gt;(go, ("m_priority", -10), ("logEvents", true)).
+        /// </summary>
+        public static T Add<T>(GameObject go, params (string name, object value)[] fields) where T : Component
+        {
+            T component = go.AddComponent<T>();
+            Set(component, fields);
+            return component;
+        }
+
+        /// <summary>
+        /// Sets fields or properties by name, as the inspector does.
+        /// </summary>
+        public static T Set<T>(T target, params (string name, object value)[] fields)
+        {
+            foreach (var field in fields)
+            {
+                Set(target, field.name, field.value);
+            }
+            return target;
+        }
+
+        /// <summary>
+        /// Sets a field (public or private, declared on the type or a base class) or a property by name; numbers are
+        /// converted to the field's type.
+        /// </summary>
+        public static void Set(object target, string name, object value)
+        {
+            const BindingFlags flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, flags);
+                if (field != null)
+                {
+                    field.SetValue(target, Convert(value, field.FieldType));
+                    return;
+                }
+                PropertyInfo property = type.GetProperty(name, flags);
+                if (property != null && property.CanWrite)
+                {
+                    property.SetValue(target, Convert(value, property.PropertyType));
+                    return;
+                }
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        private static object Convert(object value, Type type)
+        {
+            if (value != null && !type.IsInstanceOfType(value) && !type.IsEnum && value is IConvertible)
+            {
+                return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+            }
+            return value;
+        }
+
+        /// <summary>
+        /// The scene's entry point on its own object.
+        /// </summary>
+        public static T EntryPoint<T>(string name = "EntryPoint") where T : Branelor.UnityApplicationEntryPoint
+        {
+            return Add<T>(Object(name));
+        }
+
+        /// <summary>
+        /// A bootstrap on its own object, named after it without "Bootstrap" (its GameObject is what other bootstraps'
+        /// fields name).
+        /// </summary>
+        public static T Bootstrap<T>(params (string name, object value)[] fields) where T : Branelor.SystemBootstrapBase
+        {
+            return Add<T>(Object(typeof(T).Name.Replace("Bootstrap", "")), fields);
+        }
+
+        /// <summary>
+        /// A camera tagged MainCamera.
+        /// </summary>
+        public static Camera MainCamera(string name = "Main Camera")
+        {
+            GameObject go = Object(name);
+            go.tag = "MainCamera";
+            return Add<Camera>(go);
+        }
+
+        /// <summary>
+        /// A Canvas with a CanvasGroup.
+        /// </summary>
+        public static GameObject Canvas(string name = "Canvas", GameObject parent = null)
+        {
+            GameObject go = Object(name, parent);
+            Add<Canvas>(go);
+            Add<CanvasGroup>(go);
+            return go;
+        }
+
+        /// <summary>
+        /// A uGUI Text with a LabelUGUI.
+        /// </summary>
+        public static LabelUGUI Label(string name, GameObject parent, string text)
+        {
+            GameObject go = Object(name, parent);
+            UText label = Add<UText>(go, ("text", text));
+            return Add<LabelUGUI>(go, ("m_text", label));
+        }
+
+        /// <summary>
+        /// A uGUI Button with its label (a child "Text") and a ButtonUGUI; onClick is the inspector's click handler.
+        /// </summary>
+        public static ButtonUGUI Button(string name, GameObject parent, string text, UnityAction onClick = null)
+        {
+            GameObject go = Object(name, parent);
+            UButton button = Add<UButton>(go);
+            UText label = Add<UText>(Object("Text", go), ("text", text));
+            if (onClick != null)
+            {
+                button.onClick.AddListener(onClick);
+            }
+            return Add<ButtonUGUI>(go, ("m_button", button), ("m_label", label));
+        }
+
+        /// <summary>
+        /// A uGUI InputField with an InputFieldUGUI; onEndEdit is the inspector's end-edit handler.
+        /// </summary>
+        public static InputFieldUGUI InputField(string name, GameObject parent, UnityAction<string> onEndEdit = null)
+        {
+            GameObject go = Object(name, parent);
+            UInputField field = Add<UInputField>(go);
+            if (onEndEdit != null)
+            {
+                field.onEndEdit.AddListener(onEndEdit);
+            }
+            return Add<InputFieldUGUI>(go, ("m_inputField", field));
+        }
+
+        /// <summary>
+        /// A uGUI Toggle with its label (a child "Label") and a ToggleUGUI; onValueChanged is the inspector's handler.
+        /// </summary>
+        public static ToggleUGUI Toggle(string name, GameObject parent, string text, bool isOn, UnityAction<bool> onValueChanged = null)
+        {
+            GameObject go = Object(name, parent);
+            UToggle toggle = Add<UToggle>(go);
+            toggle.SetIsOnWithoutNotify(isOn);
+            UText label = Add<UText>(Object("Label", go), ("text", text));
+            if (onValueChanged != null)
+            {
+                toggle.onValueChanged.AddListener(onValueChanged);
+            }
+            return Add<ToggleUGUI>(go, ("m_toggle", toggle), ("m_label", label));
+        }
+    }
+}
