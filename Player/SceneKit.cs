@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using Branelor.UI;
 using UnityEngine;
@@ -189,6 +190,44 @@ namespace Player
                 toggle.onValueChanged.AddListener(onValueChanged);
             }
             return Add<ToggleUGUI>(go, ("m_toggle", toggle), ("m_label", label));
+        }
+
+        /// <summary>
+        /// A NetworkConnectionMenu on its own canvas: the input fields IP, Port, PlayerName and Password, the buttons
+        /// Host, Server, Connect and Disconnect wired to its handlers, the ClientList with its ClientName item, and one
+        /// panel a NetworkConnectionState: DisconnectedPanel, ConnectingPanel, ConnectedPanel.
+        /// </summary>
+        public static NetworkConnectionMenu NetworkConnectionMenu()
+        {
+            GameObject canvas = Canvas("NetworkConnectionMenu");
+            var menu = canvas.AddComponent<NetworkConnectionMenu>();
+            GameObject clientList = Object("ClientList", canvas);
+            Button("Disconnect", canvas, "Disconnect", menu.OnDisconnect);
+            return Set(menu,
+                ("m_ipField", InputField("IP", canvas)),
+                ("m_portField", InputField("Port", canvas)),
+                ("m_playerNameField", InputField("PlayerName", canvas)),
+                ("m_passwordField", InputField("Password", canvas)),
+                ("m_startHostButton", Button("Host", canvas, "Host", menu.OnStartHost)),
+                ("m_startServerButton", Button("Server", canvas, "Server", menu.OnStartServer)),
+                ("m_connectClientButton", Button("Connect", canvas, "Connect", menu.OnStartClient)),
+                ("m_clientList", Add<LayoutGroup>(clientList)),
+                ("m_clientNameItem", Label("ClientName", clientList, "")),
+                ("m_panels", new[] { "DisconnectedPanel", "ConnectingPanel", "ConnectedPanel" }.Select(n => Add<ImageUGUI>(Object(n, canvas))).ToArray()));
+        }
+
+        /// <summary>
+        /// A hidden MessageSenderMenu on its own canvas: the Message input field, the Send button wired to its Send and
+        /// the ReceivedText label.
+        /// </summary>
+        public static MessageSenderMenu MessageSenderMenu()
+        {
+            GameObject canvas = Canvas("MessageSenderMenu");
+            var menu = canvas.AddComponent<MessageSenderMenu>();
+            Button("Send", canvas, "Send", menu.Send);
+            Set(menu, ("m_messageField", InputField("Message", canvas)), ("m_receivedText", Label("ReceivedText", canvas, "")));
+            canvas.SetActive(false);
+            return menu;
         }
     }
 }

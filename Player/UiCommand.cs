@@ -63,5 +63,21 @@ namespace Player
                 System.Console.Error.WriteLine(name + " is not a UI control");
             }
         }
+
+        /// <summary>
+        /// The `show &lt;ObjectName&gt;` command: prints what the screen shows of that object: its name, (shown) or
+        /// (hidden), and the text of its uGUI or TMP Text or InputField, e.g. `ReceivedText (shown): hello`.
+        /// </summary>
+        public static void Show(string name)
+        {
+            GameObject go = Object.FindObjectsOfType<GameObject>(true).FirstOrDefault(g => g.name == name);
+            if (go == null)
+            {
+                System.Console.Error.WriteLine("No object named " + name);
+                return;
+            }
+            string text = go.GetComponent<Text>()?.text ?? go.GetComponent<TMP_Text>()?.text ?? go.GetComponent<InputField>()?.text ?? go.GetComponent<TMP_InputField>()?.text;
+            System.Console.WriteLine(name + (go.activeInHierarchy ? " (shown)" : " (hidden)") + (text == null ? "" : ": " + text));
+        }
     }
 }

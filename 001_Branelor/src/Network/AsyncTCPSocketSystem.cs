@@ -10,7 +10,9 @@ namespace Branelor.Network
 {
     /// <summary>
     /// One TCP connection over System.Net.Sockets: Connect joins a listener, Listen waits for one
-    /// peer at a time (the next one once the current peer leaves) until Disconnect. Reading runs in
+    /// peer at a time (the next one once the current peer leaves) until Disconnect, on its port at
+    /// every address of this machine (its ip, this machine's address that peers are given, names it
+    /// in the log), so a peer on this machine reaches it at 127.0.0.1 too. Reading runs in
     /// the background; each read (at most bufferSize bytes) is queued and handed to the receive
     /// callbacks in Update, on the main thread, as an array of exactly the bytes read. No framing is
     /// added: what one Send writes normally arrives as one read. Failures are logged, never thrown.
@@ -153,7 +155,7 @@ namespace Branelor.Network
             TcpListener listener;
             try
             {
-                listener = new TcpListener(IPAddress.Parse(ip), port);
+                listener = new TcpListener(IPAddress.Any, port);
                 listener.Start();
             }
             catch (Exception e)

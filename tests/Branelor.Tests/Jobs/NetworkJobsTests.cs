@@ -1,0 +1,223 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Branelor.Network;
+using Branelor.UI;
+using BranelorUnity.Examples;
+using Player;
+using UnityEngine;
+using Xunit;
+
+namespace Branelor.Tests.Jobs
+{
+    /// <summary>
+    /// The socket examples, each played by two Player programs on this machine (a host and a client that types
+    /// 127.0.0.1), and the app web service client in its scene against a loopback HTTP listener.
+    /// </summary>
+    public class NetworkJobsTests
+    {
+        /// <summary>
+        /// A Player program driven through its standard input and read line by line.
+        /// </summary>
+        private sealed class PlayerProcess : IDisposable
+        {
+            private readonly Process m_process;
+
+            public PlayerProcess(string scene)
+            {
+                var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = AppContext.BaseDirectory };
+                start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+                start.ArgumentList.Add(scene);
+                m_process = Process.Start(start);
+            }
+
+            public void Send(params string[] commands)
+            {
+                foreach (string command in commands)
+                {
+                    m_process.StandardInput.WriteLine(command);
+                }
+                m_process.StandardInput.Flush();
+            }
+
+            /// <summary>
+            /// The next line that starts with start.
+            /// </summary>
+            public string ReadUntil(string start)
+            {
+                while (true)
+                {
+                    Task<string> line = m_process.StandardOutput.ReadLineAsync();
+                    Assert.True(line.Wait(30000) && line.Result != null, "no line starting with " + start);
+                    if (line.Result.StartsWith(start))
+                    {
+                        return line.Result;
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                m_process.StandardInput.Close();
+                if (!m_process.WaitForExit(10000))
+                {
+                    m_process.Kill();
+                }
+                m_process.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A public service's request and reply, as JSON.
+        /// </summary>
+        private class Score
+        {
+            public string player;
+            public int points;
+            public int errorCode = 0;
+            public string error = null;
+        }
+
+        /// <summary>
+        /// A service as an application writes one on the base class: it sends its request and validates the reply.
+        /// </summary>
+        private class ScoreService : AppWebServiceSystem
+        {
+            public ScoreService(IApi api)
+                : base(api.systemAccessor.GetSystem<IWebRequestSystem>(), api.systemAccessor.GetSystem<IModalDialogDisplaySystem>(), null, "http://127.0.0.1:8080", 10)
+            {
+            }
+
+            public void Submit(Score score, OnReceivedResponse<Score> cb)
+            {
+                SendRequest<Score, Score>("scores", score, reply =>
+                {
+                    ValidateRequst(reply.errorCode, reply.error);
+                    cb(reply);
+                });
+            }
+        }
+
+        private static string FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port.ToString();
+        }
+
+        /// <summary>
+        /// A host that pressed Host and a client that typed 127.0.0.1 and pressed Connect, both on a free port.
+        /// </summary>
+        private static (PlayerProcess host, PlayerProcess client) Connect(string scene)
+        {
+            string port = FreePort();
+            var host = new PlayerProcess(scene);
+            host.Send("ui Port " + port, "ui Host");
+            host.ReadUntil("Listening on ");
+            var client = new PlayerProcess(scene);
+            client.Send("ui IP 127.0.0.1", "ui Port " + port, "ui Connect");
+            client.ReadUntil("Connected to 127.0.0.1:" + port);
+            host.ReadUntil("Client 127.0.0.1:");
+            return (host, client);
+        }
+
+        /// <summary>
+        /// Answers one request with reply; gives its method, path and body.
+        /// </summary>
+        private static Task<string[]> Serve(HttpListener listener, string reply)
+        {
+            return Task.Run(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(reply));
+                context.Response.Close();
+                return new[] { context.Request.HttpMethod, context.Request.Url.AbsolutePath, body };
+            });
+        }
+
+        [Fact]
+        public void ExampleAsyncSocket_TextGoesBothWaysDisconnectHidesTheSenderAndAFailedConnectIsReported()
+        {
+            var (host, client) = Connect("ExampleAsyncSocket");
+            using (host)
+            using (client)
+            {
+                client.Send("ui Message hello host", "ui Send");
+                host.Send("frames 25", "show ReceivedText");
+                Assert.Equal("ReceivedText (shown): hello host", host.ReadUntil("ReceivedText"));
+
+                host.Send("ui Message hello client", "ui Send");
+                client.Send("frames 25", "show ReceivedText", "ui Disconnect", "frames 25", "show MessageSenderMenu");
+                Assert.Equal("ReceivedText (shown): hello client", client.ReadUntil("ReceivedText"));
+                Assert.Equal("MessageSenderMenu (hidden)", client.ReadUntil("MessageSenderMenu"));
+
+                client.Send("ui Port " + FreePort(), "ui Connect");
+                client.ReadUntil("Failed to connect to 127.0.0.1:");
+            }
+        }
+
+        [Fact]
+        public void ExampleProtobuf_TheOtherSideParsesLogsAndShowsTheSentEntity()
+        {
+            var (host, client) = Connect("ExampleProtobuf");
+            using (host)
+            using (client)
+            {
+                client.Send("ui Send");
+                string entity = host.ReadUntil("{ \"engineID\": 10, \"simID\": ");
+                host.Send("show ReceivedText");
+                Assert.Equal("ReceivedText (shown): " + entity, host.ReadUntil("ReceivedText"));
+            }
+        }
+
+        [Fact]
+        public async Task AppWebServiceSystem_PutsTheInputAsJsonToTheServiceUrlAndHandsTheReplyToTheCallback()
+        {
+            using var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:8080/");
+            listener.Start();
+            Task<string[]> request = Serve(listener, "{\"player\":\"Ana\",\"points\":12}");
+            Score reply = null;
+            Host.Enqueue(() => PelroVik.api.systemAccessor.GetSystem<AppWebServiceSystem>().SendRequest<Score, Score>("scores", new Score { player = "Ana", points = 7 }, r =>
+            {
+                reply = r;
+                Application.Quit();
+            }));
+
+            string output = PlayerProgram.Run("AppWebServiceSystem", 1000000);
+
+            Assert.Equal(new[] { "PUT", "/scores", "{\"player\":\"Ana\",\"points\":7,\"errorCode\":0,\"error\":null}" }, await request);
+            Assert.Contains("http://127.0.0.1:8080/scores", output);
+            Assert.Equal(12, reply.points);
+        }
+
+        [Fact]
+        public void AppWebService_AReplyWithAnErrorCodeLogsWebRequestFailedAndShowsTheRequestFailedDialog()
+        {
+            using var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:8080/");
+            listener.Start();
+            Serve(listener, "{\"errorCode\":3,\"error\":\"unknown player\"}");
+            string[] dialog = null;
+            Host.Enqueue(() => new ScoreService(PelroVik.api).Submit(new Score { player = "Bo" }, reply =>
+            {
+                var shown = UnityEngine.Object.FindObjectsOfType<SingleButtonModalDialogMenu>().Single(d => d.isShowing);
+                dialog = new[] { shown.m_titleLabel.text, shown.m_messageLabel.text };
+                Application.Quit();
+            }));
+
+            string output = PlayerProgram.Run("AppWebServiceSystem", 1000000);
+
+            Assert.Contains("WebRequestFailed: unknown player", output);
+            Assert.Equal(new[] { "Request Failed", "unknown player" }, dialog);
+        }
+    }
+}
