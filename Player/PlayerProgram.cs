@@ -15,8 +15,9 @@ namespace Player
     /// The console host: `Player &lt;Scene&gt; [frames] [game args...]` loads the scene from the scene table and runs
     /// frames until Application.Quit, the `quit` command or the frame limit (none when 0 or not given). Commands come
     /// from standard input, one a line, and apply at the next frame: `key &lt;KeyCode&gt;`, `mouse &lt;x&gt; &lt;y&gt;`,
-    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `frames &lt;n&gt;` (wait n frames before the next command) and
-    /// `quit`. At the end of the input it runs on to the frame limit, or stops there when there is none.
+    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `show &lt;ObjectName&gt;` (print its position, rotation and text),
+    /// `frames &lt;n&gt;` (wait n frames before the next command) and `quit`. At the end of the input it runs on to the
+    /// frame limit, or stops there when there is none.
     /// </summary>
     public static class PlayerProgram
     {
@@ -108,7 +109,7 @@ namespace Player
 
         /// <summary>
         /// Once per process: the output folder becomes the project root and current directory, the entry point gets
-        /// the first execution order, and the scene builders are registered.
+        /// the first execution order, the project's resources and the scene builders are registered.
         /// </summary>
         private static void Setup()
         {
@@ -121,6 +122,7 @@ namespace Player
             Directory.CreateDirectory(Path.Combine(root, "Persistent"));
             Host.SetPaths(Path.Combine(root, "Assets"), Path.Combine(root, "Persistent"));
             Host.SetExecutionOrder(typeof(Branelor.UnityApplicationEntryPoint), -100);
+            ProjectResources.Register();
 
             s_sceneNames = new List<string>();
             var builders = typeof(PlayerProgram).Assembly.GetTypes()
@@ -215,6 +217,10 @@ namespace Player
                         string value = parts.Length > 2 ? parts[2] : null;
                         Host.Enqueue(() => UiCommand.Apply(name, value));
                         break;
+                    case "show":
+                        string shown = line.Trim().Substring(4).Trim();
+                        Host.Enqueue(() => Show(shown));
+                        break;
                     default:
                         Console.Error.WriteLine("Unknown command: " + line);
                         break;
@@ -225,6 +231,22 @@ namespace Player
                 Console.Error.WriteLine("Bad command: " + line);
             }
             return false;
+        }
+
+        /// <summary>
+        /// Prints the world position and rotation (Euler angles) of the GameObject of that name (active or not), and
+        /// the text of its uGUI Text if it has one.
+        /// </summary>
+        private static void Show(string name)
+        {
+            GameObject go = UnityEngine.Object.FindObjectsOfType<GameObject>(true).FirstOrDefault(g => g.name == name);
+            if (go == null)
+            {
+                Console.Error.WriteLine("No object named " + name);
+                return;
+            }
+            UnityEngine.UI.Text text = go.GetComponent<UnityEngine.UI.Text>();
+            Console.WriteLine("{0}: position {1} rotation {2}{3}", name, go.transform.position, go.transform.eulerAngles, text != null ? " text " + text.text : "");
         }
 
         /// <summary>

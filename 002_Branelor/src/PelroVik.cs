@@ -44,7 +44,7 @@ namespace BranelorUnity.Examples
             SystemBootstrapBase.injectFunc = system => accessor.AddSystem(system);
             unityApp.BoostrapSystemsInit(accessor, conversionSystem);
 
-            IApi api = new Api(creator, Path.Combine(Application.dataPath, "config.ini"), Path.Combine(Application.persistentDataPath, "config.ini"));
+            IApi api = new Api(creator, Path.Combine(Application.dataPath, Defines.AppConfigDefaultName + ".ini"), Path.Combine(Application.persistentDataPath, Defines.AppConfigName + ".ini"));
             creator.GetOrCreateAdditionalSystems();
 
             foreach (var logger in accessor.GetSystems<IOutputLogSystem>())

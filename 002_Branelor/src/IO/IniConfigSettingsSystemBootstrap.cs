@@ -9,8 +9,8 @@ namespace Branelor.IO
     [AddComponentMenu("")]
     public class IniConfigSettingsSystemBootstrap : SystemBootstrap<IniConfigSettingsSystem>, ISystemBootstrap<IConfigSettingsSystem>
     {
-        public string defaultConfigPath = "config.ini";
-        public string userConfigPath = "config.ini";
+        public string defaultConfigPath = Defines.AppConfigDefaultName + ".ini";
+        public string userConfigPath = Defines.AppConfigName + ".ini";
 
         protected override IniConfigSettingsSystem CreateSystem(ISystemAccessSystem systemAccessor, IEntityConversionSystem conversionSystem)
         {

@@ -14,6 +14,7 @@ namespace Branelor.Examples
         public override void InitApi()
         {
             base.InitApi();
+            transformSnapshotSystem = api.systemAccessor.GetSystem<EntityTransformSnapshotSystem>();
 
             // any entities that have the AIControlled component will be snapshotted
             QueryEntities(typeof(AI.AIControlled));

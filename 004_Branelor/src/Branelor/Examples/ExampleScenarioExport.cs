@@ -32,8 +32,8 @@ namespace Branelor.Examples
             // the correct scenario json file can be found
             string path = api.applicationSystem.dataPath + "/" + scenarioName + ".json";
 
-            // The export uses the UnityXZ global coordinate system.
-            api.scenarioSystem.Export(scenarioName, path, GlobalCoordinateSystem.UnityXZ);
+            // The export uses the Unity (left-handed Y-up) global coordinate system.
+            api.scenarioSystem.Export(scenarioName, path, GlobalCoordinateSystem.LeftHandedYUp);
             // Shows the full written path in the "SavePath" label.
             api.uiSystem.GetElement<Label>("SavePath").text = path;
         }
