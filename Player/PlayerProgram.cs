@@ -15,8 +15,9 @@ namespace Player
     /// The console host: `Player &lt;Scene&gt; [frames] [game args...]` loads the scene from the scene table and runs
     /// frames until Application.Quit, the `quit` command or the frame limit (none when 0 or not given). Commands come
     /// from standard input, one a line, and apply at the next frame: `key &lt;KeyCode&gt;`, `mouse &lt;x&gt; &lt;y&gt;`,
-    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `show &lt;ObjectName&gt;`, `frames &lt;n&gt;` (wait n frames before the
-    /// next command) and `quit`. At the end of the input it runs on to the frame limit, or stops there when there is none.
+    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `show &lt;ObjectName&gt;` (print its position, rotation and text),
+    /// `frames &lt;n&gt;` (wait n frames before the next command) and `quit`. At the end of the input it runs on to the
+    /// frame limit, or stops there when there is none.
     /// </summary>
     public static class PlayerProgram
     {
@@ -108,7 +109,7 @@ namespace Player
 
         /// <summary>
         /// Once per process: the output folder becomes the project root and current directory, the entry point gets
-        /// the first execution order, and the scene builders are registered.
+        /// the first execution order, the project's resources and the scene builders are registered.
         /// </summary>
         private static void Setup()
         {
@@ -121,6 +122,7 @@ namespace Player
             Directory.CreateDirectory(Path.Combine(root, "Persistent"));
             Host.SetPaths(Path.Combine(root, "Assets"), Path.Combine(root, "Persistent"));
             Host.SetExecutionOrder(typeof(Branelor.UnityApplicationEntryPoint), -100);
+            ProjectResources.Register();
 
             s_sceneNames = new List<string>();
             var builders = typeof(PlayerProgram).Assembly.GetTypes()
@@ -197,10 +199,6 @@ namespace Player
                 {
                     case "quit":
                         return true;
-                    case "show":
-                        string shown = parts[1];
-                        Host.Enqueue(() => UiCommand.Show(shown));
-                        break;
                     case "frames":
                         wait = int.Parse(parts[1], CultureInfo.InvariantCulture);
                         break;
@@ -218,6 +216,10 @@ namespace Player
                         string name = parts[1];
                         string value = parts.Length > 2 ? parts[2] : null;
                         Host.Enqueue(() => UiCommand.Apply(name, value));
+                        break;
+                    case "show":
+                        string shown = line.Trim().Substring(4).Trim();
+                        Host.Enqueue(() => UiCommand.Show(shown));
                         break;
                     default:
                         Console.Error.WriteLine("Unknown command: " + line);

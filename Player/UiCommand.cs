@@ -77,7 +77,8 @@ namespace Player
                 return;
             }
             string text = go.GetComponent<Text>()?.text ?? go.GetComponent<TMP_Text>()?.text ?? go.GetComponent<InputField>()?.text ?? go.GetComponent<TMP_InputField>()?.text;
-            System.Console.WriteLine(name + (go.activeInHierarchy ? " (shown)" : " (hidden)") + (text == null ? "" : ": " + text));
+            System.Console.WriteLine("{0} ({1}): position {2} rotation {3}{4}", name, go.activeInHierarchy ? "shown" : "hidden",
+                go.transform.position, go.transform.eulerAngles, text == null ? "" : " text " + text);
         }
     }
 }

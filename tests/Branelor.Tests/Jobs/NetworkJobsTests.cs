@@ -152,12 +152,12 @@ namespace Branelor.Tests.Jobs
             {
                 client.Send("ui Message hello host", "ui Send");
                 host.Send("frames 25", "show ReceivedText");
-                Assert.Equal("ReceivedText (shown): hello host", host.ReadUntil("ReceivedText"));
+                Assert.Matches(@"^ReceivedText \(shown\): .* text hello host$", host.ReadUntil("ReceivedText"));
 
                 host.Send("ui Message hello client", "ui Send");
                 client.Send("frames 25", "show ReceivedText", "ui Disconnect", "frames 25", "show MessageSenderMenu");
-                Assert.Equal("ReceivedText (shown): hello client", client.ReadUntil("ReceivedText"));
-                Assert.Equal("MessageSenderMenu (hidden)", client.ReadUntil("MessageSenderMenu"));
+                Assert.Matches(@"^ReceivedText \(shown\): .* text hello client$", client.ReadUntil("ReceivedText"));
+                Assert.StartsWith("MessageSenderMenu (hidden)", client.ReadUntil("MessageSenderMenu"));
 
                 client.Send("ui Port " + FreePort(), "ui Connect");
                 client.ReadUntil("Failed to connect to 127.0.0.1:");
@@ -174,7 +174,7 @@ namespace Branelor.Tests.Jobs
                 client.Send("ui Send");
                 string entity = host.ReadUntil("{ \"engineID\": 10, \"simID\": ");
                 host.Send("show ReceivedText");
-                Assert.Equal("ReceivedText (shown): " + entity, host.ReadUntil("ReceivedText"));
+                Assert.EndsWith(" text " + entity, host.ReadUntil("ReceivedText"));
             }
         }
 
