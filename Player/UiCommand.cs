@@ -63,5 +63,22 @@ namespace Player
                 System.Console.Error.WriteLine(name + " is not a UI control");
             }
         }
+
+        /// <summary>
+        /// The `print &lt;ObjectName&gt;` command: prints, for each GameObject of that name (active or not), whether it is
+        /// active in the hierarchy, its world position, and the text of its uGUI or TMP Text or InputField, or its
+        /// Dropdown's options and selected index.
+        /// </summary>
+        public static void Print(string name)
+        {
+            foreach (GameObject go in Object.FindObjectsOfType<GameObject>(true).Where(g => g.name == name))
+            {
+                Dropdown dropdown = go.GetComponent<Dropdown>();
+                string text = go.GetComponent<Text>()?.text ?? go.GetComponent<TMP_Text>()?.text ?? go.GetComponent<InputField>()?.text
+                    ?? go.GetComponent<TMP_InputField>()?.text
+                    ?? (dropdown != null ? string.Join("|", dropdown.options.Select(o => o.text)) + " #" + dropdown.value : null);
+                System.Console.WriteLine(name + ": " + (go.activeInHierarchy ? "active " : "inactive ") + go.transform.position + (text != null ? " \"" + text + "\"" : ""));
+            }
+        }
     }
 }

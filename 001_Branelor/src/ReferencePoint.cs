@@ -27,7 +27,7 @@ namespace Branelor
         Renderer,
         Collider,
         Pivot,
-        Above, Below, Left, Right,
+        Above, Below, Left, Right, Front,
         UI_00, UI_01, UI_02, UI_03,
         Standing, Crouch, Prone, Tilt_Left, Tilt_Right,
         /// <summary>

@@ -29,5 +29,6 @@ namespace Branelor.Movement
         /// &lt;&lt; 30.
         /// </summary>
         Flank = 1 << 11,
+        FrontLocation = 1 << 12,
     }
 }

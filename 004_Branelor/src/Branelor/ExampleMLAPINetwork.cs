@@ -88,7 +88,7 @@ namespace Branelor
             // Equip the weapon
             IEquipmentSystem equipmentSystem = api.systemAccessor.GetSystem<IEquipmentSystem>();
             IReferencePointSystem refSys = (IReferencePointSystem)api.systemAccessor.GetSystem<IReferencePointSystem>();
-            Entity weapon = refSys.GetReferencePointInHierarchy(e.entity, ReferencePointType.EquipmentPrimary);
+            Entity weapon = refSys.GetReferencePointInHierarchy(e.entity, ReferencePointType.Equipment_00);
             // If there is no primary equipment point, a Weapon preset is created and parented to
             // the agent, so there is still a weapon to equip.
             if (weapon == Entity.Null)
@@ -99,7 +99,7 @@ namespace Branelor
             equipmentSystem.Equip(e.entity, weapon);
 
             // Activate the proper reference point if the entity is owned by the local player
-            Entity thirdPerson = refSys.GetReferencePointInHierarchy(e.entity, ReferencePointType.ThirdPerson);
+            Entity thirdPerson = refSys.GetReferencePointInHierarchy(e.entity, ReferencePointType.Third_Person_Behind_Camera);
             if (thirdPerson != Entity.Null)
             {
                 // Only the owner's third-person point becomes the main camera and locks the
@@ -184,8 +184,8 @@ namespace Branelor
             // The spawn point is the front location of the team's start waypoint: the friendly
             // start for BLUFOR and the hostile start for any other force, combined as flags with
             // FrontLocation.
-            SpawnLocation spawnLoc = GameplayUtils.GetSpawnLocation((e.team.force == Forces.BLUFOR ? WaypointSettings.FriendlyStart : WaypointSettings.HostileStart) | WaypointSettings.FrontLocation, e.role, waypointSettingsSystem, ecs, api.transformSystem);
-            string playerPath = e.team.force == Forces.BLUFOR ? m_bluforPlayer : m_opforPlayer;
+            SpawnLocation spawnLoc = GameplayUtils.GetSpawnLocation((e.team.force == Forces.Blufor ? WaypointSettings.BluforSpawn : WaypointSettings.OpforSpawn) | WaypointSettings.FrontLocation, e.role, waypointSettingsSystem, ecs, api.transformSystem);
+            string playerPath = e.team.force == Forces.Blufor ? m_bluforPlayer : m_opforPlayer;
             // Each spawn request carries the local client as owner, the name stored on connect and
             // the next simulation ID.
             api.networkSystem.Create(new CreateNetworkEntityEvent

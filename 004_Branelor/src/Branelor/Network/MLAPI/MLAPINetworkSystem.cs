@@ -145,13 +145,13 @@ namespace Branelor.Network.MLAPI
 
             m_clientToServer = nm.GetComponentInChildren<ClientToServerRpcs>(true);
 
-            api.eventSystem.AddListener<Events.StartHostEvent>(Events.SimulationEventTypes.NetworkStartHost, OnStartHost);
-            api.eventSystem.AddListener<Events.StartServerEvent>(Events.SimulationEventTypes.NetworkStartServer, OnStartServer);
-            api.eventSystem.AddListener<Events.ConnectClientEvent>(Events.SimulationEventTypes.NetworkConnectClient, OnConnectClient);
+            api.eventSystem.AddListener<Events.StartHostEvent>(Events.SimulationEventTypes.StartHost, OnStartHost);
+            api.eventSystem.AddListener<Events.StartServerEvent>(Events.SimulationEventTypes.StartServer, OnStartServer);
+            api.eventSystem.AddListener<Events.ConnectClientEvent>(Events.SimulationEventTypes.ConnectClient, OnConnectClient);
             api.eventSystem.AddListener<Events.NetworkIDCreatedEvent>(Events.SimulationEventTypes.NetworkIDCreated, OnNetworkIDCreated);
             api.eventSystem.AddListener<Events.EntityDestroyedEvent>(Events.SimulationEventTypes.EntityDestroyed, OnEntityDestroyed);
-            api.eventSystem.AddListener<Events.CreateNetworkEntityEvent>(Events.SimulationEventTypes.NetworkCreateEntity, OnCreateNetworkEntity);
-            api.eventSystem.AddListener<Events.DisconnectEvent>(Events.SimulationEventTypes.NetworkDisconnect, OnDisconnect);
+            api.eventSystem.AddListener<Events.CreateNetworkEntityEvent>(Events.SimulationEventTypes.CreateNetworkEntity, OnCreateNetworkEntity);
+            api.eventSystem.AddListener<Events.DisconnectEvent>(Events.SimulationEventTypes.Disconnect, OnDisconnect);
 
             InitializeSyncVariables();
         }
@@ -349,7 +349,7 @@ namespace Branelor.Network.MLAPI
             e.client = new Network.NetworkClient { ID = clientID, displayName = GetClientName(clientID) };
             e.isLocalClient = nm.LocalClientId == clientID;
 
-            DispatchEvent(Events.SimulationEventTypes.NetworkClientConnected, e);
+            DispatchEvent(Events.SimulationEventTypes.ClientConnected, e);
 
             // Only the server may call client RPCs. The new client gets the full list, including
             // the server's own entry, so it learns the names it could not know before.
@@ -402,7 +402,7 @@ namespace Branelor.Network.MLAPI
             e.client = new Network.NetworkClient { ID = clientID };
             e.isLocalClient = nm.LocalClientId == clientID;
 
-            DispatchEvent(Events.SimulationEventTypes.NetworkClientDisconnected, e);
+            DispatchEvent(Events.SimulationEventTypes.ClientDisconnected, e);
 
             // m_serverToClient is never assigned in this class, so this guard keeps a disconnect
             // from throwing while that reference is still unset.
@@ -418,7 +418,7 @@ namespace Branelor.Network.MLAPI
 
             Logger.Log("Server Started");
 
-            DispatchEvent(Events.SimulationEventTypes.NetworkServerStarted, new Events.ServerStartedEvent());
+            DispatchEvent(Events.SimulationEventTypes.ServerStarted, new Events.ServerStartedEvent());
 
             m_connectionState = NetworkConnectionState.Connected;
 
@@ -434,7 +434,7 @@ namespace Branelor.Network.MLAPI
             }
 
             // Spawn the server entity so others can do stuff behind the scenes
-            Create(DefaultServerObjectName, Vector3.zero, Quaternion.identity);
+            Create(DefaultServerObjectName, Branelor.Vector3.zero, Branelor.Quaternion.identity);
 
             // Servers AND Host can dispatch client connected events because
             // their client is created when the server launches, so that
@@ -444,7 +444,7 @@ namespace Branelor.Network.MLAPI
             if (IsHost())
             {
                 m_serverRoom.numPlayers++;
-                DispatchEvent(Events.SimulationEventTypes.NetworkClientConnected, new Events.ClientConnectedEvent
+                DispatchEvent(Events.SimulationEventTypes.ClientConnected, new Events.ClientConnectedEvent
                 {
                     client = new Network.NetworkClient
                     {
@@ -462,7 +462,7 @@ namespace Branelor.Network.MLAPI
 
             Logger.Log("Server Stopped");
 
-            DispatchEvent(Events.SimulationEventTypes.NetworkServerStopped, new Events.ServerStoppedEvent());
+            DispatchEvent(Events.SimulationEventTypes.ServerStopped, new Events.ServerStoppedEvent());
 
             m_connectionState = NetworkConnectionState.Disconnected;
             m_serverRoom.numPlayers = 0;
@@ -510,7 +510,7 @@ namespace Branelor.Network.MLAPI
         /// Entity path must be in the resource cache
         /// because that's how the network system finds all available network items
         /// </summary>
-        public void Create(string entityPath, Vector3 position, Quaternion rotation)
+        public void Create(string entityPath, Branelor.Vector3 position, Branelor.Quaternion rotation)
         {
             Create(entityPath, position, rotation, Combat.Team.Null); // by default falls on "my team"
         }
@@ -519,7 +519,7 @@ namespace Branelor.Network.MLAPI
         /// Entity path must be in the resource cache
         /// because that's how the network system finds all available network items
         /// </summary>
-        public void Create(string entityPath, Vector3 position, Quaternion rotation, ulong ownerID)
+        public void Create(string entityPath, Branelor.Vector3 position, Branelor.Quaternion rotation, ulong ownerID)
         {
             Create(entityPath, position, rotation, Combat.Team.Null, ownerID); // by default falls on "my team"
         }
@@ -528,7 +528,7 @@ namespace Branelor.Network.MLAPI
         /// Entity path must be in the resource cache
         /// because that's how the network system finds all available network items
         /// </summary>
-        public void Create(string entityPath, Vector3 position, Quaternion rotation, Combat.Team team)
+        public void Create(string entityPath, Branelor.Vector3 position, Branelor.Quaternion rotation, Combat.Team team)
         {
             Create(entityPath, position, rotation, team, GetLocalClientID());
         }
@@ -538,8 +538,8 @@ namespace Branelor.Network.MLAPI
         /// because that's how the network system finds all available network items
         /// </summary>
         public void Create(string entityPath,
-            Vector3 position,
-            Quaternion rotation,
+            Branelor.Vector3 position,
+            Branelor.Quaternion rotation,
             Combat.Team team,
             ulong ownerID)
         {
@@ -563,7 +563,7 @@ namespace Branelor.Network.MLAPI
         public void Create(Events.CreateNetworkEntityEvent e)
         {
             // Creation is turned into an event rather than done directly, so every listener on
-            // NetworkCreateEntity sees the request. OnCreateNetworkEntity is the listener that
+            // CreateNetworkEntity sees the request. OnCreateNetworkEntity is the listener that
             // then performs the spawn.
             if (GetConnectionState() != NetworkConnectionState.Connected)
             {
@@ -571,7 +571,7 @@ namespace Branelor.Network.MLAPI
                 return;
             }
 
-            DispatchEvent(Events.SimulationEventTypes.NetworkCreateEntity, e);
+            DispatchEvent(Events.SimulationEventTypes.CreateNetworkEntity, e);
         }
 
         private void OnCreateNetworkEntity(Events.CreateNetworkEntityEvent e)
@@ -603,7 +603,7 @@ namespace Branelor.Network.MLAPI
             // request, so the returned entity and NetworkObject are Entity.Null and null there.
             if (GetConnectionEndPoint() != NetworkConnectionEndPoint.Client)
             {
-                entity = gameObjectSystem.Create(EntityCreationMethod.ResourcePath, e.networkEntityPath, e.position, e.rotation);
+                entity = gameObjectSystem.Create(EntityCreationMethod.Resource, e.networkEntityPath, e.position, e.rotation);
                 nob = compSystem.GetComponent<NetworkObject>(entity);
 
                 if (nob != null)
@@ -837,7 +837,7 @@ namespace Branelor.Network.MLAPI
 
             if (IsServerOrHost())
             {
-                NetworkEquipmentMalfunction malfunction;
+                NetworkEquipmentMalfunction malfunction = new NetworkEquipmentMalfunction();
                 malfunction.data.owner = ownerNetworkID;
                 malfunction.data.itemSlot = itemSlot;
                 malfunction.data.isMalfunctioned = isMalfunctioned;
@@ -898,7 +898,7 @@ namespace Branelor.Network.MLAPI
             {
                 // The server dispatches the event locally as well as by RPC, so a host or server
                 // applies the reset itself. Clients get it only through ResetSceneClientRpc.
-                api.eventSystem.DispatchEvent(Events.SimulationEventTypes.NetworkResetScene, new Events.ResetSceneEvent());
+                api.eventSystem.DispatchEvent(Events.SimulationEventTypes.ResetScene, new Events.ResetSceneEvent());
                 m_serverToClient.ResetSceneClientRpc();
             }
             else
@@ -911,7 +911,7 @@ namespace Branelor.Network.MLAPI
         {
             if (IsServerOrHost())
             {
-                api.eventSystem.DispatchEvent(Events.SimulationEventTypes.NetworkStartScene, new Events.StartSceneEvent());
+                api.eventSystem.DispatchEvent(Events.SimulationEventTypes.StartScene, new Events.StartSceneEvent());
                 m_serverToClient.StartSceneClientRpc();
             }
             else
@@ -979,7 +979,7 @@ namespace Branelor.Network.MLAPI
             }
         }
 
-        public void PlayAudio(string audioClip, Vector3 position)
+        public void PlayAudio(string audioClip, Branelor.Vector3 position)
         {
             if (IsServerOrHost())
             {
@@ -991,7 +991,7 @@ namespace Branelor.Network.MLAPI
             }
         }
 
-        public void PlayAudio(ulong clientID, string audioClip, Vector3 position)
+        public void PlayAudio(ulong clientID, string audioClip, Branelor.Vector3 position)
         {
             if (IsServerOrHost())
             {
@@ -1003,7 +1003,7 @@ namespace Branelor.Network.MLAPI
             }
         }
 
-        public void PlayAudio(Entity networkObject, string audioClip, Vector3 position)
+        public void PlayAudio(Entity networkObject, string audioClip, Branelor.Vector3 position)
         {
             ulong ownerID = GetOwner(networkObject);
             PlayAudio(ownerID, audioClip, position);

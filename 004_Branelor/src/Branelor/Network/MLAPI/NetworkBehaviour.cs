@@ -33,7 +33,7 @@ namespace Branelor.Network.MLAPI
             this.api = api;
             int instanceID = gameObject.GetInstanceID();
             entity = api.entitySystem.Insert(instanceID);
-            api.eventSystem.DispatchEvent(Events.SimulationEventTypes.NetworkIDCreatedEvent, new Events.NetworkIDCreatedEvent()
+            api.eventSystem.DispatchEvent(Events.SimulationEventTypes.NetworkIDCreated, new Events.NetworkIDCreatedEvent()
             {
                 networkID = NetworkObjectId,
                 entity = entity,
@@ -62,7 +62,7 @@ namespace Branelor.Network.MLAPI
             {
                 isPlayer = api.entityComponentSystem.GetComponent<NetworkEntity>(entity).isPlayer;
             }
-            api.eventSystem.DispatchEvent(Events.SimulationEventTypes.NetworkEntityStartedEvent, new Events.NetworkEntityStartedEvent()
+            api.eventSystem.DispatchEvent(Events.SimulationEventTypes.NetworkEntityStarted, new Events.NetworkEntityStartedEvent()
             {
                 networkID = NetworkObjectId,
                 entity = entity,

@@ -40,14 +40,14 @@ namespace Branelor.Network.MLAPI
             ISimulationIDSystem simIdSys = api.systemAccessor.GetSystem<ISimulationIDSystem>();
             simID.Value = simIdSys.GetID(entity).id;
 
-            Team team = api.entityComponentSystem.GetComponent<Team>(entity);
+            Combat.Team team = api.entityComponentSystem.GetComponent<Combat.Team>(entity);
             force.Value = team.force;
             teamID.Value = team.id;
 
             Role roleCom = api.entityComponentSystem.GetComponent<Role>(entity);
             role.Value = roleCom.value;
 
-            LocationID locIDCom = api.entityComponentSystem.GetComponent<LocationID>(entity);
+            Movement.LocationID locIDCom = api.entityComponentSystem.GetComponent<Movement.LocationID>(entity);
             locID.Value = locIDCom.value;
         }
 
@@ -75,14 +75,14 @@ namespace Branelor.Network.MLAPI
             // A simID of 0 is treated as unset and not applied.
             if (simIDSystem != null && simID.Value != 0)
             {
-                simIDSystem.SetID(entity, new SimulationID() { id = simID.Value });
+                simIDSystem.SetID(entity, new Scenario.SimulationID() { id = simID.Value });
             }
 
-            if(api.entityComponentSystem.HasComponent<Team>(entity))
+            if(api.entityComponentSystem.HasComponent<Combat.Team>(entity))
             {
                 // Team is rebuilt entirely from the two variables, so any other Team fields take
                 // default values.
-                ecs.SetComponent(entity, new Team() { id = teamID.Value, force = force.Value });
+                ecs.SetComponent(entity, new Combat.Team() { id = teamID.Value, force = force.Value });
             }
 
             if (api.entityComponentSystem.HasComponent<Role>(entity))
@@ -92,11 +92,11 @@ namespace Branelor.Network.MLAPI
                 ecs.SetComponent<Role>(entity, roleCom);
             }
 
-            if (api.entityComponentSystem.HasComponent<LocationID>(entity))
+            if (api.entityComponentSystem.HasComponent<Movement.LocationID>(entity))
             {
-                LocationID locIDCom = ecs.GetComponent<LocationID>(entity);
+                Movement.LocationID locIDCom = ecs.GetComponent<Movement.LocationID>(entity);
                 locIDCom.value = locID.Value;
-                ecs.SetComponent<LocationID>(entity, locIDCom);
+                ecs.SetComponent<Movement.LocationID>(entity, locIDCom);
             }
         }
 

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Branelor.Combat;
+using Branelor.Events;
+using Player;
+using UnityEngine;
+using Xunit;
+
+namespace Branelor.Tests.Jobs
+{
+    /// <summary>
+    /// The MLAPI session and ExampleMLAPINetwork, loaded through the Player's scene table; remote clients join through
+    /// the Player's `join` command.
+    /// </summary>
+    public class MlapiJobsTests
+    {
+        /// <summary>
+        /// Each expected line starts one of the output's lines, in this order.
+        /// </summary>
+        private static void AssertLinesInOrder(string output, params string[] expected)
+        {
+            string[] lines = output.Replace("\r", "").Split('\n');
+            int at = 0;
+            foreach (string line in expected)
+            {
+                at = Array.FindIndex(lines, at, l => l.StartsWith(line));
+                Assert.True(at >= 0, "Missing \"" + line + "\" in order in:\n" + output);
+                at++;
+            }
+        }
+
+        [Fact]
+        public void NetworkSystem_ServerSpawnsItsEntityApprovesThePasswordListsTheClientAndAClientFindsNoServer()
+        {
+            string output = PlayerProgram.Run("ExampleMLAPINetwork", 60, "frames 3", "ui PlayerName Room", "ui Password secret",
+                "ui StartServer", "frames 3", "print ServerNetworkEntity",
+                "join {\"clientName\":\"Bob\",\"password\":\"wrong\"}", "frames 2",
+                "join {\"clientName\":\"Bob\",\"password\":\"secret\"}", "frames 2", "print ClientNameItem",
+                "leave 2", "frames 2", "ui Disconnect", "frames 3", "ui Connect", "print ConnectingPanel", "frames 3",
+                "print DisconnectedPanel");
+
+            AssertLinesInOrder(output, "Server Started", "ServerNetworkEntity: active", "Connection not approved",
+                "Client Connected: 2", "ClientNameItem: active (0.00, 0.00, 0.00) \"Bob - 2\"", "Client Disconnected: 2",
+                "Server Stopped", "ConnectingPanel: active", "Client Disconnected: 0", "DisconnectedPanel: active");
+        }
+
+        [Fact]
+        public void ExampleMLAPINetwork_HostSpawnsTheChosenRoleAtItsWaypointWithCameraAndHudThenDisconnectRestores()
+        {
+            string output = PlayerProgram.Run("ExampleMLAPINetwork", 80, "frames 3", "ui PlayerName Alice", "ui StartHost",
+                "frames 15", "print TeamRoleSelectionMenu", "ui BlueTeam false", "ui Role 1", "ui Select", "frames 15",
+                "print Alice", "print RedRifleman", "print ThirdPerson", "print SceneCamera", "print Ammo", "print Role",
+                "ui Disconnect", "frames 15", "print SceneCamera", "print Role");
+
+            AssertLinesInOrder(output, "TeamRoleSelectionMenu: active", "Alice: active (30.00, 0.00, 20.00)",
+                "RedRifleman: active (30.00, 0.00, 20.00)", "ThirdPerson: active (30.00, 2.00, 16.00)", "SceneCamera: inactive",
+                "Ammo: active (0.00, 0.00, 0.00) \"30 / 30\"", "Role: inactive (0.00, 0.00, 0.00) \"Team Leader #1\"",
+                "SceneCamera: active", "Role: inactive (0.00, 0.00, 0.00) \"Team Leader|Rifleman #0\"");
+        }
+
+        /// <summary>
+        /// What the relay sends to a hosted session (scene reset and start, time of day, audio for one client, weapon
+        /// up and safety input, a malfunction) reaches the host's own client: its events and the HUD.
+        /// </summary>
+        [Fact]
+        public void ServerToClientRpcs_ReachTheHostsOwnClient()
+        {
+            TextWriter previous = Console.Out;
+            Console.SetOut(new StringWriter());
+            try
+            {
+                Assert.Contains("ExampleMLAPINetwork", PlayerProgram.sceneNames);
+                Host.LoadScene("ExampleMLAPINetwork");
+                Host.Step();
+                UiCommand.Apply("PlayerName", "Alice");
+                UiCommand.Apply("StartHost", null);
+                UiCommand.Apply("Select", null);
+                IApi api = BranelorUnity.Examples.PelroVik.api;
+                var seen = new List<string>();
+                api.eventSystem.AddListener<ResetSceneEvent>(SimulationEventTypes.ResetScene, e => seen.Add("reset"));
+                api.eventSystem.AddListener<StartSceneEvent>(SimulationEventTypes.StartScene, e => seen.Add("start"));
+                api.eventSystem.AddListener<SetTimeOfDayEvent>(SimulationEventTypes.SetTimeOfDay, e => seen.Add("hour " + e.timeOfDay.dateTime.Hour));
+                api.eventSystem.AddListener<PlaySfxEvent>(SimulationEventTypes.PlaySfx, e => seen.Add("sfx " + e.name));
+                Entity robot = api.entitySystem.Find("Alice");
+
+                api.networkSystem.ResetScene();
+                api.networkSystem.StartScene();
+                api.networkSystem.SetTimeOfDay(14);
+                api.networkSystem.PlayAudio(1, "Other", Branelor.Vector3.zero);
+                api.networkSystem.PlayAudio(robot, "Contact", Branelor.Vector3.zero);
+                api.networkSystem.SendInput(robot, KeyCode.Q);
+                api.networkSystem.SendInput(robot, KeyCode.E);
+                api.networkSystem.MalfunctionEquipment(api.systemAccessor.GetSystem<IEquipmentSystem>().GetItemFromSlot(robot, 0), true, 5f);
+
+                Assert.Equal(new[] { "reset", "reset", "start", "start", "hour 14", "sfx Contact" }, seen);
+                Assert.Equal(new[] { "Weapon Up", "Safety: Off", "Weapon Malfunction" }, new[] { "WeaponUp", "Safety", "Ammo" }
+                    .Select(n => GameObject.Find(n).GetComponent<UnityEngine.UI.Text>().text));
+            }
+            finally
+            {
+                Host.Shutdown();
+                Console.SetOut(previous);
+            }
+        }
+    }
+}
