@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using UnityEngine;
 
@@ -15,7 +16,9 @@ namespace Player
     /// The console host: `Player &lt;Scene&gt; [frames] [game args...]` loads the scene from the scene table and runs
     /// frames until Application.Quit, the `quit` command or the frame limit (none when 0 or not given). Commands come
     /// from standard input, one a line, and apply at the next frame: `key &lt;KeyCode&gt;`, `mouse &lt;x&gt; &lt;y&gt;`,
-    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `show &lt;ObjectName&gt;` (print its position, rotation and text),
+    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `show &lt;ObjectName&gt;` (print its state, position, rotation
+    /// and text), `join &lt;connection data&gt;` and `leave &lt;client id&gt;` (a remote client joins or leaves the session
+    /// hosted here, see MLAPI.NetworkHost),
     /// `frames &lt;n&gt;` (wait n frames before the next command) and `quit`. At the end of the input it runs on to the
     /// frame limit, or stops there when there is none.
     /// </summary>
@@ -220,6 +223,14 @@ namespace Player
                     case "show":
                         string shown = line.Trim().Substring(4).Trim();
                         Host.Enqueue(() => UiCommand.Show(shown));
+                        break;
+                    case "join":
+                        byte[] connectionData = Encoding.UTF8.GetBytes(line.Trim().Substring(4).Trim());
+                        Host.Enqueue(() => MLAPI.NetworkHost.ConnectClient(connectionData));
+                        break;
+                    case "leave":
+                        ulong clientId = ulong.Parse(parts[1], CultureInfo.InvariantCulture);
+                        Host.Enqueue(() => MLAPI.NetworkHost.DisconnectClient(clientId));
                         break;
                     default:
                         Console.Error.WriteLine("Unknown command: " + line);
