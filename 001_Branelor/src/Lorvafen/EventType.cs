@@ -35,6 +35,7 @@ namespace Branelor.Lorvafen
         WeaponUpToggled,
         SpeechAnalyzed,
         EntityIdentity,
-        EntityIdentities
+        EntityIdentities,
+        WeaponMalfunctionEnd
     }
 }

@@ -30,5 +30,6 @@ namespace Branelor.Movement
         /// </summary>
         Flank = 1 << 11,
         FrontLocation = 1 << 12,
+        CallShiftFireTrigger = 1 << 13,
     }
 }

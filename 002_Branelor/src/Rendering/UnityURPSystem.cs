@@ -8,6 +8,15 @@ namespace Branelor.Rendering
     /// </summary>
     public class UnityURPSystem : UnityBaseSystem, IRenderPipelineSystem
     {
+        /// <summary>
+        /// The renderer indices of the pipeline asset: the forward renderer, then the deferred one.
+        /// </summary>
+        public static class UnityURPRenderer
+        {
+            public const int Forward = 0;
+            public const int Deferred = 1;
+        }
+
         public int renderer { get; private set; }
         private UniversalAdditionalCameraData m_camData;
 

@@ -2,7 +2,6 @@ using System;
 using Branelor;
 using Branelor.Speech;
 using Branelor.Network;
-using Branelor.Unity;
 using UnityEngine;
 
 namespace Quasator

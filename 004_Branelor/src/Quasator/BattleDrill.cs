@@ -15,14 +15,17 @@ using Branelor.Rendering;
 using Branelor.Network;
 using Branelor.Network.MLAPI;
 using Branelor.Lorvafen;
-using Branelor.Logistics;
-using Branelor.Movement.Finite;
 using Branelor.Physics;
 using Branelor.XR;
 using Branelor.Input;
 using Branelor.Gameplay;
 using TMPro;
-using Branelor.TLab;
+using System.Collections.Generic;
+using Vector3 = Branelor.Vector3;
+using NetworkClient = Branelor.Network.NetworkClient;
+using Quaternion = Branelor.Quaternion;
+using LocationID = Branelor.Movement.LocationID;
+using SimulationID = Branelor.Scenario.SimulationID;
 
 namespace Quasator {
 public class BattleDrill : UnityApplicationEntryPoint {
@@ -54,19 +57,19 @@ public class BattleDrill : UnityApplicationEntryPoint {
 
   public bool m_randomizeOpforSpawns = false;
 
-  [Inject] private INetworkSystem          network         = default;
-  [Inject] private IWaypointSettingsSystem m_wpSystem      = default;
-  [Inject] private IPositionCalculationSystem m_posCalcSystem = default;
+  private INetworkSystem          network         = default;
+  private IWaypointSettingsSystem m_wpSystem      = default;
+  private IPositionCalculationSystem m_posCalcSystem = default;
 
-  [Inject] private ProtobufLorvafenMessageDispatcherSystem m_lorvafenMessageDispatcherSystem = default;
-  [Inject] private ISocketSystem                      m_lorvafenSocket                  = default;
+  private ProtobufLorvafenMessageDispatcherSystem m_lorvafenMessageDispatcherSystem = default;
+  private ISocketSystem                      m_lorvafenSocket                  = default;
 
-  [Inject] private ISuppressionSystem          suppressionSystem = default;
-  [Inject] private IPopUpMessageSystem         popUpMessageSystem = default;
-  [Inject] private IHealthSystem               healthSystem = default;
-  [Inject] private IXRSettingsSystem           xrSettings = default;
-  [Inject] private IRenderPipelineSystem       urp = default;
-  [Inject] private IEntityDataDisplaySystem    playerNameTagDisplaySystem = default;
+  private ISuppressionSystem          suppressionSystem = default;
+  private IPopUpMessageSystem         popUpMessageSystem = default;
+  private IHealthSystem               healthSystem = default;
+  private IXRSettingsSystem           xrSettings = default;
+  private IRenderPipelineSystem       urp = default;
+  private IEntityDataDisplaySystem    playerNameTagDisplaySystem = default;
 
   private bool             m_ambushStarted            = false;
   private bool             m_enteredCallShiftFire     = false;
@@ -111,7 +114,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
       m_posCalcSystem                        = AddInjectAndInitSystem<MaintainFormationCalculationSystem>(new MaintainFormationCalculationSystem());
 
       var entityNameTagDisplayMenu           = api.uiSystem.GetMenu<IEntityDataDisplayMenu>();
-      playerNameTagDisplaySystem             = AddInjectAndInitSystem<EntityDataMenuDisplaySystem>(new EntityDataMenuDisplaySystem(entityNameTagDisplayMenu, ReferencePointType.HumanName));
+      playerNameTagDisplaySystem             = AddInjectAndInitSystem<EntityDataMenuDisplaySystem>(new EntityDataMenuDisplaySystem(entityNameTagDisplayMenu, ReferencePointType.UI_00));
 
       xrSettings                             = api.systemAccessor.GetSystem<IXRSettingsSystem>();
 
@@ -124,7 +127,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
       glelSystem.groundHitEffect             = "BulletImpact";
       healthSystem                           = api.systemAccessor.GetSystem<IHealthSystem>();
 
-      AddInjectAndInitSystem<SpecificEventListenerCacheSystem>(new SpecificEventListenerCacheSystem(SimulationEventTypes.PhysicsInteractionRequiredEvent, SimulationEventTypes.ProtobufMessageReceivedEvent));
+      AddInjectAndInitSystem<SpecificEventListenerCacheSystem>(new SpecificEventListenerCacheSystem(new[] { SimulationEventTypes.AttackResultCalculated, SimulationEventTypes.SuppressiveAttack }));
 
       AddInjectAndInitSystem<ASASpeechAnalyzer>(new ASASpeechAnalyzer(
         api.systemAccessor.GetSystem<IWebRequestSystem>(),
@@ -158,29 +161,29 @@ public class BattleDrill : UnityApplicationEntryPoint {
       m_lorvafenMessageDispatcherSystem.AddOnReceiveLorvafenMessage(OnReceivedLorvafenMessage);
       m_lorvafenMessageDispatcherSystem.m_customQuatToEulerConversionFunc += UnityMath.UnityQuatToEuler;
 
-      api.eventSystem.AddListener<NetworkEntityStartedEvent>(SimulationEventTypes.NetworkEntityStartedEvent, OnNetworkEntityStarted);
-      api.eventSystem.AddListener<ConnectClientEvent>       (SimulationEventTypes.ConnectClientEvent,        OnConnectClient);
-      api.eventSystem.AddListener<StartHostEvent>           (SimulationEventTypes.StartHostEvent,            OnStartHost);
-      api.eventSystem.AddListener<StartServerEvent>         (SimulationEventTypes.StartServerEvent,          OnStartServer);
-      api.eventSystem.AddListener<DisconnectEvent>          (SimulationEventTypes.DisconnectEvent,           OnDisconnect);
-      api.eventSystem.AddListener<SelectTeamRoleEvent>      (SimulationEventTypes.SelectTeamRoleEvent,       OnSelectTeamRole);
-      api.eventSystem.AddListener<ClientConnectedEvent>     (SimulationEventTypes.ClientConnectedEvent,      OnClientConnected);
-      api.eventSystem.AddListener<ClientDisconnectedEvent>  (SimulationEventTypes.ClientDisconnectedEvent,   OnClientDisconnected);
+      api.eventSystem.AddListener<NetworkEntityStartedEvent>(SimulationEventTypes.NetworkEntityStarted, OnNetworkEntityStarted);
+      api.eventSystem.AddListener<ConnectClientEvent>       (SimulationEventTypes.ConnectClient,        OnConnectClient);
+      api.eventSystem.AddListener<StartHostEvent>           (SimulationEventTypes.StartHost,            OnStartHost);
+      api.eventSystem.AddListener<StartServerEvent>         (SimulationEventTypes.StartServer,          OnStartServer);
+      api.eventSystem.AddListener<DisconnectEvent>          (SimulationEventTypes.Disconnect,           OnDisconnect);
+      api.eventSystem.AddListener<SelectTeamRoleEvent>      (SimulationEventTypes.SelectTeamRole,       OnSelectTeamRole);
+      api.eventSystem.AddListener<ClientConnectedEvent>     (SimulationEventTypes.ClientConnected,      OnClientConnected);
+      api.eventSystem.AddListener<ClientDisconnectedEvent>  (SimulationEventTypes.ClientDisconnected,   OnClientDisconnected);
 
-      api.eventSystem.AddListener<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlEvent, OnSetSimulationControlState);
+      api.eventSystem.AddListener<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlState, OnSetSimulationControlState);
 
-      api.eventSystem.AddListener<SuppressionModifiedEvent> (SimulationEventTypes.SuppressionModifiedEvent,  OnSuppressionModified);
-      api.eventSystem.AddListener<SuppressionThresholdCrossedEvent> (SimulationEventTypes.SuppressionThresholdCrossedEvent,     OnSuppressionThresholdCrossed);
+      api.eventSystem.AddListener<SuppressionModifiedEvent> (SimulationEventTypes.SuppressionModified,  OnSuppressionModified);
+      api.eventSystem.AddListener<SuppressionThresholdCrossedEvent> (SimulationEventTypes.SuppressionThresholdCrossed,     OnSuppressionThresholdCrossed);
 
-      api.eventSystem.AddListener<HealthModifiedEvent>      (SimulationEventTypes.HealthModifiedEvent,       OnHealthModified);
+      api.eventSystem.AddListener<HealthModifiedEvent>      (SimulationEventTypes.HealthModified,       OnHealthModified);
 
-      api.eventSystem.AddListener<WeaponReloadStartedEvent> (SimulationEventTypes.WeaponReloadStartedEvent,  OnWeaponReloadStarted);
+      api.eventSystem.AddListener<WeaponReloadStartedEvent> (SimulationEventTypes.WeaponReloadStarted,  OnWeaponReloadStarted);
 
 
-      api.eventSystem.AddListener<ResetSceneEvent>          (SimulationEventTypes.ResetSceneEvent,           OnResetScene);
-      api.eventSystem.AddListener<StartSceneEvent>          (SimulationEventTypes.StartSceneEvent,           OnStartScene);
+      api.eventSystem.AddListener<ResetSceneEvent>          (SimulationEventTypes.ResetScene,           OnResetScene);
+      api.eventSystem.AddListener<StartSceneEvent>          (SimulationEventTypes.StartScene,           OnStartScene);
 
-      Entity[] ambushTriggers = m_wpSystem.GetWaypoints(WaypointSettings.AmbushTrigger);
+      Entity[] ambushTriggers = m_wpSystem.GetWaypoints(WaypointSettings.Ambush);
       for(int i = 0; i < ambushTriggers.Length; ++i) {
         api.rigidBodySystem.AddCollisionListener(ambushTriggers[i], PhysicsInteraction.TriggerEnter, OnEnterAmbushZone);
       }
@@ -210,7 +213,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
       var refSystem = api.systemAccessor.GetSystem<IReferencePointSystem>();
       var waypoints = ecs.GetEntitiesWith(typeof(Waypoint));
       for(int i = 0; i < waypoints.entities.Length; ++i) {
-        Entity visual = refSystem.GetReferencePointInHierarchy(waypoints.entities[i], ReferencePointType.Visual);
+        Entity visual = refSystem.GetReferencePointInHierarchy(waypoints.entities[i], ReferencePointType.Renderer);
         api.entitySystem.SetActive(visual, false);
       }
 
@@ -227,14 +230,14 @@ public class BattleDrill : UnityApplicationEntryPoint {
         Logger.LogFormat("Command line arg {0} port set to {1}", "startserver", startMode);
 
         if(startMode == "server") {
-          api.eventSystem.DispatchEvent<StartServerEvent>(SimulationEventTypes.StartServerEvent, new StartServerEvent {
+          api.eventSystem.DispatchEvent<StartServerEvent>(SimulationEventTypes.StartServer, new StartServerEvent {
             port = api.networkSystem.serverListenPort,
             serverName = serverName,
             password = serverPassword,
           });
         }
         else if(startMode == "host") {
-          api.eventSystem.DispatchEvent<StartHostEvent>(SimulationEventTypes.StartHostEvent, new StartHostEvent {
+          api.eventSystem.DispatchEvent<StartHostEvent>(SimulationEventTypes.StartHost, new StartHostEvent {
             port = api.networkSystem.serverListenPort,
             serverName = serverName,
             password = serverPassword,
@@ -251,7 +254,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
       Logger.Log("OnSpeechAnalysisResultCalculated: " + result.text);
 
       if(api.networkSystem.IsHost() || api.networkSystem.IsServer()) {
-        api.eventSystem.DispatchEvent<Branelor.Lorvafen.SpeechAnalyzedEvent>(SimulationEventTypes.SpeechAnalyzedEvent, new Branelor.Lorvafen.SpeechAnalyzedEvent {
+        api.eventSystem.DispatchEvent<Branelor.Lorvafen.SpeechAnalyzedEvent>(SimulationEventTypes.SpeechAnalyzed, new Branelor.Lorvafen.SpeechAnalyzedEvent {
             result = result,
             speaker = myNetworkAvatar,
             });
@@ -279,7 +282,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
         var malfunctionMsg = (WeaponMalfunctionMessage)msg;
         if(malfunctionMsg.weapon == Entity.Null) {
           var equipSystem = api.systemAccessor.GetSystem<IEquipmentSystem>();
-          malfunctionMsg.weapon = equipSystem.GetItem<Weapon>(malfunctionMsg.firingEntity);
+          malfunctionMsg.weapon = equipSystem.GetItem<Branelor.Combat.Weapon>(malfunctionMsg.firingEntity);
         }
         api.networkSystem.MalfunctionEquipment(malfunctionMsg.weapon, true, float.MaxValue);
       }
@@ -287,7 +290,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
         var malfunctionMsg = (WeaponMalfunctionMessage)msg;
         if(malfunctionMsg.weapon == Entity.Null) {
           var equipSystem = api.systemAccessor.GetSystem<IEquipmentSystem>();
-          malfunctionMsg.weapon = equipSystem.GetItem<Weapon>(malfunctionMsg.firingEntity);
+          malfunctionMsg.weapon = equipSystem.GetItem<Branelor.Combat.Weapon>(malfunctionMsg.firingEntity);
         }
         api.networkSystem.MalfunctionEquipment(malfunctionMsg.weapon, false, 0);
       }
@@ -295,7 +298,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
 
     protected virtual void OnWeaponReloadStarted(WeaponReloadStartedEvent e) {
       var refSystem = api.systemAccessor.GetSystem<IReferencePointSystem>();
-      Entity avatar = refSystem.GetReferencePointInHierarchy(e.reloader, ReferencePointType.Avatar);
+      Entity avatar = refSystem.GetReferencePointInHierarchy(e.reloader, ReferencePointType.Animator);
 
       if (avatar != Entity.Null) {
         api.animSystem.ActivateTrigger(avatar, "isReloading");
@@ -308,14 +311,14 @@ public class BattleDrill : UnityApplicationEntryPoint {
       // died
       if (e.curr.current <= 0) {
         var refSystem = api.systemAccessor.GetSystem<IReferencePointSystem>();
-        Entity avatar = refSystem.GetReferencePointInHierarchy(e.entity, ReferencePointType.Avatar);
+        Entity avatar = refSystem.GetReferencePointInHierarchy(e.entity, ReferencePointType.Animator);
         api.navSystem.Stop(e.entity);
 
         if (avatar != Entity.Null) {
           api.animSystem.ActivateTrigger(avatar, "isDead");
         }
 
-        var collisionEntity = refSystem.GetReferencePointInHierarchy(e.entity, ReferencePointType.Bounds);
+        var collisionEntity = refSystem.GetReferencePointInHierarchy(e.entity, ReferencePointType.Collider);
         if (collisionEntity != Entity.Null) {
           api.rigidBodySystem.SetColliderEnabled(collisionEntity, false);
         }
@@ -345,7 +348,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
 
       Logger.LogWarning("OnSuppressionThresholdCrossed: " + e.overThreshold.ToString());
 
-      WaypointSettings nearestWaypointType = e.overThreshold ? WaypointSettings.FlankLocation : WaypointSettings.CombatRetreatLocation;
+      WaypointSettings nearestWaypointType = e.overThreshold ? WaypointSettings.Flank : WaypointSettings.Cover;
 
       Vector3 agentPosition = api.transformSystem.GetPosition(e.entity);
       bool nearestWPIsValid = m_wpSystem.IsInRange(nearestWaypointType, agentPosition, float.PositiveInfinity);
@@ -414,12 +417,12 @@ public class BattleDrill : UnityApplicationEntryPoint {
       for(int i = 0; i < agents.Length; i++) {
         var agent = agents[i];
 
-        var collisionEntity = refSystem.GetReferencePointInHierarchy(agent, ReferencePointType.Bounds);
-        if (!collisionEntity.IsNull()) {
+        var collisionEntity = refSystem.GetReferencePointInHierarchy(agent, ReferencePointType.Collider);
+        if (collisionEntity != Entity.Null) {
           api.rigidBodySystem.SetColliderEnabled(collisionEntity, true);
         }
 
-        var skeleton = refSystem.GetReferencePointInHierarchy(agent, ReferencePointType.Avatar);
+        var skeleton = refSystem.GetReferencePointInHierarchy(agent, ReferencePointType.Animator);
 
         api.animSystem.Play(skeleton, "IdleAiming");
         api.animSystem.SetParameter(skeleton, "VerticalInput", 0);
@@ -462,7 +465,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
       for(int i = 0; i < bluforAgents.Length; ++i) {
         var agent = bluforAgents[i];
 
-        var skeleton = refSystem.GetReferencePointInHierarchy(agent, ReferencePointType.Avatar);
+        var skeleton = refSystem.GetReferencePointInHierarchy(agent, ReferencePointType.Animator);
         api.animSystem.SetParameter(skeleton, "VerticalInput", 1.0f);
 
         // Agent i gets the i-th slot of every path point, so Calculate must return arrays indexed
@@ -504,11 +507,11 @@ public class BattleDrill : UnityApplicationEntryPoint {
       var state = e.state;
 
       switch (state) {
-        case SimulationControlType.Start:
+        case SimulationControlType.Begin:
           api.networkSystem.StartScene();
           break;
 
-        case SimulationControlType.Reset:
+        case SimulationControlType.End:
           api.networkSystem.ResetScene();
           break;
 
@@ -533,14 +536,14 @@ public class BattleDrill : UnityApplicationEntryPoint {
 
       // make sure other object is Actor
       if (m_ambushStarted ||
-          !api.entityComponentSystem.HasComponent<Team>(collision.other) ||
-          api.entityComponentSystem.GetComponent<Team>(collision.other).force != Forces.Blue) {
+          !api.entityComponentSystem.HasComponent<Branelor.Combat.Team>(collision.other) ||
+          api.entityComponentSystem.GetComponent<Branelor.Combat.Team>(collision.other).force != Forces.Blufor) {
         return;
       }
 
       m_ambushStarted = true;
 
-      api.eventSystem.DispatchEvent<PlaySfxEvent>(SimulationEventTypes.PlaySfxEvent, new PlaySfxEvent { name = m_ambushStartedClip.name });
+      api.eventSystem.DispatchEvent<PlaySfxEvent>(SimulationEventTypes.PlaySfx, new PlaySfxEvent { name = m_ambushStartedClip.name });
 
       m_lorvafenMessageDispatcherSystem.Dispatch(new EnterAreaMessage {
         entity = collision.other,
@@ -562,7 +565,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
         // The trail agent is stopped before the new Move, so its current path is replaced rather
         // than appended to.
         api.navSystem.Stop(trailAgent);
-        var nearestWP = m_wpSystem.GetNearestLocation(WaypointSettings.CombatRetreatLocation, api.transformSystem.GetPosition(trailAgent));
+        var nearestWP = m_wpSystem.GetNearestLocation(WaypointSettings.Cover, api.transformSystem.GetPosition(trailAgent));
         api.navSystem.Move(trailAgent, nearestWP.first);
       }
 
@@ -572,7 +575,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
       for(int i = 0; i < opforSpawnQuery.entities.Length; ++i) {
         var agent = opforSpawnQuery.entities[i];
         // This filters out Opfor-tagged agents whose Team force is not Red.
-        if(api.entityComponentSystem.GetComponent<Team>(agent).force == Forces.Red) {
+        if(api.entityComponentSystem.GetComponent<Branelor.Combat.Team>(agent).force == Forces.Opfor) {
           spawnAgents.Add(agent);
         }
       }
@@ -586,8 +589,8 @@ public class BattleDrill : UnityApplicationEntryPoint {
         localECS.AddComponent(agent, new SingleTarget());
 
         var opforPos = api.transformSystem.GetPosition(agent);
-        if(m_wpSystem.IsInRange(WaypointSettings.CombatRetreatLocation, opforPos, float.PositiveInfinity)) {
-          var nearestLocation = m_wpSystem.GetNearestLocation(WaypointSettings.CombatRetreatLocation, opforPos);
+        if(m_wpSystem.IsInRange(WaypointSettings.Cover, opforPos, float.PositiveInfinity)) {
+          var nearestLocation = m_wpSystem.GetNearestLocation(WaypointSettings.Cover, opforPos);
           api.navSystem.Move(agent, nearestLocation.first);
           Logger.Log("!!!moving opfor to: " + nearestLocation.first.ToString());
         } 
@@ -615,7 +618,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
         if(!healthSystem.IsDead(waiters[i])) {
           api.navSystem.Pause(waiters[i], true);
 
-          Entity avatar = refSystem.GetReferencePointInHierarchy(waiters[i], ReferencePointType.Avatar);
+          Entity avatar = refSystem.GetReferencePointInHierarchy(waiters[i], ReferencePointType.Animator);
           api.animSystem.SetParameter(avatar, "isCrouchToProne", true);
           api.animSystem.SetParameter(avatar, "VerticalInput", 0);
         }
@@ -627,7 +630,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
         if(!healthSystem.IsDead(waiters[i])) {
           api.navSystem.Pause(waiters[i], false);
 
-          Entity avatar = refSystem.GetReferencePointInHierarchy(waiters[i], ReferencePointType.Avatar);
+          Entity avatar = refSystem.GetReferencePointInHierarchy(waiters[i], ReferencePointType.Animator);
           api.animSystem.Play(avatar, "IdleAiming");
           api.animSystem.SetParameter(avatar, "isCrouchToProne", false);
           api.animSystem.SetParameter(avatar, "VerticalInput", 1.0f);
@@ -642,8 +645,8 @@ public class BattleDrill : UnityApplicationEntryPoint {
 
       // make sure other object is Actor
       if (m_enteredCallShiftFire ||
-          !api.entityComponentSystem.HasComponent<Team>(collision.other) ||
-          api.entityComponentSystem.GetComponent<Team>(collision.other).force != Forces.Blue) {
+          !api.entityComponentSystem.HasComponent<Branelor.Combat.Team>(collision.other) ||
+          api.entityComponentSystem.GetComponent<Branelor.Combat.Team>(collision.other).force != Forces.Blufor) {
         return;
       }
 
@@ -655,13 +658,13 @@ public class BattleDrill : UnityApplicationEntryPoint {
         when = Branelor.DateTime.Now(),
       });
 
-      api.eventSystem.DispatchEvent<PlaySfxEvent>(SimulationEventTypes.PlaySfxEvent, new PlaySfxEvent { name = m_shiftFireClip.name });
+      api.eventSystem.DispatchEvent<PlaySfxEvent>(SimulationEventTypes.PlaySfx, new PlaySfxEvent { name = m_shiftFireClip.name });
     }
 
     private void AddWeaponToAgent(Entity agent, string weaponName) {
       IEquipmentSystem equipmentSystem = api.systemAccessor.GetSystem<IEquipmentSystem>();
       var refSystem = api.systemAccessor.GetSystem<IReferencePointSystem>();
-      Entity weapon = refSystem.GetReferencePointInHierarchy(agent, ReferencePointType.RHandObjectSlot);
+      Entity weapon = refSystem.GetReferencePointInHierarchy(agent, ReferencePointType.Weapon_00);
 
       // An existing right-hand slot object is equipped as the weapon. Only when there is none is a
       // preset created and parented to the agent.
@@ -690,7 +693,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
           }
         }
 
-        avatar = api.systemAccessor.GetSystem<IReferencePointSystem>().GetReferencePointInHierarchy(e.entity, ReferencePointType.Cockpit);
+        avatar = api.systemAccessor.GetSystem<IReferencePointSystem>().GetReferencePointInHierarchy(e.entity, ReferencePointType.First_Person_Camera);
         if (avatar != Entity.Null) {
           if (e.isOwner) {
             api.cameraSystem.ActivateCamera(avatar, true);
@@ -794,7 +797,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
         var role = ecs.GetComponent<Role>(avatar);
 
         // The Male role is never added back to the selection menu.
-        if (role.value != RoleType.Male) {
+        if (role.value != RoleType.None) {
           var teamRoleSelectionMenu = api.uiSystem.GetMenu<ITeamRoleSeletionMenu>();
           teamRoleSelectionMenu.AddRole(role.value);
         }
@@ -821,7 +824,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
     }
 
     void OnPollEventAdded(EventPoll poll) {
-      if(poll.type == EventType.EntityIdentityMessage) {
+      if(poll.type == EventType.EntityIdentities) {
         poll.onPolled += OnEntityIdentitiesPolled;
       }
     }
@@ -868,7 +871,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
     }
 
     protected virtual string GetPlayerNetworkPrefab(SelectTeamRoleEvent e) {
-      bool isBlueForce = e.team.force == Forces.Blue;
+      bool isBlueForce = e.team.force == Forces.Blufor;
       var prefab = isBlueForce ? m_networkPlayerBluforPrefab : m_networkPlayerOpforPrefab;
 
       if (xrSettings.IsDeviceConnected()) {
@@ -882,8 +885,8 @@ public class BattleDrill : UnityApplicationEntryPoint {
       m_spawned = true;
 
       var playerPrefab = GetPlayerNetworkPrefab(e);
-      var waypointSetting = e.team.force == Forces.Blue ? WaypointSettings.BlueforSpawn : WaypointSettings.OpforSpawn;
-      waypointSetting |= WaypointSettings.HumanSpawn;
+      var waypointSetting = e.team.force == Forces.Blufor ? WaypointSettings.BluforSpawn : WaypointSettings.OpforSpawn;
+      waypointSetting |= WaypointSettings.PlayerSpawn;
 
       var wps = m_wpSystem.GetWaypoints(waypointSetting);
       Entity spawnPoint = Entity.Null;

@@ -2,7 +2,6 @@ using Branelor;
 using Branelor.Events;
 using Branelor.Input;
 using Branelor.UI;
-using Branelor.Utils;
 using UnityEngine;
 
 namespace Quasator

@@ -1,5 +1,4 @@
 using Branelor;
-using Branelor.Factories;
 using UnityEngine;
 
 namespace Quasator

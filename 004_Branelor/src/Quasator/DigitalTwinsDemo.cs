@@ -4,7 +4,6 @@ using Branelor.Events;
 using Branelor.Gameplay;
 using Branelor.Input;
 using Branelor.UI;
-using Branelor.Utils;
 using System;
 using UnityEngine;
 using Logger = Branelor.Logger;

@@ -1,10 +1,8 @@
 using Branelor;
 using Branelor.Events;
-using Branelor.Factories;
 using Branelor.Gameplay;
 using Branelor.Input;
 using Branelor.UI;
-using Branelor.Utils;
 using UnityEngine;
 using Vector3 = Branelor.Vector3;
 using Ray = Branelor.Ray;

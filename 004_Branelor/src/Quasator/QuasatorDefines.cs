@@ -1,5 +1,6 @@
 using Branelor;
 using Branelor.Combat;
+using System.Collections.Generic;
 
 namespace Quasator
 {
@@ -16,10 +17,10 @@ namespace Quasator
 		/// </summary>
 		public static readonly Dictionary<RoleType, DisRepresentation> RoleToDisMap = new Dictionary<RoleType, DisRepresentation>
 		{
-			{ RoleType.AmericanSoldierRifleman,    new DisRepresentation { kind = 3, domain = 1, country = 20000, category = 0, subcategory = 0, specific = 14, extra = 254} },
-			{ RoleType.AmericanSoldierSergeant,    new DisRepresentation { kind = 3, domain = 1, country = 20000, category = 0, subcategory = 0, specific = 11, extra = 230} },
-			{ RoleType.AmericanSoldierSpecialist,  new DisRepresentation { kind = 3, domain = 1, country = 20000, category = 0, subcategory = 0, specific = 12, extra = 22} },
-			{ RoleType.AmericanSoldierLieutenant,  new DisRepresentation { kind = 3, domain = 1, country = 20000, category = 0, subcategory = 0, specific = 12, extra = 94} },
+			{ RoleType.Rifleman,                   new DisRepresentation { kind = 3, domain = 1, country = 20000, category = 0, subcategory = 0, specific = 14, extra = 254} },
+			{ RoleType.TeamLeader,                 new DisRepresentation { kind = 3, domain = 1, country = 20000, category = 0, subcategory = 0, specific = 11, extra = 230} },
+			{ RoleType.AutomaticRifleman,          new DisRepresentation { kind = 3, domain = 1, country = 20000, category = 0, subcategory = 0, specific = 12, extra = 22} },
+			{ RoleType.SquadLeader,                new DisRepresentation { kind = 3, domain = 1, country = 20000, category = 0, subcategory = 0, specific = 12, extra = 94} },
 		};
 	}
 }

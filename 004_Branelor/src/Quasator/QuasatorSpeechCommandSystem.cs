@@ -2,6 +2,7 @@ using Branelor;
 using Branelor.Events;
 using Branelor.Lorvafen;
 using System;
+using System.Collections.Generic;
 
 namespace Quasator
 {
