@@ -35,6 +35,11 @@ namespace UnityEngine
         public float length => 0f;
 
         public bool IsName(string name) => m_name == name;
+
+        /// <summary>
+        /// The state's name (what the Animator window shows).
+        /// </summary>
+        public override string ToString() => m_name ?? "";
     }
 
     /// <summary>

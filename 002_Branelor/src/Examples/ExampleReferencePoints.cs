@@ -23,22 +23,22 @@ namespace Branelor.Examples
 
             // The weapon is resolved as a reference point of the player, and its muzzle points are
             // resolved from the weapon.
-            weapon = refSystem.GetReferencePoint(player, ReferencePointType.Weapon);
+            weapon = refSystem.GetReferencePoint(player, ReferencePointType.Weapon_00);
 
-            weaponMuzzleFlashPoint = refSystem.GetReferencePoint(weapon, ReferencePointType.MuzzleFlash);
+            weaponMuzzleFlashPoint = refSystem.GetReferencePoint(weapon, ReferencePointType.Weapon_Attack_Focus_00);
 
-            // The created entity registers a LowerBarrel reference point on the weapon and carries
+            // The created entity registers a second muzzle reference point on the weapon and carries
             // the attachment that is spawned on each shot.
             weaponMuzzleFlashPoint2 = api.entitySystem.Create<IEntityComponent>("SecondMuzzleFlash", Vector3.zero, Quaternion.identity,
-                new ReferencePoint() { type = ReferencePointType.LowerBarrel, target = weapon },
+                new ReferencePoint() { type = ReferencePointType.Weapon_Attack_Focus_01, target = weapon },
                 new AttachmentTarget()
                 {
-                    attachements = new Attachment[1] { new Attachment() { method = EntityCreationMethod.CreateFromResource, name = "BlueParticleSystem" } }
+                    attachements = new Attachment[1] { new Attachment() { method = EntityCreationMethod.Resource, name = "BlueParticleSystem" } }
                 });
 
             // The variable is reassigned to the entity that the reference point system returns for
-            // LowerBarrel, which is then used in Update.
-            weaponMuzzleFlashPoint2 = refSystem.GetReferencePoint(weapon, ReferencePointType.LowerBarrel);
+            // that second point, which is then used in Update.
+            weaponMuzzleFlashPoint2 = refSystem.GetReferencePoint(weapon, ReferencePointType.Weapon_Attack_Focus_01);
         }
 
         public override void Update()

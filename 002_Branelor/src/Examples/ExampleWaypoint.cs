@@ -10,8 +10,8 @@ namespace Branelor.Examples {
             // starts.
             var waypointsSystem = api.systemAccessor.GetSystem<IWaypointSettingsSystem>();
 
-            var blufor = waypointsSystem.GetRandomLocation(WaypointSettings.Blufor);
-            var opfor = waypointsSystem.GetRandomLocation(WaypointSettings.Opfor);
+            var blufor = waypointsSystem.GetRandomLocation(WaypointSettings.BluforSpawn);
+            var opfor = waypointsSystem.GetRandomLocation(WaypointSettings.OpforSpawn);
 
             Logger.LogFormat("Blufor {0} {1}", blufor.first, blufor.second);
             Logger.LogFormat("Opfor {0} {1}", opfor.first, opfor.second);

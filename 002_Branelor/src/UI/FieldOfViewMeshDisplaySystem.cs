@@ -115,7 +115,7 @@ namespace Branelor.UI
             Vector3 origin = Vector3.zero;
 
             // Each panel will represent a triangle: Slice SweepAngle into # of triangles desired.
-            float startTheta = 90.0f - fovData.angle / 2.0f;
+            float startTheta = fovData.angle / 2.0f;
             // Example: angle 90 and fidelity 5 give an 18 degree step, starting 45 degrees to one
             // side of forward.
             float thetaStep = fovData.angle / fovData.fidelity;

@@ -24,7 +24,7 @@ namespace Branelor.Examples
 
             // Plays an effect by name through the event system rather than by creating an entity
             // directly.
-            api.eventSystem.DispatchEvent<PlayVfxEvent>(SimulationEventTypes.DevelopmentPlayVfx, new PlayVfxEvent
+            api.eventSystem.DispatchEvent<PlayVfxEvent>(SimulationEventTypes.PlayVfx, new PlayVfxEvent
             {
                 name = "RedParticleSystem",
                 position = new Vector3(0.0f, 10.0f, 0.0f),

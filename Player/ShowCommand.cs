@@ -1,0 +1,69 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using Branelor;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace Player
+{
+    /// <summary>
+    /// The `show &lt;ObjectName&gt;` command, what the inspector shows in Unity: for each GameObject of that name (active
+    /// or not) a line with its world position, rotation (Euler angles), whether it is inactive, its parent and
+    /// children; then a line for each component that holds state: an Animator's parameters and current state, a mesh's
+    /// vertices, an entity data bootstrap's data.
+    /// </summary>
+    public static class ShowCommand
+    {
+        public static void Apply(string name)
+        {
+            GameObject[] found = Object.FindObjectsOfType<GameObject>(true).Where(g => g.name == name).ToArray();
+            if (found.Length == 0)
+            {
+                Console.Error.WriteLine("No object named " + name);
+            }
+            foreach (GameObject go in found)
+            {
+                Transform t = go.transform;
+                string line = name + ": position " + t.position + ", rotation " + t.eulerAngles;
+                line += go.activeInHierarchy ? "" : ", inactive";
+                line += t.parent != null ? ", parent " + t.parent.name : "";
+                line += t.childCount > 0 ? ", children " + string.Join(", ", Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).name)) : "";
+                Console.WriteLine(line);
+                foreach (Component c in go.GetComponents<Component>())
+                {
+                    string state = State(c);
+                    if (state != null)
+                    {
+                        Console.WriteLine("  " + c.GetType().Name + ": " + state);
+                    }
+                }
+            }
+        }
+
+        private static string State(Component c)
+        {
+            switch (c)
+            {
+                case Animator a:
+                    string state = a.GetCurrentAnimatorStateInfo(0).ToString();
+                    return string.Join(", ", a.parameters.Select(p => p.name + "=" + Value(p.type == AnimatorControllerParameterType.Float ? a.GetFloat(p.name)
+                        : p.type == AnimatorControllerParameterType.Int ? (object)a.GetInteger(p.name) : a.GetBool(p.name)))) + (state.Length > 0 ? ", state " + state : "");
+                case MeshFilter f:
+                    return "vertices " + string.Join(" ", f.mesh.vertices.Select(v => v.ToString()));
+                case EntityDataMono d:
+                    object data = d.GetType().GetField("data")?.GetValue(d);
+                    FieldInfo[] fields = data?.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
+                    return fields == null || fields.Length == 0 ? null : string.Join(", ", fields.Select(f => f.Name + "=" + Value(f.GetValue(data))));
+                default:
+                    return null;
+            }
+        }
+
+        private static string Value(object value)
+        {
+            return value is float f ? f.ToString("F2", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+    }
+}
