@@ -222,7 +222,7 @@ namespace Player
                         break;
                     case "show":
                         string shown = line.Trim().Substring(4).Trim();
-                        Host.Enqueue(() => UiCommand.Show(shown));
+                        Host.Enqueue(() => ShowCommand.Apply(shown));
                         break;
                     case "join":
                         byte[] connectionData = Encoding.UTF8.GetBytes(line.Trim().Substring(4).Trim());

@@ -63,29 +63,5 @@ namespace Player
                 System.Console.Error.WriteLine(name + " is not a UI control");
             }
         }
-
-        /// <summary>
-        /// The `show &lt;ObjectName&gt;` command: prints, for each GameObject of that name (active or not), what the screen
-        /// shows of it: (shown) or (hidden), its world position and rotation, and the text of its uGUI or TMP Text or
-        /// InputField, or its Dropdown's options and selected index, e.g.
-        /// `ReceivedText (shown): position (0.00, 0.00, 0.00) rotation (0.00, 0.00, 0.00) text hello`.
-        /// </summary>
-        public static void Show(string name)
-        {
-            GameObject[] found = Object.FindObjectsOfType<GameObject>(true).Where(g => g.name == name).ToArray();
-            if (found.Length == 0)
-            {
-                System.Console.Error.WriteLine("No object named " + name);
-            }
-            foreach (GameObject go in found)
-            {
-                Dropdown dropdown = go.GetComponent<Dropdown>();
-                string text = go.GetComponent<Text>()?.text ?? go.GetComponent<TMP_Text>()?.text ?? go.GetComponent<InputField>()?.text
-                    ?? go.GetComponent<TMP_InputField>()?.text
-                    ?? (dropdown != null ? string.Join("|", dropdown.options.Select(o => o.text)) + " #" + dropdown.value : null);
-                System.Console.WriteLine("{0} ({1}): position {2} rotation {3}{4}", name, go.activeInHierarchy ? "shown" : "hidden",
-                    go.transform.position, go.transform.eulerAngles, text == null ? "" : " text " + text);
-            }
-        }
     }
 }
