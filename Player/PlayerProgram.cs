@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
+using Valve.VR;
 
 namespace Player
 {
@@ -15,7 +16,8 @@ namespace Player
     /// The console host: `Player &lt;Scene&gt; [frames] [game args...]` loads the scene from the scene table and runs
     /// frames until Application.Quit, the `quit` command or the frame limit (none when 0 or not given). Commands come
     /// from standard input, one a line, and apply at the next frame: `key &lt;KeyCode&gt;`, `mouse &lt;x&gt; &lt;y&gt;`,
-    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `frames &lt;n&gt;` (wait n frames before the next command) and
+    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `vr &lt;action&gt; &lt;source&gt; &lt;true|false|x y&gt;` (a SteamVR
+    /// action's state), `show &lt;Object&gt;` (print its pose), `frames &lt;n&gt;` (wait n frames before the next command) and
     /// `quit`. At the end of the input it runs on to the frame limit, or stops there when there is none.
     /// </summary>
     public static class PlayerProgram
@@ -65,6 +67,7 @@ namespace Player
             finally
             {
                 Host.Shutdown();
+                SteamVR_Host.Clear();
             }
             return 0;
         }
@@ -101,6 +104,7 @@ namespace Player
             finally
             {
                 Host.Shutdown();
+                SteamVR_Host.Clear();
                 Console.SetOut(previous);
             }
             return output.ToString();
@@ -121,6 +125,7 @@ namespace Player
             Directory.CreateDirectory(Path.Combine(root, "Persistent"));
             Host.SetPaths(Path.Combine(root, "Assets"), Path.Combine(root, "Persistent"));
             Host.SetExecutionOrder(typeof(Branelor.UnityApplicationEntryPoint), -100);
+            SteamVR_Actions.PreInitialize();
 
             s_sceneNames = new List<string>();
             var builders = typeof(PlayerProgram).Assembly.GetTypes()
@@ -210,6 +215,22 @@ namespace Player
                     case "click":
                         Host.Click(parts.Length > 1 ? int.Parse(parts[1], CultureInfo.InvariantCulture) : 0);
                         break;
+                    case "vr":
+                        string[] vr = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                        var source = (SteamVR_Input_Sources)Enum.Parse(typeof(SteamVR_Input_Sources), vr[2], true);
+                        if (vr.Length > 4)
+                        {
+                            SteamVR_Host.SetVector2(vr[1], source, new Vector2(float.Parse(vr[3], CultureInfo.InvariantCulture), float.Parse(vr[4], CultureInfo.InvariantCulture)));
+                        }
+                        else
+                        {
+                            SteamVR_Host.SetBoolean(vr[1], source, bool.Parse(vr[3]));
+                        }
+                        break;
+                    case "show":
+                        string shown = line.Trim().Substring(4).Trim();
+                        Host.Enqueue(() => Show(shown));
+                        break;
                     case "ui":
                         string name = parts[1];
                         string value = parts.Length > 2 ? parts[2] : null;
@@ -225,6 +246,28 @@ namespace Player
                 Console.Error.WriteLine("Bad command: " + line);
             }
             return false;
+        }
+
+        /// <summary>
+        /// Prints an active object's world position and rotation and, with an Animator, its parameters (as the inspector
+        /// shows them).
+        /// </summary>
+        private static void Show(string name)
+        {
+            GameObject go = GameObject.Find(name);
+            if (go == null)
+            {
+                Console.WriteLine("No object " + name);
+                return;
+            }
+            string text = name + " position " + go.transform.position + " rotation " + go.transform.eulerAngles;
+            Animator animator = go.GetComponent<Animator>();
+            foreach (AnimatorControllerParameter p in animator != null ? animator.parameters : new AnimatorControllerParameter[0])
+            {
+                bool isFloat = p.type == AnimatorControllerParameterType.Float;
+                text += " " + p.name + "=" + (isFloat ? animator.GetFloat(p.name).ToString("0.##", CultureInfo.InvariantCulture) : animator.GetBool(p.name).ToString());
+            }
+            Console.WriteLine(text);
         }
 
         /// <summary>

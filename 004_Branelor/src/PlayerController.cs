@@ -41,7 +41,7 @@ public class PlayerController : Branelor.UnityMonoBehaviour
     private Transform thirdPersonCameraLocation;
     
     private Vector3 thirdPersonCameraRotatePoint;
-    private Quaternion newCameraRotation;
+    private Vector3 newCameraRotation;
     #endregion
 
     #region CONTROLLER_VALUES_AND_FORCES
@@ -91,7 +91,7 @@ public class PlayerController : Branelor.UnityMonoBehaviour
     public override void Start()
     {
         base.Start();
-        newCameraRotation = playerCamera.rotation;
+        newCameraRotation = playerCamera.eulerAngles;
         //Initialise Player Components for Motion
         anim = GetComponent<Animator>();
         player = GetComponent<Transform>();
@@ -198,7 +198,6 @@ public class PlayerController : Branelor.UnityMonoBehaviour
 
         Vector3 MoveVector = new Vector3(horizontalInput, 0, verticalInput);
 
-        MoveVector *= playerSpeed;
         MoveVector *= playerSpeed;
         MoveVector *= Time.deltaTime;
 

@@ -104,6 +104,7 @@ namespace UnityEngine
             s_releases.Clear();
             s_axes.Clear();
             s_queuedAxes.Clear();
+            mousePosition = s_queuedMouse = s_lastMouse = Vector3.zero;
         }
     }
 }

@@ -43,7 +43,7 @@ public class ExampleVRController : UnityMonoBehaviour
         if (SteamVR_Actions.default_Move.GetState(SteamVR_Input_Sources.LeftHand))
         {
             // Scale and apply based on sensitivity and framerate
-            Vector2 movementDueToInput = movementPressAxis[SteamVR_Input_Sources.LeftHand].axis;
+            UnityEngine.Vector2 movementDueToInput = movementPressAxis[SteamVR_Input_Sources.LeftHand].axis;
             currentMovementDirection = new Vector3(movementDueToInput.x, 0, movementDueToInput.y);
             currentMovementDirection *= moveSensitivity;
 
@@ -56,7 +56,7 @@ public class ExampleVRController : UnityMonoBehaviour
             // Multiplying by deltaTime makes it units per second: 2 at 90 fps moves about 0.022
             // per frame.
             movement = orientationYaw * currentMovementDirection * Time.deltaTime;
-            transform.position += movement;
+            transform.position += movement.ToUnityVector3();
         }
         else
         {
@@ -69,7 +69,7 @@ public class ExampleVRController : UnityMonoBehaviour
             // Rounding the right stick's x gives -1, 0 or 1, so each press turns 90 degrees left,
             // right, or not at all if the stick is near centre. GetStateDown fires once per press,
             // not every frame.
-            transform.Rotate(Vector3.up * 90f * Mathf.RoundToInt(movementPressAxis[SteamVR_Input_Sources.RightHand].axis.x));
+            transform.Rotate(UnityEngine.Vector3.up * 90f * Mathf.RoundToInt(movementPressAxis[SteamVR_Input_Sources.RightHand].axis.x));
         }
     }
     private void Shoot()
