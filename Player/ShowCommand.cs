@@ -20,7 +20,7 @@ namespace Player
     {
         public static void Apply(string name)
         {
-            GameObject[] found = Object.FindObjectsOfType<GameObject>(true).Where(g => g.name == name).ToArray();
+            GameObject[] found = Object.FindObjectsOfType<GameObject>(true).Where(g => IsNamed(g.transform, name)).ToArray();
             if (found.Length == 0)
             {
                 Console.Error.WriteLine("No object named " + name);
@@ -46,6 +46,20 @@ namespace Player
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// True when the object has that name or, for a path such as `Player/Main Camera`, that name under parents of
+        /// those names.
+        /// </summary>
+        private static bool IsNamed(Transform t, string path)
+        {
+            int slash = path.LastIndexOf('/');
+            if (slash < 0)
+            {
+                return t.name == path;
+            }
+            return t.name == path.Substring(slash + 1) && t.parent != null && IsNamed(t.parent, path.Substring(0, slash));
         }
 
         private static string State(Component c)
