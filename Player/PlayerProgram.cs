@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
+using Valve.VR;
 
 namespace Player
 {
@@ -16,9 +17,9 @@ namespace Player
     /// The console host: `Player &lt;Scene&gt; [frames] [game args...]` loads the scene from the scene table and runs
     /// frames until Application.Quit, the `quit` command or the frame limit (none when 0 or not given). Commands come
     /// from standard input, one a line, and apply at the next frame: `key &lt;KeyCode&gt;`, `mouse &lt;x&gt; &lt;y&gt;`,
-    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `show &lt;ObjectName&gt;` (print its state, position, rotation
-    /// and text), `join &lt;connection data&gt;` and `leave &lt;client id&gt;` (a remote client joins or leaves the session
-    /// hosted here, see MLAPI.NetworkHost),
+    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `vr &lt;action&gt; &lt;source&gt; &lt;true|false|x y&gt;` (a SteamVR
+    /// action's state), `show &lt;ObjectName&gt;` (print its state, position, rotation and text), `join &lt;connection data&gt;`
+    /// and `leave &lt;client id&gt;` (a remote client joins or leaves the session hosted here, see MLAPI.NetworkHost),
     /// `frames &lt;n&gt;` (wait n frames before the next command) and `quit`. At the end of the input it runs on to the
     /// frame limit, or stops there when there is none.
     /// </summary>
@@ -69,6 +70,7 @@ namespace Player
             finally
             {
                 Host.Shutdown();
+                SteamVR_Host.Clear();
             }
             return 0;
         }
@@ -105,6 +107,7 @@ namespace Player
             finally
             {
                 Host.Shutdown();
+                SteamVR_Host.Clear();
                 Console.SetOut(previous);
             }
             return output.ToString();
@@ -126,6 +129,7 @@ namespace Player
             Host.SetPaths(Path.Combine(root, "Assets"), Path.Combine(root, "Persistent"));
             Host.SetExecutionOrder(typeof(Branelor.UnityApplicationEntryPoint), -100);
             ProjectResources.Register();
+            SteamVR_Actions.PreInitialize();
 
             s_sceneNames = new List<string>();
             var builders = typeof(PlayerProgram).Assembly.GetTypes()
@@ -215,6 +219,18 @@ namespace Player
                     case "click":
                         Host.Click(parts.Length > 1 ? int.Parse(parts[1], CultureInfo.InvariantCulture) : 0);
                         break;
+                    case "vr":
+                        string[] vr = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                        var source = (SteamVR_Input_Sources)Enum.Parse(typeof(SteamVR_Input_Sources), vr[2], true);
+                        if (vr.Length > 4)
+                        {
+                            SteamVR_Host.SetVector2(vr[1], source, new Vector2(float.Parse(vr[3], CultureInfo.InvariantCulture), float.Parse(vr[4], CultureInfo.InvariantCulture)));
+                        }
+                        else
+                        {
+                            SteamVR_Host.SetBoolean(vr[1], source, bool.Parse(vr[3]));
+                        }
+                        break;
                     case "ui":
                         string name = parts[1];
                         string value = parts.Length > 2 ? parts[2] : null;
@@ -222,7 +238,7 @@ namespace Player
                         break;
                     case "show":
                         string shown = line.Trim().Substring(4).Trim();
-                        Host.Enqueue(() => UiCommand.Show(shown));
+                        Host.Enqueue(() => ShowCommand.Apply(shown));
                         break;
                     case "join":
                         byte[] connectionData = Encoding.UTF8.GetBytes(line.Trim().Substring(4).Trim());

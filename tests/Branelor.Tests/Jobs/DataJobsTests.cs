@@ -120,7 +120,7 @@ namespace Branelor.Tests.Jobs
             {
                 string[] lines = Lines(PlayerProgram.Run("ExampleScenarioExport", 5, "ui ScenarioName TestPatrol", "ui ExportButton", "frames 1", "show SavePath"));
 
-                Assert.EndsWith(" text " + path, lines.First(l => l.StartsWith("SavePath (shown): ")));
+                Assert.EndsWith(", text " + path, lines.First(l => l.StartsWith("SavePath (shown): ")));
                 var scenario = JsonUtils.JsonDeserializeFromFile<Branelor.Scenario.Scenario>(path);
                 Assert.Equal("TestPatrol", scenario.name);
                 Assert.Equal(new[] { "Soldier 1 (2.00, 0.00, 5.00)", "Truck 2 (-4.00, 0.00, 8.00)" },
@@ -158,7 +158,7 @@ namespace Branelor.Tests.Jobs
                 "ui Playhead 1", "frames 1", "show Soldier1", "ui Playhead 0", "ui Play true", "frames 30", "show Soldier1", "frames 30", "show Soldier1"));
 
             Assert.Equal(new[] { "(6.00, 0.00, 0.00)", "(3.00, 0.00, 0.00)", "(6.00, 0.00, 0.00)" },
-                lines.Where(l => l.StartsWith("Soldier1 (shown): ")).Select(l => l.Split(" position ")[1].Split(" rotation ")[0]));
+                lines.Where(l => l.StartsWith("Soldier1 (shown): ")).Select(l => l.Split(" position ")[1].Split(", rotation ")[0]));
         }
 
         [Fact]
@@ -211,9 +211,9 @@ namespace Branelor.Tests.Jobs
                 "ui HourInputField 9", "ui SetTimeButton", "show Sunlight", "ui HourInputField 30", "ui SetTimeButton", "show Sunlight",
                 "ui HourInputField", "ui SetTimeButton"));
 
-            Assert.Equal(new[] { "Sunlight (shown): position (0.00, 0.00, 0.00) rotation (45.00, 270.00, 0.00)",
-                "Sunlight (shown): position (0.00, 0.00, 0.00) rotation (285.00, 90.00, 180.00)", "Enter time between 0 and 23." },
-                From(lines, "Sunlight (shown): position (0.00, 0.00, 0.00) rotation (45.00, 270.00, 0.00)", 3));
+            Assert.Equal(new[] { "Sunlight (shown): position (0.00, 0.00, 0.00), rotation (45.00, 270.00, 0.00)",
+                "Sunlight (shown): position (0.00, 0.00, 0.00), rotation (285.00, 90.00, 180.00)", "Enter time between 0 and 23." },
+                From(lines, "Sunlight (shown): position (0.00, 0.00, 0.00), rotation (45.00, 270.00, 0.00)", 3));
         }
 
         /// <summary>

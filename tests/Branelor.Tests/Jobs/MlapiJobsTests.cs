@@ -43,7 +43,7 @@ namespace Branelor.Tests.Jobs
                 "show DisconnectedPanel");
 
             AssertLinesInOrder(output, "Server Started", "ServerNetworkEntity (shown)", "Connection not approved",
-                "Client Connected: 2", "ClientNameItem (shown): position (0.00, 0.00, 0.00) rotation * text Bob - 2", "Client Disconnected: 2",
+                "Client Connected: 2", "ClientNameItem (shown): position (0.00, 0.00, 0.00), * text Bob - 2", "Client Disconnected: 2",
                 "Server Stopped", "ConnectingPanel (shown)", "Client Disconnected: 0", "DisconnectedPanel (shown)");
         }
 
