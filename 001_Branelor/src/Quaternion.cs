@@ -45,7 +45,7 @@ namespace Branelor
 
         /// <summary>
         /// Look rotation: turns the z axis onto forward and keeps the y axis as close to up as it
-        /// can. A zero forward gives identity.
+        /// can. A zero forward gives identity; a forward along up turns about the x axis alone.
         /// </summary>
         public static Quaternion LookAt(Vector3 forward, Vector3 up)
         {
@@ -54,7 +54,10 @@ namespace Branelor
                 return identity;
 
             var zAxis = System.Numerics.Vector3.Normalize(f);
-            var xAxis = System.Numerics.Vector3.Normalize(System.Numerics.Vector3.Cross(new System.Numerics.Vector3(up.x, up.y, up.z), zAxis));
+            var cross = System.Numerics.Vector3.Cross(new System.Numerics.Vector3(up.x, up.y, up.z), zAxis);
+            if (cross.LengthSquared() < 1e-10f)
+                return From(System.Numerics.Quaternion.CreateFromAxisAngle(System.Numerics.Vector3.UnitX, zAxis.Y > 0f ? -System.MathF.PI / 2f : System.MathF.PI / 2f));
+            var xAxis = System.Numerics.Vector3.Normalize(cross);
             var yAxis = System.Numerics.Vector3.Cross(zAxis, xAxis);
             var basis = new System.Numerics.Matrix4x4(xAxis.X, xAxis.Y, xAxis.Z, 0f,
                                                       yAxis.X, yAxis.Y, yAxis.Z, 0f,

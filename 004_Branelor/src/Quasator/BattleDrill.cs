@@ -134,6 +134,7 @@ public class BattleDrill : UnityApplicationEntryPoint {
         1f,
         OnSpeechAnalysisResultCalculated
       ));
+      AddInjectAndInitSystem<QuasatorSpeechCommandSystem>(new QuasatorSpeechCommandSystem());
 
       popUpMessageSystem                     = AddInjectAndInitSystem<ToastPopUpMessageSystem>(new ToastPopUpMessageSystem());
       api.uiSystem.GetMenu<ToastMenu>().SetActive(false);
@@ -570,11 +571,11 @@ public class BattleDrill : UnityApplicationEntryPoint {
       }
 
       // Find the spawned agents and make them path to a combat retreat location and FireAtWill
-      var opforSpawnQuery = QueryEntities(typeof(Agent), typeof(Team), typeof(Opfor), typeof(AIControlled));
+      var opforSpawnQuery = QueryEntities(typeof(Agent), typeof(Branelor.Combat.Team), typeof(Opfor), typeof(AIControlled));
       var spawnAgents = new List<Entity>();
       for(int i = 0; i < opforSpawnQuery.entities.Length; ++i) {
         var agent = opforSpawnQuery.entities[i];
-        // This filters out Opfor-tagged agents whose Team force is not Red.
+        // This filters out Opfor-tagged agents whose Team force is not Opfor.
         if(api.entityComponentSystem.GetComponent<Branelor.Combat.Team>(agent).force == Forces.Opfor) {
           spawnAgents.Add(agent);
         }

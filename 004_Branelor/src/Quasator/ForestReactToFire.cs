@@ -12,6 +12,7 @@ namespace Quasator
 		public override void InitApi()
 		{
 			base.InitApi();
+			api.eventSystem.AddListener<ItemMalfunctionedEvent>(SimulationEventTypes.ItemMalfunctioned, OnItemMalfunctioned);
 		}
 
 		private void OnItemMalfunctioned(ItemMalfunctionedEvent e)

@@ -1,6 +1,8 @@
 using Branelor;
 using Branelor.Events;
+using Branelor.Combat;
 using Branelor.Lorvafen;
+using Branelor.UI;
 using System;
 using System.Collections.Generic;
 
@@ -44,6 +46,7 @@ namespace Quasator
 
 		private void OnShowEntityMenu()
 		{
+			api.systemAccessor.GetSystem<IEntityDataDisplaySystem>().Show(ecs.GetEntitiesWith(typeof(Agent)).entities, true);
 		}
 
 		private void OnNightVisionOn()
