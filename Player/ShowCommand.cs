@@ -13,8 +13,8 @@ namespace Player
     /// that name (active or not) a line with whether it is shown, its world position, rotation (Euler angles), parent,
     /// children and the text of its Text, InputField or Dropdown, e.g.
     /// `ReceivedText (shown): position (0.00, 0.00, 0.00), rotation (0.00, 0.00, 0.00), text hello`; then a line for each
-    /// component that holds state: an Animator's parameters and current state, an outline's colour, a mesh's vertices,
-    /// an entity data bootstrap's data.
+    /// component that holds state: an Animator's parameters and current state, an outline's colour, a controller's speed
+    /// and accuracy, a mesh's vertices, an entity data bootstrap's data.
     /// </summary>
     public static class ShowCommand
     {
@@ -72,6 +72,8 @@ namespace Player
                         : p.type == AnimatorControllerParameterType.Int ? (object)a.GetInteger(p.name) : a.GetBool(p.name)))) + (state.Length > 0 ? ", state " + state : "");
                 case EPOOutline.Outlinable o:
                     return (o.enabled ? "on" : "off") + ", color " + o.OutlineParameters.Color;
+                case Branelor.Input.SimpleMovement m:
+                    return "movementSpeed " + Value(m.movementSpeed) + ", shootingAccuracy " + Value(m.shootingAccuracy);
                 case MeshFilter f:
                     return "vertices " + string.Join(" ", f.mesh.vertices.Select(v => v.ToString()));
                 case EntityDataMono d:

@@ -76,7 +76,7 @@ namespace Player.Scenes
             GameObject panel = SceneKit.Object("DigitalTwinDisplayMenu", menus);
             panel.SetActive(false);
             var display = SceneKit.Add<DigitalTwinDisplayMenu>(panel, ("m_demo", demo), ("marker", SceneKit.Object("Marker", 0f, 0f, -30f)));
-            GameObject avatars = SceneKit.Object("Avatar", panel);
+            GameObject avatars = SceneKit.Object("AvatarDropdown", panel);
             UDropdown dropdown = SceneKit.Add<UDropdown>(avatars, ("captionText", SceneKit.Add<UnityEngine.UI.Text>(SceneKit.Object("AvatarLabel", avatars))));
             dropdown.AddOptions(twins.Select(t => t.firstName + " " + t.lastName).ToList());
             dropdown.onValueChanged.AddListener(display.SetAvatar);
@@ -202,8 +202,8 @@ namespace Player.Scenes
             SceneKit.Add<RoleBootstrap>(redSpawn, ("data", new Role { value = RoleType.Rifleman }));
             SceneKit.Add<LocationIDBootstrap>(redSpawn, ("data", new LocationID { value = 13 }));
             WaypointBootstrap[] path = { Waypoint("Path1", WaypointSettings.None, 0f, 10f).GetComponent<WaypointBootstrap>(), Waypoint("Path2", WaypointSettings.None, 0f, 18f).GetComponent<WaypointBootstrap>() };
-            SceneKit.Add<BoxCollider>(Waypoint("AmbushZone", WaypointSettings.Ambush, 0f, 4f), ("isTrigger", true), ("size", new Vector3(20f, 4f, 2f)));
-            SceneKit.Add<BoxCollider>(Waypoint("ShiftFireZone", WaypointSettings.CallShiftFireTrigger, 0f, 16f), ("isTrigger", true), ("size", new Vector3(20f, 4f, 2f)));
+            Zone("AmbushZone", WaypointSettings.Ambush, 4f);
+            Zone("ShiftFireZone", WaypointSettings.CallShiftFireTrigger, 16f);
             Waypoint("BlueCover", WaypointSettings.Cover, -8f, 2f);
             Waypoint("RedCover", WaypointSettings.Cover, 0f, 22f);
             Waypoint("RedFlank", WaypointSettings.Flank, 15f, 25f);
@@ -337,6 +337,16 @@ namespace Player.Scenes
             SceneKit.Add<WaypointBootstrap>(go, ("data", new Waypoint { flags = flags }));
             SceneKit.Add<ReferencePointBootstrap>(SceneKit.Object("Visual", go), ("data", new ReferencePoint { type = ReferencePointType.Renderer }));
             return go;
+        }
+
+        /// <summary>
+        /// A trigger zone across the path at z, on the Ignore Raycast layer so that shots pass it.
+        /// </summary>
+        private static void Zone(string name, WaypointSettings flags, float z)
+        {
+            GameObject go = Waypoint(name, flags, 0f, z);
+            go.layer = 2;
+            SceneKit.Add<BoxCollider>(go, ("isTrigger", true), ("size", new Vector3(20f, 4f, 2f)));
         }
 
         /// <summary>
