@@ -178,7 +178,7 @@ public class VrikMlapi : Branelor.Network.MLAPI.NetworkBehaviour
                 // the event.
                 Entity weaponEntity = equipSystem.GetItem<Branelor.Combat.Weapon>(shooter);
 
-                Entity muzzleMount = api.systemAccessor.GetSystem<IReferencePointSystem>().GetReferencePoint(weaponEntity, ReferencePointType.MuzzleMount);
+                Entity muzzleMount = api.systemAccessor.GetSystem<IReferencePointSystem>().GetReferencePoint(weaponEntity, ReferencePointType.Weapon_Attack_Focus_00);
 
 
                 // The shot leaves the muzzle mount along its forward axis, not from the head.
@@ -190,7 +190,7 @@ public class VrikMlapi : Branelor.Network.MLAPI.NetworkBehaviour
 
                 //Dispatch Weapon Fire Events
                 api.eventSystem.DispatchEvent(
-                    SimulationEventTypes.FireWeaponEvent,
+                    SimulationEventTypes.FireWeapon,
                     new FireWeaponEvent
                     {
                         shooter = shooter,
@@ -206,7 +206,7 @@ public class VrikMlapi : Branelor.Network.MLAPI.NetworkBehaviour
         {
             Entity shooter = entity;
             api.eventSystem.DispatchEvent(
-                        SimulationEventTypes.ReloadWeaponEvent,
+                        SimulationEventTypes.ReloadWeapon,
                         new ReloadWeaponEvent
                         {
                             reloader = shooter,
@@ -222,10 +222,10 @@ public class VrikMlapi : Branelor.Network.MLAPI.NetworkBehaviour
         {
             Branelor.Logger.Log("StartPressed");
             api.eventSystem.DispatchEvent(
-                SimulationEventTypes.SetSimulationControlEvent,
+                SimulationEventTypes.SetSimulationControlState,
                 new SetSimulationControlEvent
                 {
-                    state = SimulationControlType.Start
+                    state = SimulationControlType.Begin
                 }
                 );
         }
@@ -234,7 +234,7 @@ public class VrikMlapi : Branelor.Network.MLAPI.NetworkBehaviour
         {
             Branelor.Logger.Log("Start Double Tapped");
             api.eventSystem.DispatchEvent(
-                SimulationEventTypes.SetSimulationControlEvent,
+                SimulationEventTypes.SetSimulationControlState,
                 new SetSimulationControlEvent
                 {
                     state = SimulationControlType.Pause
