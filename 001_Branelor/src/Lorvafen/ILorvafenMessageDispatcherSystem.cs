@@ -22,7 +22,7 @@ namespace Branelor.Lorvafen
         void AddOnReceiveLorvafenMessage(OnReceiveLorvafenMessage listener);
         void SetOutputCoordinateSystem(CoordinateSystem outputSystem);
         /// <summary>
-        /// Listens on port as the RPC server, while ConnectRpcClient connects to ip and port as a
+        /// Listens on port, at every address of this machine, as the RPC server, while ConnectRpcClient connects to ip and port as a
         /// client.
         /// </summary>
         void StartRpcServer(int port);

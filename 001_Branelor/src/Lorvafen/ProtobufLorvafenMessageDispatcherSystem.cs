@@ -184,7 +184,7 @@ namespace Branelor.Lorvafen
                         ScenarioService.BindService(new ScenarioProtoService(api)),
                         MathService.BindService(new MathProtoService(api))
                     },
-                    Ports = { new ServerPort(DeviceUtils.GetLocalIPAddress(), grpcPort, ServerCredentials.Insecure) }
+                    Ports = { new ServerPort("0.0.0.0", grpcPort, ServerCredentials.Insecure) }
                 };
                 server.Start();
                 Logger.LogFormat("GrpcServer Started On {0}:{1}", DeviceUtils.GetLocalIPAddress(), grpcPort);

@@ -68,21 +68,21 @@ namespace Branelor.Examples
 			m_socket.AddOnSocketReceivedData(OnSocketReceivedData);
 
 			//EventSystem Listeners
-			api.eventSystem.AddListener<ConnectClientEvent>(SimulationEventTypes.ClientConnectRequest, OnConnectClient);
-			api.eventSystem.AddListener<StartHostEvent>(SimulationEventTypes.HostStartRequest, OnStartHost);
-			api.eventSystem.AddListener<StartServerEvent>(SimulationEventTypes.ServerStartRequest, OnStartServer);
-			api.eventSystem.AddListener<DisconnectEvent>(SimulationEventTypes.ClientDisconnectRequest, OnDisconnect);
-			api.eventSystem.AddListener<SetSimulationControlEvent>(SimulationEventTypes.SetSimControlState, OnSetSimulationControlState);
-			api.eventSystem.AddListener<MalfunctionItemEvent>(SimulationEventTypes.EquipmentMalfunction, OnWeaponMalfunction);
+			api.eventSystem.AddListener<ConnectClientEvent>(SimulationEventTypes.ConnectClient, OnConnectClient);
+			api.eventSystem.AddListener<StartHostEvent>(SimulationEventTypes.StartHost, OnStartHost);
+			api.eventSystem.AddListener<StartServerEvent>(SimulationEventTypes.StartServer, OnStartServer);
+			api.eventSystem.AddListener<DisconnectEvent>(SimulationEventTypes.Disconnect, OnDisconnect);
+			api.eventSystem.AddListener<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlState, OnSetSimulationControlState);
+			api.eventSystem.AddListener<MalfunctionItemEvent>(SimulationEventTypes.MalfunctionItem, OnWeaponMalfunction);
 			api.eventSystem.AddListener<SetTimeOfDayEvent>(SimulationEventTypes.SetTimeOfDay, OnSetTimeOfDay);
 			api.eventSystem.AddListener<SetWeatherEvent>(SimulationEventTypes.SetWeather, OnSetWeather);
 			api.eventSystem.AddListener<SetHighlightEvent>(SimulationEventTypes.SetHighlight, OnSetHighlight);
 			api.eventSystem.AddListener<SetEntityPositionEvent>(SimulationEventTypes.SetEntityPosition, OnSetEntityPosition);
 			api.eventSystem.AddListener<DisplayFeedbackEvent>(SimulationEventTypes.DisplayFeedback, OnDisplayFeedBackMessage);
-			api.eventSystem.AddListener<EntityFireWeaponEvent>(SimulationEventTypes.EntityFireWeaponRequest,OnEntityFireWeaponMessage);
-			api.eventSystem.AddListener<EnityUseObjectEvent>(SimulationEventTypes.EntityUseObjectRequest,OnEntityUseObject);
-			api.eventSystem.AddListener<RepairItemEvent>(SimulationEventTypes.EntityRepairRequest,OnEntityRepairObject);
-			api.eventSystem.AddListener<SuppressiveAttackEvent>(SimulationEventTypes.SuppressiveFire, OnSuppressiveAttack);
+			api.eventSystem.AddListener<EntityFireWeaponEvent>(SimulationEventTypes.EntityFireWeapon,OnEntityFireWeaponMessage);
+			api.eventSystem.AddListener<EnityUseObjectEvent>(SimulationEventTypes.EntityUseObject,OnEntityUseObject);
+			api.eventSystem.AddListener<RepairItemEvent>(SimulationEventTypes.RepairItem,OnEntityRepairObject);
+			api.eventSystem.AddListener<SuppressiveAttackEvent>(SimulationEventTypes.SuppressiveAttack, OnSuppressiveAttack);
 			
 			player = api.entitySystem.Find("Player_TeamLeader");
 			weapon = api.entitySystem.Find("Weapon");
@@ -103,7 +103,7 @@ namespace Branelor.Examples
 			m_socket.AddOnSocketReceivedData(lorvafenMessageDispatcherSystem.OnSocketReceivedData);	
 			lorvafenMessageDispatcherSystem.AddOnReceiveLorvafenMessage(OnReceivedLorvafenMessage);
 			
-			api.rigidBodySystem.AddCollisionListener(player, PhysicsInteraction.Trigger, OnEnterLocation);
+			api.rigidBodySystem.AddCollisionListener(player, PhysicsInteraction.TriggerEnter, OnEnterLocation);
 			
 			lorvafenProxyMenu = api.uiSystem.GetMenu<ILorvafenProxyMenu>();
 		}
@@ -172,7 +172,7 @@ namespace Branelor.Examples
 			{
 				DisplayFeedBackMessage dispMsg = (DisplayFeedBackMessage) msg;
 				popUpMessageSystem.Show(dispMsg.feedbackMessage, dispMsg.duration);
-			}else if (msg.eventType == EventType.AttackResultCalculated || msg.eventType == EventType.EnterArea)
+			}else if (msg.eventType == EventType.EntityFireWeapon || msg.eventType == EventType.EnterArea)
 			{
 				return;
 			}else
@@ -290,9 +290,7 @@ namespace Branelor.Examples
 			m_isConnected = true;
 			m_isServer = false;
 
-			// The RPC client connects to this machine's own address on m_grpcPort, not to the ip
-			// given in the event.
-			lorvafenMessageDispatcherSystem.ConnectRpcClient(DeviceUtils.GetLocalIPAddress(), m_grpcPort);
+			lorvafenMessageDispatcherSystem.ConnectRpcClient(e.ip, m_grpcPort);
 			
 			lorvafenProxyMenu.Show(true);
 			lorvafenProxyMenu.Query();
@@ -429,7 +427,7 @@ namespace Branelor.Examples
 					{
 						entity = enemy, 
 						isHuman = false, 
-						role = RoleType.Enemy_Insurgent
+						role = RoleType.Insurgent
 					}
 				}
 			});

@@ -24,7 +24,7 @@ namespace Branelor.Tests.Jobs
         /// <summary>
         /// A Player program driven through its standard input and read line by line.
         /// </summary>
-        private sealed class PlayerProcess : IDisposable
+        internal sealed class PlayerProcess : IDisposable
         {
             private readonly Process m_process;
 
@@ -103,7 +103,7 @@ namespace Branelor.Tests.Jobs
             }
         }
 
-        private static string FreePort()
+        internal static string FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
