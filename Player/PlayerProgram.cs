@@ -15,8 +15,9 @@ namespace Player
     /// The console host: `Player &lt;Scene&gt; [frames] [game args...]` loads the scene from the scene table and runs
     /// frames until Application.Quit, the `quit` command or the frame limit (none when 0 or not given). Commands come
     /// from standard input, one a line, and apply at the next frame: `key &lt;KeyCode&gt;`, `mouse &lt;x&gt; &lt;y&gt;`,
-    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `frames &lt;n&gt;` (wait n frames before the next command) and
-    /// `quit`. At the end of the input it runs on to the frame limit, or stops there when there is none.
+    /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `show &lt;ObjectName&gt;` (print the labels shown under it),
+    /// `set &lt;ObjectName&gt; &lt;field&gt; &lt;value&gt;` (the inspector's edit), `frames &lt;n&gt;` (wait n frames before the
+    /// next command) and `quit`. At the end of the input it runs on to the frame limit, or stops there when there is none.
     /// </summary>
     public static class PlayerProgram
     {
@@ -214,6 +215,15 @@ namespace Player
                         string name = parts[1];
                         string value = parts.Length > 2 ? parts[2] : null;
                         Host.Enqueue(() => UiCommand.Apply(name, value));
+                        break;
+                    case "set":
+                        string[] edit = line.Trim().Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
+                        string target = edit[1], field = edit[2], fieldValue = edit[3];
+                        Host.Enqueue(() => UiCommand.SetField(target, field, fieldValue));
+                        break;
+                    case "show":
+                        string shown = parts[1];
+                        Host.Enqueue(() => UiCommand.Show(shown));
                         break;
                     default:
                         Console.Error.WriteLine("Unknown command: " + line);

@@ -8,14 +8,17 @@ namespace Player
 {
     /// <summary>
     /// The `ui &lt;ControlName&gt; [value]` command: acts on the uGUI or TMP control of the GameObject of that name (active
-    /// or not) as a user would: presses a Button; sets a Toggle (true/false, none flips it), a Slider (number), an
-    /// InputField (its text, then ends the edit) or a Dropdown (option index or text).
+    /// or not; else on the control whose label reads that name) as a user would: presses a Button; sets a Toggle
+    /// (true/false, none flips it), a Slider (number), an InputField (its text, then ends the edit) or a Dropdown (option
+    /// index or text). The `show &lt;ObjectName&gt;` command prints what the screen shows of an object, and `set` edits a
+    /// component's field as the inspector does while playing.
     /// </summary>
     public static class UiCommand
     {
         public static void Apply(string name, string value)
         {
-            GameObject go = Object.FindObjectsOfType<GameObject>(true).FirstOrDefault(g => g.name == name);
+            GameObject go = Object.FindObjectsOfType<GameObject>(true).FirstOrDefault(g => g.name == name)
+                ?? Object.FindObjectsOfType<Selectable>(true).FirstOrDefault(s => s.GetComponentsInChildren<Text>(true).Any(t => t.text == name))?.gameObject;
             if (go == null)
             {
                 System.Console.Error.WriteLine("No UI control named " + name);
@@ -61,6 +64,44 @@ namespace Player
             else
             {
                 System.Console.Error.WriteLine(name + " is not a UI control");
+            }
+        }
+
+        /// <summary>
+        /// Sets the field (or property) of that name on the first component of the named object that has it.
+        /// </summary>
+        public static void SetField(string name, string field, string value)
+        {
+            GameObject go = Object.FindObjectsOfType<GameObject>(true).FirstOrDefault(g => g.name == name);
+            foreach (Component component in go?.GetComponents<Component>() ?? new Component[0])
+            {
+                try
+                {
+                    SceneKit.Set(component, field, value);
+                    return;
+                }
+                catch (System.MissingFieldException)
+                {
+                }
+            }
+            System.Console.Error.WriteLine("No field " + field + " on " + name);
+        }
+
+        /// <summary>
+        /// Prints the texts of the active labels under each active object of that name ("name: text | text"), or
+        /// "name: not shown" when none is active.
+        /// </summary>
+        public static void Show(string name)
+        {
+            GameObject[] shown = Object.FindObjectsOfType<GameObject>().Where(g => g.name == name).ToArray();
+            if (shown.Length == 0)
+            {
+                System.Console.WriteLine(name + ": not shown");
+            }
+            foreach (GameObject go in shown)
+            {
+                var texts = go.GetComponentsInChildren<Text>().Select(t => t.text).Concat(go.GetComponentsInChildren<TMP_Text>().Select(t => t.text));
+                System.Console.WriteLine(name + ": " + string.Join(" | ", texts));
             }
         }
     }

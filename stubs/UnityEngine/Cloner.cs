@@ -10,7 +10,8 @@ namespace UnityEngine
 {
     /// <summary>
     /// Clones objects. Fields are copied as Unity serializes them (public or [SerializeField], not static, readonly or
-    /// [NonSerialized]; stand-in component fields all); references to objects inside the cloned hierarchy point to the clones.
+    /// [NonSerialized]; stand-in component fields all); references to objects inside the cloned hierarchy point to the clones,
+    /// and so do the listeners of events (the inspector's wiring) that call them.
     /// </summary>
     internal static class Cloner
     {
@@ -136,9 +137,14 @@ namespace UnityEngine
 
         private static object CloneValue(object value, Dictionary<Object, Object> map)
         {
-            if (value == null || value is string || value is Delegate)
+            if (value == null || value is string)
             {
                 return value;
+            }
+            if (value is Delegate call)
+            {
+                // An inspector-wired listener on an object of the hierarchy calls the clone of that object.
+                return call.Target is Object target && map.TryGetValue(target, out Object clone) ? Delegate.CreateDelegate(call.GetType(), clone, call.Method) : value;
             }
             if (value is Object o)
             {

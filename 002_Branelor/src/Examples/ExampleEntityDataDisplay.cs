@@ -40,7 +40,7 @@ namespace Branelor.Examples
 
 		public void SuppressiveAttackEvent()
 		{
-			api.eventSystem.DispatchEvent(SimulationEventTypes.SuppressiveFire, new SuppressiveAttackEvent() {target = target, suppressionChange = .1f});
+			api.eventSystem.DispatchEvent(SimulationEventTypes.SuppressiveAttack, new SuppressiveAttackEvent() {target = target, suppressionChange = .1f});
 		}
 
 		public void SuppressionEvent()

@@ -29,6 +29,7 @@ namespace Branelor.Examples
 
 			waSystem = api.systemAccessor.GetSystem<IWeaponActionSystem>();
 			healthSystem = api.systemAccessor.GetSystem<IHealthSystem>();
+			weapon = api.systemAccessor.GetSystem<IEquipmentSystem>().GetItem<Combat.Weapon>(player);
 
 			hudMenu = api.uiSystem.GetMenu<IHudMenu>();
 			hudMenu.SetTrackedEntity(player);
@@ -58,8 +59,6 @@ namespace Branelor.Examples
 
 			if(api.inputSystem.GetKeyDown(KeyCode.R))
 			{
-				// The weapon field is never assigned in this class, so every weapon call passes
-				// its default value.
 				waSystem.Reload(weapon, 2);
 			}
 

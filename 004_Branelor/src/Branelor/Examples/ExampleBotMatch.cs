@@ -27,7 +27,7 @@ namespace Branelor.Examples
             // Only the enemy gets a TargetSearcher in this scene; the player entity is only
             // tracked by the HUD.
             ecs.AddComponent<TargetSearcher>(enemy, new TargetSearcher { });
-            AddInjectAndInitSystem<EntityCombatEventTextDisplaySystem>(new EntityCombatEventTextDisplaySystem(ReferencePointType.DisplayText, api.uiSystem.GetMenu<EntityEventTextDisplay3DMenu>()));
+            AddInjectAndInitSystem<EntityCombatEventTextDisplaySystem>(new EntityCombatEventTextDisplaySystem(ReferencePointType.UI_00, api.uiSystem.GetMenu<EntityEventTextDisplay3DMenu>()));
 
             api.uiSystem.GetMenu<IHudMenu>().SetTrackedEntity(player);
         }

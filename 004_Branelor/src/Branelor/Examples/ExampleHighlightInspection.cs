@@ -4,7 +4,6 @@ using Branelor.Gameplay;
 using Branelor.Rendering;
 using Branelor.Physics;
 using Branelor.Math;
-using Branelor.Components;
 using Quasator.Rendering;
 
 namespace Branelor.Examples {
@@ -26,11 +25,11 @@ namespace Branelor.Examples {
             highlighSystem = AddInjectAndInitSystem<RaycastHighlightSystem>(new RaycastHighlightSystem(raycastSystem, highlightSystem, 20f));
             
             IEntityDataDisplayMenu entityDisplayMenu = api.uiSystem.GetMenu<IEntityDataDisplayMenu>();
-            ReferencePointType entityDisplayRefPoint = ReferencePointType.TallyPoint;
-            // Data panels are placed at each entity's tally reference point.
+            ReferencePointType entityDisplayRefPoint = ReferencePointType.UI_00;
+            // Data panels are placed at each entity's UI reference point.
             m_entityDataDisplaySystem = AddInjectAndInitSystem<EntityDataMenuDisplaySystem>(new EntityDataMenuDisplaySystem(entityDisplayMenu, entityDisplayRefPoint));
             // Inspection is triggered by a left mouse click.
-            AddInjectAndInitSystem<RaycastInspectionSystem>(new RaycastInspectionSystem(raycastSystem, m_entityDataDisplaySystem, 10f, MouseButton.left));
+            AddInjectAndInitSystem<RaycastInspectionSystem>(new RaycastInspectionSystem(raycastSystem, m_entityDataDisplaySystem, 10f, MouseButton.Left));
         }
     }
 }

@@ -31,9 +31,8 @@ namespace Branelor.Examples {
             Ray ray; Vector3 force;
             if(base.api.inputSystem.GetMouseButtonDown(MouseButton.Left)){
                 ray = base.api.cameraSystem.ScreenPointToRay(base.api.applicationSystem.screenCenter);
-                // The returned effectiveness and force are thrown away; the call only exercises
-                // the system.
-                suppressionSystem.CalculateEffectiveness(enemy, ray, out force);
+                float effectiveness = suppressionSystem.CalculateEffectiveness(enemy, ray, out force);
+                Logger.LogFormat("Suppression effectiveness {0} at {1}", effectiveness, force);
             }
         }
     }

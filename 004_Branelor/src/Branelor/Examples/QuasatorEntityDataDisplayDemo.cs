@@ -31,6 +31,7 @@ namespace Branelor.Examples {
         public override void InitApi() {
             base.InitApi();
             target = api.entitySystem.Find(m_target.name);
+            m_nameTagSystem = api.systemAccessor.GetSystem<IEntityDataDisplaySystem>();
             
             raycastSystem = m_highlightRaycastSystem.GetComponent<ISystemBootstrap<Branelor.Physics.IRaycastSystem>>().GetSystem(api.systemAccessor, api.entityConversionSystem);
             highlightSystem = api.systemAccessor.GetSystem<Branelor.Rendering.IHighlightSystem>();
@@ -42,7 +43,7 @@ namespace Branelor.Examples {
             api.inputSystem.isCursorVisible = false;
             api.inputSystem.isCursorLocked = true;
 
-            api.eventSystem.AddListener<Events.WeaponFiredEvent>(SimulationEventTypes.EntityFireWeapon, OnWeaponFired);
+            api.eventSystem.AddListener<Events.WeaponFiredEvent>(SimulationEventTypes.WeaponFired, OnWeaponFired);
         }
 
         private void OnWeaponFired(Events.WeaponFiredEvent e) {
@@ -58,7 +59,7 @@ namespace Branelor.Examples {
             // system's default distance of the target.
             if (Vector3.Distance(suppressionLocation, targetPos) <= suppressionSystem.defaultDistanceThreshold) {
                 IReferencePointSystem refPoints = api.systemAccessor.GetSystem<IReferencePointSystem>();
-                Vector3 refPointPos = refPoints.GetReferencePositionInHierarchy(target, ReferencePointType.EntityPlate);
+                Vector3 refPointPos = refPoints.GetReferencePositionInHierarchy(target, ReferencePointType.UI_00);
                 api.uiSystem.GetMenu<EntityEventTextDisplay3DMenu>().DisplayEvent(target, refPointPos, (int)SimulationEventTypes.SuppressiveAttack, "Suppressive Attack");
             }
         }
@@ -76,7 +77,7 @@ namespace Branelor.Examples {
         }
 
         public void HealthEvent() {
-            api.eventSystem.DispatchEvent(SimulationEventTypes.EntityHealthModified, new Events.HealthModifiedEvent {
+            api.eventSystem.DispatchEvent(SimulationEventTypes.HealthModified, new Events.HealthModifiedEvent {
                 entity = target,
                 curr = new Health { current = 10f, max = 20f },
                 prev = new Health { current = 20f, max = 20f }
@@ -91,7 +92,7 @@ namespace Branelor.Examples {
         }
 
         public void SuppressionEvent() {
-            api.eventSystem.DispatchEvent(SimulationEventTypes.SuppressionOverThreshold, new Events.SuppressionThresholdCrossedEvent {
+            api.eventSystem.DispatchEvent(SimulationEventTypes.SuppressionThresholdCrossed, new Events.SuppressionThresholdCrossedEvent {
                 entity = target,
                 overThreshold = true
             });
@@ -100,7 +101,7 @@ namespace Branelor.Examples {
         public override void Update() {
             base.Update();
             // Runs every frame, logging both hit and miss.
-            Branelor.Physics.RaycastHit hit = raycastSystem.Cast (raycastDistance);
+            RaycastHit hit = raycastSystem.Cast (raycastDistance);
             if (hit.isHit) {
                 Logger.Log("hit: " + api.entitySystem.GetName(hit.hitObject));
                 for(int i = 0; i < inspectables.Length; i++) {
