@@ -18,10 +18,11 @@ namespace Player
     /// frames until Application.Quit, the `quit` command or the frame limit (none when 0 or not given). Commands come
     /// from standard input, one a line, and apply at the next frame: `key &lt;KeyCode&gt;`, `mouse &lt;x&gt; &lt;y&gt;`,
     /// `click [button]`, `ui &lt;ControlName&gt; [value]`, `vr &lt;action&gt; &lt;source&gt; &lt;true|false|x y&gt;` (a SteamVR
-    /// action's state), `show &lt;ObjectName&gt;` (print its state, position, rotation and text), `join &lt;connection data&gt;`
-    /// and `leave &lt;client id&gt;` (a remote client joins or leaves the session hosted here, see MLAPI.NetworkHost),
-    /// `frames &lt;n&gt;` (wait n frames before the next command) and `quit`. At the end of the input it runs on to the
-    /// frame limit, or stops there when there is none.
+    /// action's state), `show &lt;ObjectName&gt;` (print its state, position, rotation and text), `set &lt;ObjectName&gt;
+    /// &lt;field&gt; &lt;value&gt;` (the inspector's edit), `join &lt;connection data&gt;` and `leave &lt;client id&gt;` (a remote
+    /// client joins or leaves the session hosted here, see MLAPI.NetworkHost), `frames &lt;n&gt;` (wait n frames before
+    /// the next command) and `quit`. At the end of the input it runs on to the frame limit, or stops there when there is
+    /// none.
     /// </summary>
     public static class PlayerProgram
     {
@@ -247,6 +248,11 @@ namespace Player
                     case "leave":
                         ulong clientId = ulong.Parse(parts[1], CultureInfo.InvariantCulture);
                         Host.Enqueue(() => MLAPI.NetworkHost.DisconnectClient(clientId));
+                        break;
+                    case "set":
+                        string[] edit = line.Trim().Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
+                        string target = edit[1], field = edit[2], fieldValue = edit[3];
+                        Host.Enqueue(() => UiCommand.SetField(target, field, fieldValue));
                         break;
                     default:
                         Console.Error.WriteLine("Unknown command: " + line);

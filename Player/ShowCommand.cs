@@ -11,7 +11,7 @@ namespace Player
     /// <summary>
     /// The `show &lt;ObjectName&gt;` command, what the screen and the inspector show in Unity: for each GameObject of
     /// that name (active or not) a line with whether it is shown, its world position, rotation (Euler angles), parent,
-    /// children and the text of its Text, InputField or Dropdown, e.g.
+    /// children and the text of its Text, InputField or Dropdown, else the texts of the labels shown under it, e.g.
     /// `ReceivedText (shown): position (0.00, 0.00, 0.00), rotation (0.00, 0.00, 0.00), text hello`; then a line for each
     /// component that holds state: an Animator's parameters and current state, a mesh's vertices, an entity data
     /// bootstrap's data.
@@ -34,7 +34,8 @@ namespace Player
                 UnityEngine.UI.Dropdown dropdown = go.GetComponent<UnityEngine.UI.Dropdown>();
                 string text = go.GetComponent<UnityEngine.UI.Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text
                     ?? go.GetComponent<UnityEngine.UI.InputField>()?.text ?? go.GetComponent<TMPro.TMP_InputField>()?.text
-                    ?? (dropdown != null ? string.Join("|", dropdown.options.Select(o => o.text)) + " #" + dropdown.value : null);
+                    ?? (dropdown != null ? string.Join("|", dropdown.options.Select(o => o.text)) + " #" + dropdown.value : null)
+                    ?? Labels(go);
                 line += text != null ? ", text " + text : "";
                 Console.WriteLine(line);
                 foreach (Component c in go.GetComponents<Component>())
@@ -60,6 +61,16 @@ namespace Player
                 return t.name == path;
             }
             return t.name == path.Substring(slash + 1) && t.parent != null && IsNamed(t.parent, path.Substring(0, slash));
+        }
+
+        /// <summary>
+        /// The texts of the active labels under the object, "text | text", or null when there are none.
+        /// </summary>
+        private static string Labels(GameObject go)
+        {
+            string[] texts = go.GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text)
+                .Concat(go.GetComponentsInChildren<TMPro.TMP_Text>().Select(t => t.text)).ToArray();
+            return texts.Length > 0 ? string.Join(" | ", texts) : null;
         }
 
         private static string State(Component c)
