@@ -8,45 +8,14 @@ using Xunit;
 namespace Branelor.Tests.Core
 {
     /// <summary>
-    /// Rules of the core classes that run without the Unity side: WGS84 conversions, easing and
-    /// waypoint selection by flags.
+    /// Rules of the core classes: WGS84 conversions, easing and waypoint selection by flags; systems
+    /// that need an api get the one the program builds for an empty scene.
     /// </summary>
     public class RulesTests
     {
-        /// <summary>
-        /// The api a system sees, holding only what a test sets.
-        /// </summary>
-        private class TestApi : IApi
+        private static T Injected<T>(TestScene scene, T system) where T : IBaseSystem
         {
-            public Branelor.Scenario.IScenarioSystem scenarioSystem { get; set; }
-            public IInputSystem inputSystem { get; set; }
-            public Branelor.Audio.IAudioSystem audioSystem { get; set; }
-            public ICameraSystem cameraSystem { get; set; }
-            public Branelor.Rendering.IParticleEffectSystem pfxSystem { get; set; }
-            public Branelor.Events.IEventSystem eventSystem { get; set; }
-            public IOutputLogManagementSystem logSystem { get; set; }
-            public Branelor.Events.IEventLogManagementSystem eventLogSystem { get; set; }
-            public ISystemAccessSystem systemAccessor { get; set; }
-            public IEntitySystem entitySystem { get; set; }
-            public IEntityConversionSystem entityConversionSystem { get; set; }
-            public ITransformSystem transformSystem { get; set; }
-            public IComponentSystem<IEntityComponent> entityComponentSystem { get; set; }
-            public ISimulationTimeSystem simTimeSystem { get; set; }
-            public Branelor.Physics.IPhysicsSystem physicsSystem { get; set; }
-            public Branelor.Physics.IRigidBodySystem rigidBodySystem { get; set; }
-            public IApplicationSystem applicationSystem { get; set; }
-            public INavigationMovementSystem navSystem { get; set; }
-            public Branelor.UI.IUISystem uiSystem { get; set; }
-            public Branelor.Network.INetworkSystem networkSystem { get; set; }
-            public Branelor.Animation.IAnimationSystem animSystem { get; set; }
-            public Branelor.IO.IConfigSettingsSystem configSystem { get; set; }
-        }
-
-        private readonly EntityComponentSystem m_ecs = new EntityComponentSystem(null);
-
-        private T Injected<T>(T system) where T : IBaseSystem
-        {
-            system.Inject(new TestApi { entityComponentSystem = m_ecs });
+            system.Inject(scene.api);
             return system;
         }
 
@@ -99,10 +68,11 @@ namespace Branelor.Tests.Core
         [Fact]
         public void GeoReference_ConvertsAroundTheOriginEntity()
         {
-            var geoRef = Injected(new WGS84GeoReferenceSystem());
+            using var scene = new TestScene(() => { });
+            var geoRef = Injected(scene, new WGS84GeoReferenceSystem());
             var origin = new Entity(1);
-            m_ecs.AddComponent(origin, new Origin());
-            m_ecs.AddComponent(origin, new LatLonHeight { value = new Vector3d(0, 90, 0) });
+            scene.ecs.AddComponent(origin, new Origin());
+            scene.ecs.AddComponent(origin, new LatLonHeight { value = new Vector3d(0, 90, 0) });
 
             Near(new Vector3d(-1000, 6378142.0, 2000), geoRef.ConvertSystem(GlobalCoordinateSystem.LeftHandedYUp, new Vector3d(1000, 5, 2000), GlobalCoordinateSystem.ECEF), 1e-6);
             Near(new Vector3d(1000, 2000, 5), geoRef.ConvertSystem(GlobalCoordinateSystem.LeftHandedYUp, new Vector3d(1000, 5, 2000), GlobalCoordinateSystem.ENU), 1e-6);
@@ -156,13 +126,14 @@ namespace Branelor.Tests.Core
         [Fact]
         public void Waypoints_SelectedByAllTheirFlags()
         {
-            var waypoints = Injected(new WaypointSettingsSystem(null));
+            using var scene = new TestScene(() => { });
+            var waypoints = Injected(scene, new WaypointSettingsSystem(null));
             var bluforSpawn = new Entity(1);
             var bluforCover = new Entity(2);
             var opforCover = new Entity(3);
-            m_ecs.AddComponent(bluforSpawn, new Waypoint { flags = WaypointSettings.BluforSpawn });
-            m_ecs.AddComponent(bluforCover, new Waypoint { flags = WaypointSettings.BluforSpawn | WaypointSettings.Cover });
-            m_ecs.AddComponent(opforCover, new Waypoint { flags = WaypointSettings.OpforSpawn | WaypointSettings.Cover });
+            scene.ecs.AddComponent(bluforSpawn, new Waypoint { flags = WaypointSettings.BluforSpawn });
+            scene.ecs.AddComponent(bluforCover, new Waypoint { flags = WaypointSettings.BluforSpawn | WaypointSettings.Cover });
+            scene.ecs.AddComponent(opforCover, new Waypoint { flags = WaypointSettings.OpforSpawn | WaypointSettings.Cover });
 
             Assert.Equal(new[] { bluforSpawn, bluforCover }, waypoints.GetWaypoints(WaypointSettings.BluforSpawn));
             Assert.Equal(new[] { bluforCover, opforCover }, waypoints.GetWaypoints(WaypointSettings.Cover));
