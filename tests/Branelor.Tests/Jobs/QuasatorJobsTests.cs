@@ -83,7 +83,7 @@ namespace Branelor.Tests.Jobs
             tool.GetStream().Write(Encoding.ASCII.GetBytes("MADA").Concat(BitConverter.GetBytes((short)Lorvafen.Protobuf.EventType.WeaponMalfunction))
                 .Concat(BitConverter.GetBytes(malfunction.Length)).Concat(malfunction).ToArray());
 
-            var channel = new Channel(DeviceUtils.GetLocalIPAddress() + ":" + grpcPort, ChannelCredentials.Insecure);
+            var channel = new Channel("127.0.0.1:" + grpcPort, ChannelCredentials.Insecure);
             var entities = new EntityService.EntityServiceClient(channel).GetSimulationEntities(new GetSimulationEntitiesRequest()).Entities;
             channel.ShutdownAsync().Wait();
             Assert.Equal(new[] { 1, 2, 11, 12, 105 }, entities.Select(e => e.SimID).OrderBy(id => id).Take(5));
