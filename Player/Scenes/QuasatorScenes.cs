@@ -38,8 +38,8 @@ namespace Player.Scenes
     {
         /// <summary>
         /// The drill: two blue AI soldiers (lead and trail fire team) walk a two-point path north through the ambush
-        /// zone (z 10) and the call-shift-fire zone (z 18); two red AI soldiers wait at z 25 with cover behind them and a
-        /// flank position east. A trainee spawns at a blue (Team Leader, Rifleman) or red (Rifleman) player spawn.
+        /// zone (z 4) and the call-shift-fire zone (z 16); two red AI soldiers wait at z 25 with cover at z 22 and a flank
+        /// position east. A trainee spawns at a blue (Team Leader, Rifleman) or red (Rifleman) player spawn.
         /// </summary>
         [Scene("RazishReactToFire")]
         public static void RazishReactToFire()
