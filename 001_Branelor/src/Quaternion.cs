@@ -80,12 +80,12 @@ namespace Branelor
             return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
         }
 
-        private System.Numerics.Quaternion ToNumerics()
+        internal System.Numerics.Quaternion ToNumerics()
         {
             return new System.Numerics.Quaternion(x, y, z, w);
         }
 
-        private static Quaternion From(System.Numerics.Quaternion q)
+        internal static Quaternion From(System.Numerics.Quaternion q)
         {
             return new Quaternion(q.X, q.Y, q.Z, q.W);
         }

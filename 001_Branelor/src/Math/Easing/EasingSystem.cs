@@ -274,7 +274,7 @@ namespace Branelor.Math.Easing
         public int EaseRotationOffset(Entity entity, Vector3 offset, float duration, EasingType type, EasingFinishType finishType)
         {
             Quaternion start = api.transformSystem.GetLocalRotation(entity);
-            Quaternion target = From(System.Numerics.Quaternion.Concatenate(ToNumerics(Quaternion.Euler(offset)), ToNumerics(start)));
+            Quaternion target = Quaternion.From(System.Numerics.Quaternion.Concatenate(Quaternion.Euler(offset).ToNumerics(), start.ToNumerics()));
             return EaseRotation(entity, target, duration, type, finishType, true);
         }
 
@@ -405,17 +405,7 @@ namespace Branelor.Math.Easing
 
         private Quaternion Slerp(Quaternion a, Quaternion b, float k, EasingType type)
         {
-            return From(System.Numerics.Quaternion.Slerp(ToNumerics(a), ToNumerics(b), Ease(k, type)));
-        }
-
-        private static System.Numerics.Quaternion ToNumerics(Quaternion q)
-        {
-            return new System.Numerics.Quaternion(q.x, q.y, q.z, q.w);
-        }
-
-        private static Quaternion From(System.Numerics.Quaternion q)
-        {
-            return new Quaternion(q.X, q.Y, q.Z, q.W);
+            return Quaternion.From(System.Numerics.Quaternion.Slerp(a.ToNumerics(), b.ToNumerics(), Ease(k, type)));
         }
     }
 }
