@@ -26,7 +26,7 @@ namespace UnityEngine
             {
                 if (i != skipAxis)
                 {
-                    m = System.Math.Max(m, System.Math.Abs(i == 0 ? s.x : i == 1 ? s.y : s.z));
+                    m = System.Math.Max(m, System.Math.Abs(s[i]));
                 }
             }
             return m;

@@ -92,7 +92,7 @@ namespace UnityEngine
                 int axis = 0;
                 for (int i = 0; i < 3; i++)
                 {
-                    float o = i == 0 ? lo.x : i == 1 ? lo.y : lo.z, d = i == 0 ? ld.x : i == 1 ? ld.y : ld.z, e = i == 0 ? h.x : i == 1 ? h.y : h.z;
+                    float o = lo[i], d = ld[i], e = h[i];
                     if (System.Math.Abs(d) < 1e-12f)
                     {
                         if (System.Math.Abs(o) > e)
@@ -119,7 +119,7 @@ namespace UnityEngine
                 {
                     return false;
                 }
-                float sign = (axis == 0 ? ld.x : axis == 1 ? ld.y : ld.z) > 0f ? -1f : 1f;
+                float sign = ld[axis] > 0f ? -1f : 1f;
                 normal = rotation * (axis == 0 ? new Vector3(sign, 0f, 0f) : axis == 1 ? new Vector3(0f, sign, 0f) : new Vector3(0f, 0f, sign));
                 distance = tmin;
                 return true;
