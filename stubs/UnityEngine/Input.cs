@@ -20,7 +20,7 @@ namespace UnityEngine
         private static Vector3 s_lastMouse;
 
         public static Vector3 mousePosition { get; private set; }
-        public static Vector2 mouseScrollDelta => new Vector2(0f, Axis("Mouse ScrollWheel"));
+        public static Vector2 mouseScrollDelta => new Vector2(0f, GetAxis("Mouse ScrollWheel"));
         public static bool anyKey => s_held.Count > 0;
         public static bool anyKeyDown => s_down.Count > 0;
 
@@ -57,8 +57,6 @@ namespace UnityEngine
         }
 
         public static float GetAxisRaw(string axisName) => GetAxis(axisName);
-
-        private static float Axis(string name) => s_axes.TryGetValue(name, out float v) ? v : 0f;
 
         private static float Keys(KeyCode a, KeyCode b) => GetKey(a) || GetKey(b) ? 1f : 0f;
 
