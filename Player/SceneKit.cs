@@ -193,6 +193,23 @@ namespace Player
         }
 
         /// <summary>
+        /// A modal dialog on its own canvas, named after its type: the Title and Message labels, the confirm button (text
+        /// OK) and, on the two-button one, the deny button, whose clicks call the dialog's handlers.
+        /// </summary>
+        public static T ModalDialog<T>(string confirmButton, string denyButton = null, string denyText = null) where T : ModalDialogMenu
+        {
+            GameObject canvas = Canvas(typeof(T).Name);
+            var dialog = canvas.AddComponent<T>();
+            Set(dialog, ("m_titleLabel", Label("Title", canvas, "")), ("m_messageLabel", Label("Message", canvas, "")),
+                ("m_confirmButton", Button(confirmButton, canvas, "OK", dialog.OnConfirm)));
+            if (dialog is DoubleButtonModalDialogMenu twoButtons)
+            {
+                twoButtons.m_denyButton = Button(denyButton, canvas, denyText, dialog.OnDeny);
+            }
+            return dialog;
+        }
+
+        /// <summary>
         /// A NetworkConnectionMenu on its own canvas: the input fields IP, Port, PlayerName and Password, the buttons
         /// Host, Server, Connect and Disconnect wired to its handlers, the ClientList with its ClientName item, and one
         /// panel a NetworkConnectionState: DisconnectedPanel, ConnectingPanel, ConnectedPanel.

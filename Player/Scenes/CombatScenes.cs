@@ -36,8 +36,8 @@ namespace Player.Scenes
             GameObject entities = SceneKit.Bootstrap<UnityGameObjectSystemBootstrap>(("m_priority", -48)).gameObject;
             // After the UI system (priority 0), which registers the dialogs it creates.
             SceneKit.Bootstrap<ModalDialogDisplayFromResourcePoolingSystemBootstrap>(("entitySystem", entities), ("m_priority", 1));
-            Host.AddResource("SingleButtonModalDialogMenu", Host.Prefab(() => Dialog<SingleButtonModalDialogMenu>("SingleButtonModalDialogMenu", "OkButton")));
-            Host.AddResource("DoubleButtonModalDialogMenu", Host.Prefab(() => Dialog<DoubleButtonModalDialogMenu>("DoubleButtonModalDialogMenu", "ConfirmButton")));
+            Host.AddResource("SingleButtonModalDialogMenu", Host.Prefab(() => SceneKit.ModalDialog<SingleButtonModalDialogMenu>("OkButton").gameObject));
+            Host.AddResource("DoubleButtonModalDialogMenu", Host.Prefab(() => SceneKit.ModalDialog<DoubleButtonModalDialogMenu>("ConfirmButton", "DenyButton", "Deny").gameObject));
         }
 
         /// <summary>
@@ -283,22 +283,6 @@ namespace Player.Scenes
             SceneKit.Button("HealthEvent", canvas, "Health Event", health);
             SceneKit.Button("SuppressiveAttackEvent", canvas, "Suppressive Attack Event", suppressiveAttack);
             SceneKit.Button("SuppressionEvent", canvas, "Suppression Event", suppression);
-        }
-
-        /// <summary>
-        /// A modal dialog: title, message and the confirm button (a DenyButton too on the two-button one), whose clicks
-        /// call the menu's handlers.
-        /// </summary>
-        private static GameObject Dialog<T>(string name, string confirmButton) where T : ModalDialogMenu
-        {
-            GameObject go = SceneKit.Canvas(name);
-            T menu = SceneKit.Add<T>(go, ("m_titleLabel", SceneKit.Label("Title", go, "")), ("m_messageLabel", SceneKit.Label("Message", go, "")));
-            menu.m_confirmButton = SceneKit.Button(confirmButton, go, "OK", menu.OnConfirm);
-            if (menu is DoubleButtonModalDialogMenu twoButtons)
-            {
-                twoButtons.m_denyButton = SceneKit.Button("DenyButton", go, "Deny", menu.OnDeny);
-            }
-            return go;
         }
     }
 }

@@ -52,25 +52,8 @@ namespace Player.Scenes
             var dialogs = SceneKit.Bootstrap<ModalDialogDisplayFromResourcePoolingSystemBootstrap>(("entitySystem", entities.gameObject), ("m_priority", (int)SystemPriority.Low));
             SceneKit.Bootstrap<AppWebServiceSystemBootstrap>(("webRequestSystem", webRequests.gameObject),
                 ("modalDialogSystem", dialogs.gameObject), ("baseUrl", "http://127.0.0.1:8080"));
-            Host.AddResource("SingleButtonModalDialogMenu", Host.Prefab(() => Dialog<SingleButtonModalDialogMenu>().gameObject));
-            Host.AddResource("DoubleButtonModalDialogMenu", Host.Prefab(() =>
-            {
-                var dialog = Dialog<DoubleButtonModalDialogMenu>();
-                dialog.m_denyButton = SceneKit.Button("Deny", dialog.gameObject, "Cancel", dialog.OnDeny);
-                return dialog.gameObject;
-            }));
-        }
-
-        /// <summary>
-        /// A modal dialog on its own canvas: the Title and Message labels and the Confirm button.
-        /// </summary>
-        private static T Dialog<T>() where T : ModalDialogMenu
-        {
-            GameObject canvas = SceneKit.Canvas(typeof(T).Name);
-            var dialog = canvas.AddComponent<T>();
-            return SceneKit.Set(dialog, ("m_titleLabel", SceneKit.Label("Title", canvas, "")),
-                ("m_messageLabel", SceneKit.Label("Message", canvas, "")),
-                ("m_confirmButton", SceneKit.Button("Confirm", canvas, "OK", dialog.OnConfirm)));
+            Host.AddResource("SingleButtonModalDialogMenu", Host.Prefab(() => SceneKit.ModalDialog<SingleButtonModalDialogMenu>("Confirm").gameObject));
+            Host.AddResource("DoubleButtonModalDialogMenu", Host.Prefab(() => SceneKit.ModalDialog<DoubleButtonModalDialogMenu>("Confirm", "Deny", "Cancel").gameObject));
         }
     }
 }
