@@ -193,6 +193,15 @@ namespace Player
         }
 
         /// <summary>
+        /// The HUD menu on go, with its labels under it: Health, Ammo, Safety and WeaponUp.
+        /// </summary>
+        public static HudMenu Hud(GameObject go)
+        {
+            return Add<HudMenu>(go, ("m_healthLabel", Label("Health", go, "")), ("m_ammoLabel", Label("Ammo", go, "")),
+                ("m_weaponSafetyLabel", Label("Safety", go, "")), ("m_weaponUpLabel", Label("WeaponUp", go, "")));
+        }
+
+        /// <summary>
         /// A modal dialog on its own canvas, named after its type: the Title and Message labels, the confirm button (text
         /// OK) and, on the two-button one, the deny button, whose clicks call the dialog's handlers.
         /// </summary>

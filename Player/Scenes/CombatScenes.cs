@@ -32,7 +32,7 @@ namespace Player.Scenes
             SceneKit.Bootstrap<EasingSystemBootstrap>();
             GameObject player = Soldier("Player", 0f, 0f, 0f);
             Armoury(Rifle(player));
-            Hud(SceneKit.Canvas("Hud"));
+            SceneKit.Hud(SceneKit.Canvas("Hud"));
             GameObject entities = SceneKit.Bootstrap<UnityGameObjectSystemBootstrap>(("m_priority", -48)).gameObject;
             // After the UI system (priority 0), which registers the dialogs it creates.
             SceneKit.Bootstrap<ModalDialogDisplayFromResourcePoolingSystemBootstrap>(("entitySystem", entities), ("m_priority", 1));
@@ -102,7 +102,7 @@ namespace Player.Scenes
             SceneKit.Bootstrap<EasingSystemBootstrap>();
             AiCombat(Rifle(player), enemy);
             GameObject canvas = SceneKit.Canvas();
-            Hud(SceneKit.Object("Hud", canvas));
+            SceneKit.Hud(SceneKit.Object("Hud", canvas));
             CombatText(canvas);
         }
 
@@ -230,15 +230,6 @@ namespace Player.Scenes
             SceneKit.Bootstrap<ProjectileHitCalculationSystemBootstrap>(("m_logHits", true));
             GameObject transforms = SceneKit.Bootstrap<UnityMonoTransformSystemBootstrap>(("m_priority", -49)).gameObject;
             SceneKit.Bootstrap<DefaultReferencePointSystemBootstrap>(("transformSystem", transforms));
-        }
-
-        /// <summary>
-        /// The HUD menu on go: health, ammo, safety and weapon-up labels.
-        /// </summary>
-        private static void Hud(GameObject go)
-        {
-            SceneKit.Add<HudMenu>(go, ("m_healthLabel", SceneKit.Label("Health", go, "")), ("m_ammoLabel", SceneKit.Label("Ammo", go, "")),
-                ("m_weaponSafetyLabel", SceneKit.Label("Safety", go, "")), ("m_weaponUpLabel", SceneKit.Label("WeaponUp", go, "")));
         }
 
         /// <summary>

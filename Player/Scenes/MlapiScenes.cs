@@ -106,11 +106,7 @@ namespace Player.Scenes
                 ("m_blueTeamToggle", SceneKit.Toggle("BlueTeam", selection, "Blue team", true)));
             SceneKit.Button("Select", selection, "Select", roles.SelectTeamRole);
 
-            SceneKit.Add<HudMenu>(SceneKit.Object("Hud", canvas),
-                ("m_healthLabel", SceneKit.Label("Health", canvas, "")),
-                ("m_ammoLabel", SceneKit.Label("Ammo", canvas, "")),
-                ("m_weaponSafetyLabel", SceneKit.Label("Safety", canvas, "")),
-                ("m_weaponUpLabel", SceneKit.Label("WeaponUp", canvas, "")));
+            SceneKit.Hud(SceneKit.Object("Hud", canvas));
         }
 
         private static GameObject Panel(string name, GameObject parent)

@@ -225,9 +225,7 @@ namespace Player.Scenes
             var lorvafen = SceneKit.Add<LorvafenMessageMenu>(control);
             SceneKit.Button("Begin", control, "Begin", lorvafen.BeginSimulation);
             SceneKit.Button("End", control, "End", lorvafen.EndSimulation);
-            GameObject hud = SceneKit.Object("Hud", menus);
-            SceneKit.Add<HudMenu>(hud, ("m_healthLabel", SceneKit.Label("Health", hud, "")), ("m_ammoLabel", SceneKit.Label("Ammo", hud, "")),
-                ("m_weaponSafetyLabel", SceneKit.Label("Safety", hud, "")), ("m_weaponUpLabel", SceneKit.Label("WeaponUp", hud, "")));
+            SceneKit.Hud(SceneKit.Object("Hud", menus));
             GameObject controls = SceneKit.Object("ControlsMenu", menus);
             controls.SetActive(false);
             SceneKit.Add<ControlsMenu>(controls);
