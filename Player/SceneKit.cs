@@ -202,6 +202,20 @@ namespace Player
         }
 
         /// <summary>
+        /// The floating combat text menu under parent and its template, an inactive CombatText label that it copies over
+        /// an entity.
+        /// </summary>
+        public static GameObject CombatText(GameObject parent)
+        {
+            GameObject go = Object("CombatTextMenu", parent);
+            GameObject text = Object("CombatText", go);
+            text.SetActive(false);
+            TextMenu template = Add<TextMenu>(text, ("m_label", Label("Label", text, "")));
+            Add<EntityEventTextDisplay3DMenu>(go, ("m_textMenu", template));
+            return go;
+        }
+
+        /// <summary>
         /// A modal dialog on its own canvas, named after its type: the Title and Message labels, the confirm button (text
         /// OK) and, on the two-button one, the deny button, whose clicks call the dialog's handlers.
         /// </summary>

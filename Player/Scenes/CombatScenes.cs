@@ -103,7 +103,7 @@ namespace Player.Scenes
             AiCombat(Rifle(player), enemy);
             GameObject canvas = SceneKit.Canvas();
             SceneKit.Hud(SceneKit.Object("Hud", canvas));
-            CombatText(canvas);
+            SceneKit.CombatText(canvas);
         }
 
         /// <summary>
@@ -233,19 +233,6 @@ namespace Player.Scenes
         }
 
         /// <summary>
-        /// The floating combat text menu and its template, an inactive CombatText label that it copies over an entity.
-        /// </summary>
-        private static GameObject CombatText(GameObject parent)
-        {
-            GameObject go = SceneKit.Object("CombatTextMenu", parent);
-            GameObject text = SceneKit.Object("CombatText", go);
-            text.SetActive(false);
-            TextMenu template = SceneKit.Add<TextMenu>(text, ("m_label", SceneKit.Label("Label", text, "")));
-            SceneKit.Add<EntityEventTextDisplay3DMenu>(go, ("m_textMenu", template));
-            return go;
-        }
-
-        /// <summary>
         /// A box with health that can be inspected and carries a disabled outline.
         /// </summary>
         private static GameObject Inspectable(string name, float x, float y, float z)
@@ -269,7 +256,7 @@ namespace Player.Scenes
             tag.SetActive(false);
             SceneKit.Add<EntityNameTag3DMenu>(tag, ("m_nameTag", SceneKit.Label("Label", tag, "")));
             SceneKit.Bootstrap<EntityDataMenuDisplaySystemBootstrap>(("m_displayMenu", tag));
-            SceneKit.Bootstrap<EntityCombatEventTextDisplaySystemBootstrap>(("displayMenuInternal", CombatText(canvas)));
+            SceneKit.Bootstrap<EntityCombatEventTextDisplaySystemBootstrap>(("displayMenuInternal", SceneKit.CombatText(canvas)));
             SceneKit.Button("ToggleName", canvas, "Toggle Name", toggleName);
             SceneKit.Button("HealthEvent", canvas, "Health Event", health);
             SceneKit.Button("SuppressiveAttackEvent", canvas, "Suppressive Attack Event", suppressiveAttack);

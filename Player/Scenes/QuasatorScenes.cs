@@ -53,11 +53,7 @@ namespace Player.Scenes
         [Scene("ForestReactToFire")]
         public static void ForestReactToFire()
         {
-            GameObject menus = Drill<ForestReactToFire>().menus;
-            GameObject text = SceneKit.Object("CombatText", menus);
-            text.SetActive(false);
-            TextMenu template = SceneKit.Add<TextMenu>(text, ("m_label", SceneKit.Label("Label", text, "")));
-            SceneKit.Add<EntityEventTextDisplay3DMenu>(SceneKit.Object("CombatTextMenu", menus), ("m_textMenu", template));
+            SceneKit.CombatText(Drill<ForestReactToFire>().menus);
         }
 
         /// <summary>
