@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -6,6 +7,7 @@ using Branelor.UI;
 using UnityEngine;
 using UnityEngine.Events;
 using UButton = UnityEngine.UI.Button;
+using UDropdown = UnityEngine.UI.Dropdown;
 using UInputField = UnityEngine.UI.InputField;
 using UText = UnityEngine.UI.Text;
 using UToggle = UnityEngine.UI.Toggle;
@@ -213,6 +215,23 @@ namespace Player
             TextMenu template = Add<TextMenu>(text, ("m_label", Label("Label", text, "")));
             Add<EntityEventTextDisplay3DMenu>(go, ("m_textMenu", template));
             return go;
+        }
+
+        /// <summary>
+        /// A hidden TeamRoleSelectionMenu under parent: the Role dropdown (Team Leader, Rifleman), the BlueTeam toggle (on)
+        /// and the Select button wired to its SelectTeamRole.
+        /// </summary>
+        public static TeamRoleSelectionMenu TeamRoleSelectionMenu(GameObject parent)
+        {
+            GameObject selection = Object("TeamRoleSelectionMenu", parent);
+            selection.SetActive(false);
+            var menu = Add<TeamRoleSelectionMenu>(selection);
+            GameObject role = Object("Role", selection);
+            UDropdown dropdown = Add<UDropdown>(role);
+            dropdown.AddOptions(new List<string> { "Team Leader", "Rifleman" });
+            Set(menu, ("m_roleDropdown", Add<DropdownUGUI>(role, ("m_dropdown", dropdown))), ("m_blueTeamToggle", Toggle("BlueTeam", selection, "Blue team", true)));
+            Button("Select", selection, "Select", menu.SelectTeamRole);
+            return menu;
         }
 
         /// <summary>

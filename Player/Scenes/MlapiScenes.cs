@@ -12,7 +12,6 @@ using MLAPI.Configuration;
 using MLAPI.Transports.UNET;
 using UnityEngine;
 using LocationID = Branelor.Movement.LocationID;
-using UDropdown = UnityEngine.UI.Dropdown;
 
 namespace Player.Scenes
 {
@@ -95,16 +94,7 @@ namespace Player.Scenes
             menu.m_portField.text = "7777";
             SceneKit.Button("Disconnect", connected, "Disconnect", menu.OnDisconnect);
 
-            GameObject selection = SceneKit.Object("TeamRoleSelectionMenu", canvas);
-            selection.SetActive(false);
-            TeamRoleSelectionMenu roles = SceneKit.Add<TeamRoleSelectionMenu>(selection);
-            GameObject roleDropdown = SceneKit.Object("Role", selection);
-            UDropdown dropdown = SceneKit.Add<UDropdown>(roleDropdown);
-            dropdown.AddOptions(new List<string> { "Team Leader", "Rifleman" });
-            SceneKit.Set(roles,
-                ("m_roleDropdown", SceneKit.Add<DropdownUGUI>(roleDropdown, ("m_dropdown", dropdown))),
-                ("m_blueTeamToggle", SceneKit.Toggle("BlueTeam", selection, "Blue team", true)));
-            SceneKit.Button("Select", selection, "Select", roles.SelectTeamRole);
+            SceneKit.TeamRoleSelectionMenu(canvas);
 
             SceneKit.Hud(SceneKit.Object("Hud", canvas));
         }

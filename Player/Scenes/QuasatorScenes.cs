@@ -207,15 +207,7 @@ namespace Player.Scenes
             // The menus: connection, team and role, Lorvafen control, HUD, controls, name tags; the toast from Resources.
             SceneKit.NetworkConnectionMenu();
             GameObject menus = SceneKit.Canvas("Menus");
-            GameObject selection = SceneKit.Object("TeamRoleSelectionMenu", menus);
-            selection.SetActive(false);
-            TeamRoleSelectionMenu roles = SceneKit.Add<TeamRoleSelectionMenu>(selection);
-            GameObject roleDropdown = SceneKit.Object("Role", selection);
-            UDropdown dropdown = SceneKit.Add<UDropdown>(roleDropdown);
-            dropdown.AddOptions(new List<string> { "Team Leader", "Rifleman" });
-            SceneKit.Set(roles, ("m_roleDropdown", SceneKit.Add<DropdownUGUI>(roleDropdown, ("m_dropdown", dropdown))),
-                ("m_blueTeamToggle", SceneKit.Toggle("BlueTeam", selection, "Blue team", true)));
-            SceneKit.Button("Select", selection, "Select", roles.SelectTeamRole);
+            SceneKit.TeamRoleSelectionMenu(menus);
             GameObject control = SceneKit.Object("LorvafenMessageMenu", menus);
             control.SetActive(false);
             var lorvafen = SceneKit.Add<LorvafenMessageMenu>(control);
