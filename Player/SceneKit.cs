@@ -4,8 +4,12 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Branelor.UI;
+using MLAPI;
+using MLAPI.Configuration;
+using MLAPI.Transports.UNET;
 using UnityEngine;
 using UnityEngine.Events;
+using MLAPINetworkSystemBootstrap = Branelor.Network.MLAPI.MLAPINetworkSystemBootstrap;
 using UButton = UnityEngine.UI.Button;
 using UDropdown = UnityEngine.UI.Dropdown;
 using UInputField = UnityEngine.UI.InputField;
@@ -232,6 +236,37 @@ namespace Player
             Set(menu, ("m_roleDropdown", Add<DropdownUGUI>(role, ("m_dropdown", dropdown))), ("m_blueTeamToggle", Toggle("BlueTeam", selection, "Blue team", true)));
             Button("Select", selection, "Select", menu.SelectTeamRole);
             return menu;
+        }
+
+        /// <summary>
+        /// A network prefab: a NetworkObject with one network script.
+        /// </summary>
+        public static GameObject NetworkPrefab(string name, Type script)
+        {
+            return Host.Prefab(() =>
+            {
+                GameObject go = Object(name);
+                go.AddComponent<NetworkObject>();
+                go.AddComponent(script);
+                return go;
+            });
+        }
+
+        /// <summary>
+        /// The MLAPI session: a NetworkManager with its transport that knows the prefabs as network prefabs (each a
+        /// resource under its name too), and the MLAPINetworkSystemBootstrap over it.
+        /// </summary>
+        public static void MlapiSession(IEnumerable<GameObject> prefabs)
+        {
+            GameObject go = Object("NetworkManager");
+            Add<UNetTransport>(go);
+            NetworkManager manager = Add<NetworkManager>(go);
+            foreach (GameObject prefab in prefabs)
+            {
+                manager.NetworkConfig.NetworkPrefabs.Add(new NetworkPrefab { Prefab = prefab });
+                Host.AddResource(prefab.name, prefab);
+            }
+            Bootstrap<MLAPINetworkSystemBootstrap>(("m_mlapiNetworkManager", manager));
         }
 
         /// <summary>

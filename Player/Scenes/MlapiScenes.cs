@@ -8,8 +8,6 @@ using Branelor.Network.MLAPI;
 using Branelor.Scenario;
 using Branelor.UI;
 using MLAPI;
-using MLAPI.Configuration;
-using MLAPI.Transports.UNET;
 using UnityEngine;
 using LocationID = Branelor.Movement.LocationID;
 
@@ -36,8 +34,8 @@ namespace Player.Scenes
             SceneKit.Bootstrap<SimulationIDSystemBootstrap>();
             SceneKit.Bootstrap<EasingSystemBootstrap>();
 
-            GameObject server = NetworkEntity("ServerNetworkEntity", typeof(ServerToClientRpcs));
-            GameObject client = NetworkEntity("ClientNetworkEntity", typeof(ClientToServerRpcs));
+            GameObject server = SceneKit.NetworkPrefab("ServerNetworkEntity", typeof(ServerToClientRpcs));
+            GameObject client = SceneKit.NetworkPrefab("ClientNetworkEntity", typeof(ClientToServerRpcs));
             GameObject blue = Robot("NetworkPlayerRobotBlue");
             GameObject red = Robot("NetworkPlayerRobotRed");
             GameObject weapon = Host.Prefab(() =>
@@ -49,15 +47,7 @@ namespace Player.Scenes
                 return go;
             });
             SceneKit.Add<UnityGameObjectCache>(SceneKit.Object("UnityGameObjectCache"), ("m_cache", new List<GameObject> { server, client, blue, red, weapon }));
-            GameObject managerObject = SceneKit.Object("NetworkManager");
-            SceneKit.Add<UNetTransport>(managerObject);
-            NetworkManager manager = SceneKit.Add<NetworkManager>(managerObject);
-            foreach (GameObject prefab in new[] { server, client, blue, red })
-            {
-                manager.NetworkConfig.NetworkPrefabs.Add(new NetworkPrefab { Prefab = prefab });
-                Host.AddResource(prefab.name, prefab);
-            }
-            SceneKit.Bootstrap<MLAPINetworkSystemBootstrap>(("m_mlapiNetworkManager", manager));
+            SceneKit.MlapiSession(new[] { server, client, blue, red });
 
             int location = 0;
             foreach (var (team, side) in new[] { ("Blue", WaypointSettings.BluforSpawn), ("Red", WaypointSettings.OpforSpawn) })
@@ -104,20 +94,6 @@ namespace Player.Scenes
             GameObject panel = SceneKit.Object(name, parent);
             SceneKit.Add<ImageUGUI>(panel);
             return panel;
-        }
-
-        /// <summary>
-        /// A network prefab: a NetworkObject with one network script.
-        /// </summary>
-        private static GameObject NetworkEntity(string name, System.Type rpcs)
-        {
-            return Host.Prefab(() =>
-            {
-                GameObject go = SceneKit.Object(name);
-                go.AddComponent<NetworkObject>();
-                go.AddComponent(rpcs);
-                return go;
-            });
         }
 
         /// <summary>

@@ -16,8 +16,6 @@ using Branelor.Scenario;
 using Branelor.UI;
 using EPOOutline;
 using MLAPI;
-using MLAPI.Configuration;
-using MLAPI.Transports.UNET;
 using Quasator;
 using UnityEngine;
 using UnityEngine.AI;
@@ -151,21 +149,13 @@ namespace Player.Scenes
             // The session: the server's and each client's network entity, the trainees' players.
             var prefabs = new List<GameObject>
             {
-                NetworkEntity("ServerNetworkEntity", typeof(ServerToClientRpcs)),
-                NetworkEntity("ClientNetworkEntity", typeof(ClientToServerRpcs)),
+                SceneKit.NetworkPrefab("ServerNetworkEntity", typeof(ServerToClientRpcs)),
+                SceneKit.NetworkPrefab("ClientNetworkEntity", typeof(ClientToServerRpcs)),
                 Soldier("NetworkPlayerBlufor", Forces.Blufor, true),
                 Soldier("NetworkPlayerOpfor", Forces.Opfor, true),
             };
             prefabs.AddRange(players ?? new GameObject[0]);
-            GameObject managerObject = SceneKit.Object("NetworkManager");
-            SceneKit.Add<UNetTransport>(managerObject);
-            NetworkManager manager = SceneKit.Add<NetworkManager>(managerObject);
-            foreach (GameObject prefab in prefabs)
-            {
-                manager.NetworkConfig.NetworkPrefabs.Add(new NetworkPrefab { Prefab = prefab });
-                Host.AddResource(prefab.name, prefab);
-            }
-            SceneKit.Bootstrap<MLAPINetworkSystemBootstrap>(("m_mlapiNetworkManager", manager));
+            SceneKit.MlapiSession(prefabs);
             prefabs.Add(Host.Prefab(() =>
             {
                 GameObject weapon = SceneKit.Object("Weapon");
@@ -333,20 +323,6 @@ namespace Player.Scenes
             GameObject go = Waypoint(name, flags, 0f, z);
             go.layer = 2;
             SceneKit.Add<BoxCollider>(go, ("isTrigger", true), ("size", new Vector3(20f, 4f, 2f)));
-        }
-
-        /// <summary>
-        /// A network prefab: a NetworkObject with one network script.
-        /// </summary>
-        private static GameObject NetworkEntity(string name, System.Type rpcs)
-        {
-            return Host.Prefab(() =>
-            {
-                GameObject go = SceneKit.Object(name);
-                go.AddComponent<NetworkObject>();
-                go.AddComponent(rpcs);
-                return go;
-            });
         }
     }
 }
