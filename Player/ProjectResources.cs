@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Branelor.UI;
 using Branelor.UI.Localization;
 using UnityEngine;
 
@@ -7,7 +8,8 @@ namespace Player
 {
     /// <summary>
     /// What the Unity project's Resources folder holds for every scene: the LocalizationDictionary prefab, whose
-    /// language groups are the language text files of Assets/Localization (one a language, named by its code).
+    /// language groups are the language text files of Assets/Localization (one a language, named by its code), and the
+    /// ToastPopUpMenu prefab that the toast system shows its messages in (a ToastMenu with its ToastText label).
     /// </summary>
     public static class ProjectResources
     {
@@ -26,6 +28,11 @@ namespace Player
                     })
                     .ToArray();
                 return go;
+            }));
+            Host.AddResource("ToastPopUpMenu", Host.Prefab(() =>
+            {
+                GameObject canvas = SceneKit.Canvas("ToastPopUpMenu");
+                return SceneKit.Add<ToastMenu>(canvas, ("uiText", SceneKit.Label("ToastText", canvas, ""))).gameObject;
             }));
         }
     }

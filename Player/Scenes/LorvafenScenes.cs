@@ -44,11 +44,6 @@ namespace Player.Scenes
             SceneKit.Bootstrap<SinglePlayerEventRelaySystemBootstrap>(("weaponActionSystemBootstrap", weapons.gameObject), ("combatResolutionSystem", combat.gameObject));
             SceneKit.Bootstrap<DirectionalLightTimeOfDaySystemBootstrap>(("directionalLight", SceneKit.Add<Light>(SceneKit.Object("Directional Light"))));
             SceneKit.Bootstrap<ToastPopUpMessageSystemBootstrap>(("m_priority", (int)SystemPriority.Low));
-            Host.AddResource("ToastPopUpMenu", Host.Prefab(() =>
-            {
-                GameObject canvas = SceneKit.Canvas("ToastPopUpMenu");
-                return SceneKit.Add<ToastMenu>(canvas, ("uiText", SceneKit.Label("ToastText", canvas, ""))).gameObject;
-            }));
             SceneKit.Add<UnityMonoAudioClipCache>(SceneKit.Object("AudioClips"), ("m_cache", new[] { "Contact", "CeaseFire" }.Select(n => new AudioClip { name = n }).ToList()));
 
             // The Blufor team leader at the origin looking at the Opfor enemy 10 m ahead; its weapon; an area at (0, 5, 0).

@@ -194,7 +194,7 @@ namespace Player.Scenes
             Waypoint("RedCover", WaypointSettings.Cover, 0f, 22f);
             Waypoint("RedFlank", WaypointSettings.Flank, 15f, 25f);
 
-            // The menus: connection, team and role, Lorvafen control, HUD, controls, name tags; the toast from Resources.
+            // The menus: connection, team and role, Lorvafen control, HUD, controls, name tags (the toast is a project resource).
             SceneKit.NetworkConnectionMenu();
             GameObject menus = SceneKit.Canvas("Menus");
             SceneKit.TeamRoleSelectionMenu(menus);
@@ -213,11 +213,6 @@ namespace Player.Scenes
             // The menu first: a copy's entity goes to its first behaviour.
             drill.m_nameTagMenu = SceneKit.Add<EntityNameTag3DMenu>(tag, ("m_nameTag", SceneKit.Label("Label", tag, "")));
             SceneKit.Add<LookAtTargetBootstrap>(tag);
-            Host.AddResource("ToastPopUpMenu", Host.Prefab(() =>
-            {
-                GameObject canvas = SceneKit.Canvas("ToastPopUpMenu");
-                return SceneKit.Add<ToastMenu>(canvas, ("uiText", SceneKit.Label("ToastText", canvas, ""))).gameObject;
-            }));
 
             SceneKit.Set(drill, ("m_bluforPath", path), ("m_ambushStartedClip", new AudioClip { name = "AmbushStarted" }), ("m_shiftFireClip", new AudioClip { name = "ShiftFire" }));
             return (drill, menus);
