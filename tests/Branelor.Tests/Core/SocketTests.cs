@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using Branelor.Network;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Core
 {
@@ -31,29 +28,6 @@ namespace Branelor.Tests.Core
                 {
                     errors.Add(msg);
                 }
-            }
-        }
-
-        private static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        private static void PumpUntil(Func<bool> done, params AsyncTCPSocketSystem[] sockets)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
-                foreach (var socket in sockets)
-                {
-                    socket.Update(0.02f);
-                }
-                Thread.Sleep(10);
             }
         }
 

@@ -1,8 +1,8 @@
 using System;
-using System.Text.RegularExpressions;
 using System.Linq;
 using Player;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -12,21 +12,10 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class CombatJobsTests
     {
-        /// <summary>
-        /// The output's lines, each `show` line cut to what the screen shows: "name: text", or "name: not shown" (the
-        /// inspector's component lines left out).
-        /// </summary>
-        private static string[] Lines(string output)
-        {
-            return output.Replace("\r", "").Split('\n').Where(l => !l.StartsWith("  ")).Select(l => Regex.Replace(l,
-                @"^(.+?) \((shown|hidden)\): position \(.*?\), rotation \(.*?\)(?:, parent .*?)?(?:, children .*?)?(?:, text (.*))?$",
-                m => m.Groups[1].Value + ": " + (m.Groups[2].Value == "shown" ? m.Groups[3].Value : "not shown"))).ToArray();
-        }
-
         [Fact]
         public void ExampleHud_TakesHealthReloadsAndAnswersTheDialogs()
         {
-            string[] lines = Lines(PlayerProgram.Run("ExampleHud", 20, "key Alpha1", "key R", "frames 2", "show Hud", "key P", "frames 2",
+            string[] lines = Screen(PlayerProgram.Run("ExampleHud", 20, "key Alpha1", "key R", "frames 2", "show Hud", "key P", "frames 2",
                 "ui OkButton", "key O", "frames 2", "ui DenyButton"));
 
             int health = Array.IndexOf(lines, "Health Modified 90");
@@ -37,13 +26,13 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ExampleWeapon_LogsTheSuppressionOfAShotPassingOneMetreFromEnemy()
         {
-            Assert.Contains("Suppression effectiveness 0.9 at (0.00, 0.00, 10.00)", Lines(PlayerProgram.Run("ExampleWeapon", 5, "click")));
+            Assert.Contains("Suppression effectiveness 0.9 at (0.00, 0.00, 10.00)", Screen(PlayerProgram.Run("ExampleWeapon", 5, "click")));
         }
 
         [Fact]
         public void ExampleShooterAccuracy_LogsTheUnchangedRayThenTheSpreadOne()
         {
-            string[] lines = Lines(PlayerProgram.Run("ExampleShooterAccuracy", 10, "mouse 960 540", "click", "frames 2",
+            string[] lines = Screen(PlayerProgram.Run("ExampleShooterAccuracy", 10, "mouse 960 540", "click", "frames 2",
                 "set EntryPoint UseRandomSpreadAccuracyCalculator true", "click"));
 
             int noMod = Array.IndexOf(lines, "No Mod | Origin - (0.00, 0.00, 0.30) Direction - (0.00, 0.00, 1.00)");
@@ -54,7 +43,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ExampleTargetAcquisition_OppositeBotsFireAtEachOther()
         {
-            string[] lines = Lines(PlayerProgram.Run("ExampleTargetAcquisition", 60));
+            string[] lines = Screen(PlayerProgram.Run("ExampleTargetAcquisition", 60));
 
             Assert.Equal(new[] { "BlueRifle hit Red at (0.00, 0.00, 19.50)", "RedRifle hit Blue at (0.00, 0.00, 0.50)" }, lines.Where(l => l.Contains(" hit ")));
         }
@@ -62,7 +51,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ExampleBotMatch_TheEnemyHitsThePlayerAndTheTextAndHudShowIt()
         {
-            string[] lines = Lines(PlayerProgram.Run("ExampleBotMatch", 80, "frames 60", "show Player", "show Hud"));
+            string[] lines = Screen(PlayerProgram.Run("ExampleBotMatch", 80, "frames 60", "show Player", "show Hud"));
 
             int hit = Array.IndexOf(lines, "EnemyRifle hit Player at (0.00, 0.00, 0.50)");
             Assert.True(hit >= 0);
@@ -76,7 +65,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ExampleEntityDataDisplay_ShowsTheNameTagAndTheFakedEvents()
         {
-            string[] lines = Lines(PlayerProgram.Run("ExampleEntityDataDisplay", 10, "ui ToggleName", "ui HealthEvent", "ui SuppressiveAttackEvent",
+            string[] lines = Screen(PlayerProgram.Run("ExampleEntityDataDisplay", 10, "ui ToggleName", "ui HealthEvent", "ui SuppressiveAttackEvent",
                 "ui SuppressionEvent", "frames 2", "show Target"));
 
             Assert.Contains("Target: Target | <color=red>-10 HP</color> | <color=yellow>Suppressive Attack 0.1</color> | <color=yellow>Suppressed!</color>", lines);
@@ -85,7 +74,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ExampleHighlightInspection_OutlinesTheHoveredCrateAndShowsItsPanelOnClick()
         {
-            string[] lines = Lines(PlayerProgram.Run("ExampleHighlightInspection", 30, "mouse 960 540", "frames 2", "click", "frames 2",
+            string[] lines = Screen(PlayerProgram.Run("ExampleHighlightInspection", 30, "mouse 960 540", "frames 2", "click", "frames 2",
                 "show DataPanel", "mouse 10 10", "frames 2", "quit")).Where(l => l != "DataPanel: not shown").ToArray();
 
             int on = Array.IndexOf(lines, "Outlinable Crate on");
@@ -97,7 +86,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void QuasatorEntityDataDisplayDemo_OutlinesWhatItLooksAtAndMarksTheShotsAtTarget()
         {
-            string[] lines = Lines(PlayerProgram.Run("QuasatorEntityDataDisplayDemo", 70, "ui ToggleName", "frames 60", "show Target", "show SuppressionEffect"));
+            string[] lines = Screen(PlayerProgram.Run("QuasatorEntityDataDisplayDemo", 70, "ui ToggleName", "frames 60", "show Target", "show SuppressionEffect"));
 
             Assert.Equal(new[] { "hit: Crate", "Outlinable Crate on" }, lines.Where(l => l.StartsWith("hit") || l.StartsWith("Outl")).Take(2));
             Assert.Contains("Target: Target | Suppressive Attack", lines);
@@ -111,7 +100,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void WeaponActionsAndDialogPool_FollowTheirRules()
         {
-            string[] lines = Lines(PlayerProgram.Run("ExampleHud", 300, "key Alpha3", "frames 2", "key R", "frames 2", "show Hud", "key Alpha4",
+            string[] lines = Screen(PlayerProgram.Run("ExampleHud", 300, "key Alpha3", "frames 2", "key R", "frames 2", "show Hud", "key Alpha4",
                 "frames 260", "show Hud", "key R", "frames 2", "show Hud", "key Alpha5", "key Alpha6", "frames 2", "show Hud",
                 "key P", "frames 1", "key P", "frames 1", "key P", "frames 1", "key P", "frames 2"));
 
@@ -131,7 +120,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void AiFight_EndsWhenOneSideIsDead()
         {
-            string[] lines = Lines(PlayerProgram.Run("ExampleTargetAcquisition", 700));
+            string[] lines = Screen(PlayerProgram.Run("ExampleTargetAcquisition", 700));
 
             Assert.Equal(10, lines.Count(l => l.StartsWith("BlueRifle hit Red")));
             Assert.Equal(9, lines.Count(l => l.StartsWith("RedRifle hit Blue")));

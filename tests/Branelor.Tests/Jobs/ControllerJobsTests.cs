@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Player;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -11,11 +12,6 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class ControllerJobsTests
     {
-        private static string[] Lines(string output)
-        {
-            return output.Replace("\r", "").Split('\n');
-        }
-
         private static string Shown(string[] lines, string name, int nth = 0)
         {
             return Array.FindAll(lines, l => l.StartsWith(name + " (shown): position "))[nth];

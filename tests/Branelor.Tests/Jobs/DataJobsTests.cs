@@ -10,6 +10,7 @@ using Branelor.Network;
 using Player;
 using Player.Scenes;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -21,11 +22,6 @@ namespace Branelor.Tests.Jobs
     {
         private static readonly string s_root = AppContext.BaseDirectory;
         private static readonly string s_snapshots = Path.Combine(s_root, "Assets", "Scenes", "Examples", "Gameplay", "snapshots.json");
-
-        private static string[] Lines(string output)
-        {
-            return output.Replace("\r", "").Split('\n');
-        }
 
         /// <summary>
         /// The lines from the first that equals first, count of them.
@@ -237,25 +233,14 @@ namespace Branelor.Tests.Jobs
             string answer = null;
             bool answered = false;
             system.Get<string>("http://127.0.0.1:" + DataScenes.webRequestPort + "/ping", text => { answer = text; answered = true; });
-            Pump(system, () => answered);
+            PumpUntil(() => answered, system);
             Assert.Equal("pong", answer);
             listener.Stop();
 
             answered = false;
             system.Get<string>("http://127.0.0.1:" + DataScenes.webRequestPort + "/ping", text => { answer = text; answered = true; });
-            Pump(system, () => answered);
+            PumpUntil(() => answered, system);
             Assert.Null(answer);
-        }
-
-        private static void Pump(UnityMonoWebRequestSystem system, Func<bool> done)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!done())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 5000, "timed out");
-                system.Update(0.02f);
-                Thread.Sleep(10);
-            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Player;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -11,11 +12,6 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class FrameworkJobsTests
     {
-        private static string[] Lines(string output)
-        {
-            return output.Replace("\r", "").Split('\n');
-        }
-
         [Fact]
         public void ExampleInitialization_LogsHelloWorldAndTheMainCameraAspect()
         {

@@ -26,6 +26,7 @@ using ProtoVector3 = Branelor.Lorvafen.Protobuf.Vector3;
 using SetEntityPositionMessage = Branelor.Lorvafen.Protobuf.SetEntityPositionMessage;
 using SetTimeOfDayMessage = Branelor.Lorvafen.Protobuf.SetTimeOfDayMessage;
 using SimulationStateMessage = Branelor.Lorvafen.Protobuf.SimulationStateMessage;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -35,15 +36,13 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class LorvafenJobsTests
     {
-        private static string FreePort() => NetworkJobsTests.FreePort();
-
         /// <summary>
         /// Runs ExampleLorvafen here as the host (Host pressed, the socket on a free port, the gRPC server on grpcPort)
         /// while client runs on another thread; the run ends when client does. Returns what the run printed.
         /// </summary>
-        private static string RunHost(string grpcPort, Action client)
+        private static string RunHost(int grpcPort, Action client)
         {
-            Host.Enqueue(() => UnityEngine.Object.FindObjectOfType<ExampleLorvafen>().m_grpcPort = int.Parse(grpcPort));
+            Host.Enqueue(() => UnityEngine.Object.FindObjectOfType<ExampleLorvafen>().m_grpcPort = grpcPort);
             Task task = Task.Run(() =>
             {
                 try
@@ -63,7 +62,7 @@ namespace Branelor.Tests.Jobs
         /// <summary>
         /// A channel to the gRPC server on this machine, once it is up.
         /// </summary>
-        private static Channel Connect(string grpcPort)
+        private static Channel Connect(int grpcPort)
         {
             var channel = new Channel("127.0.0.1:" + grpcPort, ChannelCredentials.Insecure);
             channel.ConnectAsync(System.DateTime.UtcNow.AddSeconds(30)).Wait();
@@ -93,7 +92,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void RpcServer_AnswersWithTheSimulationsStateActsOnItAndGivesAnUnknownEntityAnEmptyAnswer()
         {
-            string grpcPort = FreePort();
+            int grpcPort = FreePort();
             IWeaponActionSystem weapons = null;
             Entity weapon = Entity.Null, player = Entity.Null;
             Host.Enqueue(() =>
@@ -145,12 +144,12 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void RpcClient_TheDispatchersServiceClientsBringTheServersAnswersAsSimulationTypes()
         {
-            string grpcPort = FreePort();
+            int grpcPort = FreePort();
             RunHost(grpcPort, () =>
             {
                 Connect(grpcPort).ShutdownAsync().Wait();
                 var dispatcher = api.systemAccessor.GetSystem<ProtobufLorvafenMessageDispatcherSystem>();
-                dispatcher.ConnectRpcClient("127.0.0.1", int.Parse(grpcPort));
+                dispatcher.ConnectRpcClient("127.0.0.1", grpcPort);
 
                 Assert.Equal(new[] { "Player_TeamLeader 104", "Weapon 51", "Enemy 1" }, dispatcher.GetService<IEntityService>().GetSimulationEntities().Select(e => e.name + " " + e.simID.id));
                 Assert.Equal(new[] { "Weapon 51" }, dispatcher.GetService<IEquipmentService>().GetSimulationWeapons().Select(e => e.name + " " + e.simID.id));
@@ -180,7 +179,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void EventStream_AShotItsSuppressionAReloadAndBeginGoOutAsFramesAndFramesInMoveShowAndAreLogged()
         {
-            string port = FreePort();
+            int port = FreePort();
             var frames = new Dictionary<Lorvafen.Protobuf.EventType, byte[]>();
             Lorvafen.Protobuf.EventType[] wanted = { Lorvafen.Protobuf.EventType.EntityFireWeapon, Lorvafen.Protobuf.EventType.EntitySuppress,
                 Lorvafen.Protobuf.EventType.EntityWeaponReloadStart, Lorvafen.Protobuf.EventType.SimulationState };
@@ -198,7 +197,7 @@ namespace Branelor.Tests.Jobs
                 {
                     try
                     {
-                        client.Connect("127.0.0.1", int.Parse(port));
+                        client.Connect("127.0.0.1", port);
                     }
                     catch (SocketException)
                     {
@@ -251,7 +250,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ExampleLorvafen_TheClientsProxyMenuListsAndDrivesTheHostsEntitiesAndTheHostsMessageMenuSendsTheState()
         {
-            string port = FreePort();
+            int port = FreePort();
             using var host = new PlayerProcess("ExampleLorvafen");
             host.Send("ui Port " + port, "ui Host");
             host.ReadUntil("GrpcServer Started On ");

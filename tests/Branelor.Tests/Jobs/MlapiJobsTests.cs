@@ -1,5 +1,4 @@
 using System;
-using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -8,6 +7,7 @@ using Branelor.Events;
 using Player;
 using UnityEngine;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -17,21 +17,6 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class MlapiJobsTests
     {
-        /// <summary>
-        /// Each expected line starts one of the output's lines, in this order (a * stands for any text).
-        /// </summary>
-        private static void AssertLinesInOrder(string output, params string[] expected)
-        {
-            string[] lines = output.Replace("\r", "").Split('\n');
-            int at = 0;
-            foreach (string line in expected)
-            {
-                at = Array.FindIndex(lines, at, l => Regex.IsMatch(l, "^" + Regex.Escape(line).Replace("\\*", ".*")));
-                Assert.True(at >= 0, "Missing \"" + line + "\" in order in:\n" + output);
-                at++;
-            }
-        }
-
         [Fact]
         public void NetworkSystem_ServerSpawnsItsEntityApprovesThePasswordListsTheClientAndAClientFindsNoServer()
         {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Branelor.Network;
@@ -12,6 +11,7 @@ using BranelorUnity.Examples;
 using Player;
 using UnityEngine;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -103,21 +103,12 @@ namespace Branelor.Tests.Jobs
             }
         }
 
-        internal static string FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port.ToString();
-        }
-
         /// <summary>
         /// A host that pressed Host and a client that typed 127.0.0.1 and pressed Connect, both on a free port.
         /// </summary>
         private static (PlayerProcess host, PlayerProcess client) Connect(string scene)
         {
-            string port = FreePort();
+            int port = FreePort();
             var host = new PlayerProcess(scene);
             host.Send("ui Port " + port, "ui Host");
             host.ReadUntil("Listening on ");

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -12,6 +11,7 @@ using Google.Protobuf;
 using Grpc.Core;
 using Player;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -23,21 +23,6 @@ namespace Branelor.Tests.Jobs
     public class QuasatorJobsTests
     {
         private const string Spawn = "ui Role 1\nui Select";
-
-        /// <summary>
-        /// Each expected line starts one of the output's lines, in this order (a * stands for any text).
-        /// </summary>
-        private static void AssertLinesInOrder(string output, params string[] expected)
-        {
-            string[] lines = output.Replace("\r", "").Split('\n');
-            int at = 0;
-            foreach (string line in expected)
-            {
-                at = Array.FindIndex(lines, at, l => Regex.IsMatch(l, "^" + Regex.Escape(line).Replace("\\*", ".*")));
-                Assert.True(at >= 0, "Missing \"" + line + "\" in order in:\n" + output);
-                at++;
-            }
-        }
 
         private static string[] Commands(params string[] lines)
         {
@@ -161,15 +146,6 @@ namespace Branelor.Tests.Jobs
             string output = PlayerProgram.Run("RazishReactToFire", 10, "key Escape", "frames 2", "show ControlsMenu", "key Escape", "frames 2", "show ControlsMenu");
 
             AssertLinesInOrder(output, "ControlsMenu (shown)", "ControlsMenu (hidden)");
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         /// <summary>

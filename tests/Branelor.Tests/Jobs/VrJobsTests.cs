@@ -6,6 +6,7 @@ using Player;
 using UnityEngine;
 using Valve.VR;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -21,11 +22,11 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void VrikMlapi_OwnerSendsItsPoseAndControlsThenTheRemoteSideAppliesThePose()
         {
-            string[] lines = PlayerProgram.Run("VrikMlapi", 80, "frames 2", "ui Host", "frames 2",
+            string[] lines = Lines(PlayerProgram.Run("VrikMlapi", 80, "frames 2", "ui Host", "frames 2",
                 "vr default_MovementDirection LeftHand 0 1", "vr default_Move LeftHand true", "frames 50", "vr default_Move LeftHand false",
                 "vr default_GrabPinch RightHand true", "frames 1", "vr default_GrabGrip RightHand true", "frames 1",
                 "vr default_StartPressed Any true", "frames 1", "vr default_StartDoubleTap Any true", "frames 1", "ui Disconnect", "frames 2",
-                "show NeckSolver", "show LeftControllerSolver", "show RightControllerSolver").Replace("\r", "").Split('\n');
+                "show NeckSolver", "show LeftControllerSolver", "show RightControllerSolver"));
 
             int fire = Array.FindIndex(lines, l => l.EndsWith("[Branelor.Events.FireWeaponEvent]"));
             Assert.True(fire >= 0);

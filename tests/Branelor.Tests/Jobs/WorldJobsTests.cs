@@ -5,6 +5,7 @@ using BranelorUnity.Examples;
 using Player;
 using UnityEngine;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -14,11 +15,6 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class WorldJobsTests
     {
-        private static string[] Lines(string output)
-        {
-            return output.Replace("\r", "").Split('\n');
-        }
-
         [Fact]
         public void ExampleRaycast_LogsTheFirstHitEveryHitAlongTheRayAndAMiss()
         {
