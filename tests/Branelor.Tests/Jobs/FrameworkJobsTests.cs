@@ -1,6 +1,4 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using Player;
 using Xunit;
 using static Branelor.Tests.TestKit;
@@ -46,21 +44,8 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ExampleCommandLineArgs_LogsEachArgumentAfterTheSceneName()
         {
-            var start = new ProcessStartInfo("dotnet")
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                WorkingDirectory = AppContext.BaseDirectory
-            };
-            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-            foreach (string arg in new[] { "ExampleCommandLineArgs", "2", "-port", "7777", "two words" })
-            {
-                start.ArgumentList.Add(arg);
-            }
-            using Process player = Process.Start(start);
-            player.StandardInput.Close();
-            string output = player.StandardOutput.ReadToEnd();
-            Assert.True(player.WaitForExit(60000));
+            using var player = new PlayerProcess("ExampleCommandLineArgs", "2", "-port", "7777", "two words");
+            string output = player.WaitForExit();
 
             string[] lines = Lines(output);
             int scene = Array.IndexOf(lines, "ExampleCommandLineArgs");

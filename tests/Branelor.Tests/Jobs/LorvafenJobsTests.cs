@@ -20,7 +20,6 @@ using Grpc.Core;
 using Player;
 using UnityEngine;
 using Xunit;
-using PlayerProcess = Branelor.Tests.Jobs.NetworkJobsTests.PlayerProcess;
 using DisplayFeedBackMessage = Branelor.Lorvafen.Protobuf.DisplayFeedBackMessage;
 using ProtoVector3 = Branelor.Lorvafen.Protobuf.Vector3;
 using SetEntityPositionMessage = Branelor.Lorvafen.Protobuf.SetEntityPositionMessage;

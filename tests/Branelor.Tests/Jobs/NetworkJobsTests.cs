@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -21,57 +20,6 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class NetworkJobsTests
     {
-        /// <summary>
-        /// A Player program driven through its standard input and read line by line.
-        /// </summary>
-        internal sealed class PlayerProcess : IDisposable
-        {
-            private readonly Process m_process;
-
-            public PlayerProcess(string scene)
-            {
-                var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = AppContext.BaseDirectory };
-                start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-                start.ArgumentList.Add(scene);
-                m_process = Process.Start(start);
-            }
-
-            public void Send(params string[] commands)
-            {
-                foreach (string command in commands)
-                {
-                    m_process.StandardInput.WriteLine(command);
-                }
-                m_process.StandardInput.Flush();
-            }
-
-            /// <summary>
-            /// The next line that starts with start.
-            /// </summary>
-            public string ReadUntil(string start)
-            {
-                while (true)
-                {
-                    Task<string> line = m_process.StandardOutput.ReadLineAsync();
-                    Assert.True(line.Wait(30000) && line.Result != null, "no line starting with " + start);
-                    if (line.Result.StartsWith(start))
-                    {
-                        return line.Result;
-                    }
-                }
-            }
-
-            public void Dispose()
-            {
-                m_process.StandardInput.Close();
-                if (!m_process.WaitForExit(10000))
-                {
-                    m_process.Kill();
-                }
-                m_process.Dispose();
-            }
-        }
-
         /// <summary>
         /// A public service's request and reply, as JSON.
         /// </summary>

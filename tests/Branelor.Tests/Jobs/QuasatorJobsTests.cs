@@ -1,11 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Branelor.Lorvafen.Protobuf;
 using Google.Protobuf;
 using Grpc.Core;
@@ -55,7 +53,7 @@ namespace Branelor.Tests.Jobs
         public void ForestReactToFire_FromArgumentsLorvafenPortsAnswerAndAMalfunctionShowsWeaponJammed()
         {
             int tmtPort = FreePort(), grpcPort = FreePort();
-            using var player = new PlayerProcess("ForestReactToFire", null, "-startserver", "host", "-servername", "Alpha", "-tmtport", tmtPort.ToString(), "-grpcport", grpcPort.ToString());
+            using var player = new PlayerProcess("ForestReactToFire", "3000", "-startserver", "host", "-servername", "Alpha", "-tmtport", tmtPort.ToString(), "-grpcport", grpcPort.ToString());
             player.WaitFor("GrpcServer Started");
             player.Send(Spawn);
 
@@ -125,10 +123,10 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ASASpeechAnalyzer_AResultGivenToTheServiceBecomesASpeechCommandInTheDrill()
         {
-            using var service = new PlayerProcess(null, null, "5000");
+            using var service = new PlayerProcess("SpeechService.dll", null, new[] { "5000" });
             string certificate = Regex.Match(service.WaitFor("Listening on"), "Certificate: (.*)").Groups[1].Value.Trim();
-            using var player = new PlayerProcess("RazishReactToFire", certificate, "-startserver", "host", "-servername", "Alpha",
-                "-tmtport", FreePort().ToString(), "-grpcport", FreePort().ToString());
+            using var player = new PlayerProcess("Player.dll", certificate, new[] { "RazishReactToFire", "3000", "-startserver", "host", "-servername", "Alpha",
+                "-tmtport", FreePort().ToString(), "-grpcport", FreePort().ToString() });
             player.WaitFor("Server Started");
             player.Send(Spawn + "\nframes 5\nshow Alpha");
             player.WaitFor("Alpha (shown)");
@@ -146,80 +144,6 @@ namespace Branelor.Tests.Jobs
             string output = PlayerProgram.Run("RazishReactToFire", 10, "key Escape", "frames 2", "show ControlsMenu", "key Escape", "frames 2", "show ControlsMenu");
 
             AssertLinesInOrder(output, "ControlsMenu (shown)", "ControlsMenu (hidden)");
-        }
-
-        /// <summary>
-        /// A Player process running a scene with arguments (or, without a scene, the speech service stand-in), its output
-        /// collected as it comes and its input sent a line at a time; certificate, when given, is its SSL_CERT_FILE.
-        /// </summary>
-        private sealed class PlayerProcess : IDisposable
-        {
-            private readonly Process m_process;
-            private readonly StringBuilder m_output = new StringBuilder();
-
-            public PlayerProcess(string scene, string certificate, params string[] args)
-            {
-                var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = AppContext.BaseDirectory };
-                start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, scene != null ? "Player.dll" : "SpeechService.dll"));
-                foreach (string arg in (scene != null ? new[] { scene, "3000" } : new string[0]).Concat(args))
-                {
-                    start.ArgumentList.Add(arg);
-                }
-                if (certificate != null)
-                {
-                    start.Environment["SSL_CERT_FILE"] = certificate;
-                }
-                m_process = Process.Start(start);
-                m_process.OutputDataReceived += (sender, e) => { lock (m_output) { m_output.AppendLine(e.Data); } };
-                m_process.BeginOutputReadLine();
-            }
-
-            public void Send(string lines)
-            {
-                m_process.StandardInput.WriteLine(lines);
-                m_process.StandardInput.Flush();
-            }
-
-            /// <summary>
-            /// Waits (up to 60 s) for a line of output containing text; returns the output so far.
-            /// </summary>
-            public string WaitFor(string text)
-            {
-                for (int i = 0; i < 600; i++)
-                {
-                    lock (m_output)
-                    {
-                        if (m_output.ToString().Contains(text))
-                        {
-                            return m_output.ToString();
-                        }
-                    }
-                    Thread.Sleep(100);
-                }
-                lock (m_output)
-                {
-                    throw new TimeoutException("No \"" + text + "\" in:\n" + m_output);
-                }
-            }
-
-            public string WaitForExit()
-            {
-                Assert.True(m_process.WaitForExit(60000));
-                m_process.WaitForExit();
-                lock (m_output)
-                {
-                    return m_output.ToString();
-                }
-            }
-
-            public void Dispose()
-            {
-                if (!m_process.HasExited)
-                {
-                    m_process.Kill();
-                }
-                m_process.Dispose();
-            }
         }
     }
 }
