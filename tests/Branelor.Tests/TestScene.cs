@@ -2,12 +2,14 @@ using System;
 using BranelorUnity.Examples;
 using Player;
 using UnityEngine;
+using Valve.VR;
+using Xunit;
 
 namespace Branelor.Tests
 {
     /// <summary>
-    /// A scene built by a test and started as the Player starts one: the entry point, then what the builder adds;
-    /// the api is the one the program builds from them. Dispose ends the run.
+    /// A scene started as the Player starts one: built by a test (the entry point, then what the builder adds) or taken
+    /// from the Player's scene table; the api is the one the program builds from it. Dispose ends the run.
     /// </summary>
     public sealed class TestScene : IDisposable
     {
@@ -22,6 +24,16 @@ namespace Branelor.Tests
                 build();
             });
             Host.LoadScene("Test");
+            api = PelroVik.api;
+        }
+
+        /// <summary>
+        /// A scene of the Player's scene table, started as the Player starts it.
+        /// </summary>
+        public TestScene(string scene)
+        {
+            Assert.Contains(scene, PlayerProgram.sceneNames);
+            Host.LoadScene(scene);
             api = PelroVik.api;
         }
 
@@ -42,6 +54,10 @@ namespace Branelor.Tests
             }
         }
 
-        public void Dispose() => Host.Shutdown();
+        public void Dispose()
+        {
+            Host.Shutdown();
+            SteamVR_Host.Clear();
+        }
     }
 }

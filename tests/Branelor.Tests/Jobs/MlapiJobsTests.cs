@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Branelor.Combat;
 using Branelor.Events;
@@ -53,42 +52,31 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ServerToClientRpcs_ReachTheHostsOwnClient()
         {
-            TextWriter previous = Console.Out;
-            Console.SetOut(new StringWriter());
-            try
-            {
-                Assert.Contains("ExampleMLAPINetwork", PlayerProgram.sceneNames);
-                Host.LoadScene("ExampleMLAPINetwork");
-                Host.Step();
-                UiCommand.Apply("PlayerName", "Alice");
-                UiCommand.Apply("StartHost", null);
-                UiCommand.Apply("Select", null);
-                IApi api = BranelorUnity.Examples.PelroVik.api;
-                var seen = new List<string>();
-                api.eventSystem.AddListener<ResetSceneEvent>(SimulationEventTypes.ResetScene, e => seen.Add("reset"));
-                api.eventSystem.AddListener<StartSceneEvent>(SimulationEventTypes.StartScene, e => seen.Add("start"));
-                api.eventSystem.AddListener<SetTimeOfDayEvent>(SimulationEventTypes.SetTimeOfDay, e => seen.Add("hour " + e.timeOfDay.dateTime.Hour));
-                api.eventSystem.AddListener<PlaySfxEvent>(SimulationEventTypes.PlaySfx, e => seen.Add("sfx " + e.name));
-                Entity robot = api.entitySystem.Find("Alice");
+            using var scene = new TestScene("ExampleMLAPINetwork");
+            Host.Step();
+            UiCommand.Apply("PlayerName", "Alice");
+            UiCommand.Apply("StartHost", null);
+            UiCommand.Apply("Select", null);
+            IApi api = scene.api;
+            var seen = new List<string>();
+            api.eventSystem.AddListener<ResetSceneEvent>(SimulationEventTypes.ResetScene, e => seen.Add("reset"));
+            api.eventSystem.AddListener<StartSceneEvent>(SimulationEventTypes.StartScene, e => seen.Add("start"));
+            api.eventSystem.AddListener<SetTimeOfDayEvent>(SimulationEventTypes.SetTimeOfDay, e => seen.Add("hour " + e.timeOfDay.dateTime.Hour));
+            api.eventSystem.AddListener<PlaySfxEvent>(SimulationEventTypes.PlaySfx, e => seen.Add("sfx " + e.name));
+            Entity robot = api.entitySystem.Find("Alice");
 
-                api.networkSystem.ResetScene();
-                api.networkSystem.StartScene();
-                api.networkSystem.SetTimeOfDay(14);
-                api.networkSystem.PlayAudio(1, "Other", Branelor.Vector3.zero);
-                api.networkSystem.PlayAudio(robot, "Contact", Branelor.Vector3.zero);
-                api.networkSystem.SendInput(robot, KeyCode.Q);
-                api.networkSystem.SendInput(robot, KeyCode.E);
-                api.networkSystem.MalfunctionEquipment(api.systemAccessor.GetSystem<IEquipmentSystem>().GetItemFromSlot(robot, 0), true, 5f);
+            api.networkSystem.ResetScene();
+            api.networkSystem.StartScene();
+            api.networkSystem.SetTimeOfDay(14);
+            api.networkSystem.PlayAudio(1, "Other", Branelor.Vector3.zero);
+            api.networkSystem.PlayAudio(robot, "Contact", Branelor.Vector3.zero);
+            api.networkSystem.SendInput(robot, KeyCode.Q);
+            api.networkSystem.SendInput(robot, KeyCode.E);
+            api.networkSystem.MalfunctionEquipment(api.systemAccessor.GetSystem<IEquipmentSystem>().GetItemFromSlot(robot, 0), true, 5f);
 
-                Assert.Equal(new[] { "reset", "reset", "start", "start", "hour 14", "sfx Contact" }, seen);
-                Assert.Equal(new[] { "Weapon Up", "Safety: Off", "Weapon Malfunction" }, new[] { "WeaponUp", "Safety", "Ammo" }
-                    .Select(n => GameObject.Find(n).GetComponent<UnityEngine.UI.Text>().text));
-            }
-            finally
-            {
-                Host.Shutdown();
-                Console.SetOut(previous);
-            }
+            Assert.Equal(new[] { "reset", "reset", "start", "start", "hour 14", "sfx Contact" }, seen);
+            Assert.Equal(new[] { "Weapon Up", "Safety: Off", "Weapon Malfunction" }, new[] { "WeaponUp", "Safety", "Ammo" }
+                .Select(n => GameObject.Find(n).GetComponent<UnityEngine.UI.Text>().text));
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Branelor.Events;
 using Player;
 using UnityEngine;
@@ -44,43 +43,32 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void VrikMlapi_FiresTheEquippedWeaponFromItsMuzzleAndOnlyTheOwnerSendsControls()
         {
-            TextWriter previous = Console.Out;
-            Console.SetOut(new StringWriter());
-            try
+            using var scene = new TestScene("VrikMlapi");
+            Host.Step();
+            IApi api = scene.api;
+            var seen = new List<string>();
+            api.eventSystem.AddListener<FireWeaponEvent>(SimulationEventTypes.FireWeapon, e => seen.Add("fire "
+                + api.entitySystem.GetName(e.weapon) + " " + e.trajectory.origin.ToUnityVector3() + " " + e.trajectory.direction.ToUnityVector3()));
+            api.eventSystem.AddListener<ReloadWeaponEvent>(SimulationEventTypes.ReloadWeapon, e => seen.Add("reload " + api.entitySystem.GetName(e.weapon)));
+            api.eventSystem.AddListener<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlState, e => seen.Add(e.state.ToString()));
+            string[] buttons = { "default_GrabPinch", "default_GrabGrip", "default_StartPressed", "default_StartDoubleTap" };
+            void PressAll()
             {
-                Host.LoadScene("VrikMlapi");
-                Host.Step();
-                IApi api = BranelorUnity.Examples.PelroVik.api;
-                var seen = new List<string>();
-                api.eventSystem.AddListener<FireWeaponEvent>(SimulationEventTypes.FireWeapon, e => seen.Add("fire "
-                    + api.entitySystem.GetName(e.weapon) + " " + e.trajectory.origin.ToUnityVector3() + " " + e.trajectory.direction.ToUnityVector3()));
-                api.eventSystem.AddListener<ReloadWeaponEvent>(SimulationEventTypes.ReloadWeapon, e => seen.Add("reload " + api.entitySystem.GetName(e.weapon)));
-                api.eventSystem.AddListener<SetSimulationControlEvent>(SimulationEventTypes.SetSimulationControlState, e => seen.Add(e.state.ToString()));
-                string[] buttons = { "default_GrabPinch", "default_GrabGrip", "default_StartPressed", "default_StartDoubleTap" };
-                void PressAll()
+                foreach (string button in buttons)
                 {
-                    foreach (string button in buttons)
-                    {
-                        SteamVR_Host.SetBoolean(button, SteamVR_Input_Sources.RightHand, true);
-                        Host.Step();
-                        SteamVR_Host.SetBoolean(button, SteamVR_Input_Sources.RightHand, false);
-                    }
+                    SteamVR_Host.SetBoolean(button, SteamVR_Input_Sources.RightHand, true);
+                    Host.Step();
+                    SteamVR_Host.SetBoolean(button, SteamVR_Input_Sources.RightHand, false);
                 }
-
-                PressAll();
-                UiCommand.Apply("Host", null);
-                PressAll();
-                UiCommand.Apply("Disconnect", null);
-                PressAll();
-
-                Assert.Equal(new[] { "fire Rifle (0.30, 1.20, 1.00) (0.50, 0.00, 0.87)", "reload Rifle", "Begin", "Pause" }, seen);
             }
-            finally
-            {
-                Host.Shutdown();
-                SteamVR_Host.Clear();
-                Console.SetOut(previous);
-            }
+
+            PressAll();
+            UiCommand.Apply("Host", null);
+            PressAll();
+            UiCommand.Apply("Disconnect", null);
+            PressAll();
+
+            Assert.Equal(new[] { "fire Rifle (0.30, 1.20, 1.00) (0.50, 0.00, 0.87)", "reload Rifle", "Begin", "Pause" }, seen);
         }
     }
 }
