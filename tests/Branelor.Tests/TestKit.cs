@@ -3,15 +3,17 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Google.Protobuf;
 using Xunit;
 
 namespace Branelor.Tests
 {
     /// <summary>
     /// Helpers for the tests: the lines of a Player's output, as printed or as the screen shows them, lines expected in
-    /// order, a free port on the loopback and the pumping of systems until a condition holds.
+    /// order, a Lorvafen frame, a free port on the loopback and the pumping of systems until a condition holds.
     /// </summary>
     public static class TestKit
     {
@@ -47,6 +49,16 @@ namespace Branelor.Tests
                 Assert.True(at >= 0, "Missing \"" + line + "\" in order in:\n" + output);
                 at++;
             }
+        }
+
+        /// <summary>
+        /// A Lorvafen TCP frame as the instructor tool sends one: "MADA", the event type (2 bytes), the payload's length
+        /// (4 bytes) and the message.
+        /// </summary>
+        public static byte[] Frame(Lorvafen.Protobuf.EventType type, IMessage message)
+        {
+            byte[] payload = message.ToByteArray();
+            return Encoding.ASCII.GetBytes("MADA").Concat(BitConverter.GetBytes((short)type)).Concat(BitConverter.GetBytes(payload.Length)).Concat(payload).ToArray();
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
@@ -14,7 +13,6 @@ using Branelor.Network;
 using Branelor.Scenario;
 using Branelor.UI;
 using BranelorUnity.Examples;
-using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using Player;
@@ -157,24 +155,6 @@ namespace Branelor.Tests.Jobs
             });
         }
 
-        private static byte[] Frame(Lorvafen.Protobuf.EventType type, IMessage message)
-        {
-            byte[] payload = message.ToByteArray();
-            return Encoding.ASCII.GetBytes("MADA").Concat(BitConverter.GetBytes((short)type)).Concat(BitConverter.GetBytes(payload.Length)).Concat(payload).ToArray();
-        }
-
-        private static byte[] Read(Stream stream, int count)
-        {
-            byte[] data = new byte[count];
-            for (int read = 0; read < count; )
-            {
-                int n = stream.Read(data, read, count - read);
-                Assert.True(n > 0, "the stream ended");
-                read += n;
-            }
-            return data;
-        }
-
         [Fact]
         public void EventStream_AShotItsSuppressionAReloadAndBeginGoOutAsFramesAndFramesInMoveShowAndAreLogged()
         {
@@ -206,9 +186,12 @@ namespace Branelor.Tests.Jobs
                 NetworkStream stream = client.GetStream();
                 while (!wanted.All(frames.ContainsKey))
                 {
-                    byte[] header = Read(stream, 10);
+                    var header = new byte[10];
+                    stream.ReadExactly(header);
                     Assert.Equal("MADA", Encoding.ASCII.GetString(header, 0, 4));
-                    frames.TryAdd((Lorvafen.Protobuf.EventType)BitConverter.ToInt16(header, 4), Read(stream, BitConverter.ToInt32(header, 6)));
+                    var payload = new byte[BitConverter.ToInt32(header, 6)];
+                    stream.ReadExactly(payload);
+                    frames.TryAdd((Lorvafen.Protobuf.EventType)BitConverter.ToInt16(header, 4), payload);
                 }
                 Timestamp now = Timestamp.FromDateTime(System.DateTime.UtcNow);
                 foreach (byte[] frame in new[]

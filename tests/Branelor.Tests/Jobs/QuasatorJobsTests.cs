@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using Branelor.Lorvafen.Protobuf;
-using Google.Protobuf;
 using Grpc.Core;
 using Player;
 using Xunit;
@@ -61,10 +60,8 @@ namespace Branelor.Tests.Jobs
             var header = new byte[10];
             tool.GetStream().ReadExactly(header);
             Assert.Equal("MADA", Encoding.ASCII.GetString(header, 0, 4));
-            byte[] malfunction = new WeaponMalfunctionMessage { FiringEntity = new Lorvafen.Protobuf.Entity { SimID = 105 }, Weapon = new Lorvafen.Protobuf.Entity(),
-                When = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(System.DateTime.UtcNow) }.ToByteArray();
-            tool.GetStream().Write(Encoding.ASCII.GetBytes("MADA").Concat(BitConverter.GetBytes((short)Lorvafen.Protobuf.EventType.WeaponMalfunction))
-                .Concat(BitConverter.GetBytes(malfunction.Length)).Concat(malfunction).ToArray());
+            tool.GetStream().Write(Frame(Lorvafen.Protobuf.EventType.WeaponMalfunction, new WeaponMalfunctionMessage { FiringEntity = new Lorvafen.Protobuf.Entity { SimID = 105 },
+                Weapon = new Lorvafen.Protobuf.Entity(), When = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(System.DateTime.UtcNow) }));
 
             var channel = new Channel("127.0.0.1:" + grpcPort, ChannelCredentials.Insecure);
             var entities = new EntityService.EntityServiceClient(channel).GetSimulationEntities(new GetSimulationEntitiesRequest()).Entities;
