@@ -1,11 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Branelor.UI;
+using MLAPI;
+using MLAPI.Configuration;
+using MLAPI.Transports.UNET;
 using UnityEngine;
 using UnityEngine.Events;
+using MLAPINetworkSystemBootstrap = Branelor.Network.MLAPI.MLAPINetworkSystemBootstrap;
 using UButton = UnityEngine.UI.Button;
+using UDropdown = UnityEngine.UI.Dropdown;
 using UInputField = UnityEngine.UI.InputField;
 using UText = UnityEngine.UI.Text;
 using UToggle = UnityEngine.UI.Toggle;
@@ -190,6 +196,94 @@ namespace Player
                 toggle.onValueChanged.AddListener(onValueChanged);
             }
             return Add<ToggleUGUI>(go, ("m_toggle", toggle), ("m_label", label));
+        }
+
+        /// <summary>
+        /// The HUD menu on go, with its labels under it: Health, Ammo, Safety and WeaponUp.
+        /// </summary>
+        public static HudMenu Hud(GameObject go)
+        {
+            return Add<HudMenu>(go, ("m_healthLabel", Label("Health", go, "")), ("m_ammoLabel", Label("Ammo", go, "")),
+                ("m_weaponSafetyLabel", Label("Safety", go, "")), ("m_weaponUpLabel", Label("WeaponUp", go, "")));
+        }
+
+        /// <summary>
+        /// The floating combat text menu under parent and its template, an inactive CombatText label that it copies over
+        /// an entity.
+        /// </summary>
+        public static GameObject CombatText(GameObject parent)
+        {
+            GameObject go = Object("CombatTextMenu", parent);
+            GameObject text = Object("CombatText", go);
+            text.SetActive(false);
+            TextMenu template = Add<TextMenu>(text, ("m_label", Label("Label", text, "")));
+            Add<EntityEventTextDisplay3DMenu>(go, ("m_textMenu", template));
+            return go;
+        }
+
+        /// <summary>
+        /// A hidden TeamRoleSelectionMenu under parent: the Role dropdown (Team Leader, Rifleman), the BlueTeam toggle (on)
+        /// and the Select button wired to its SelectTeamRole.
+        /// </summary>
+        public static TeamRoleSelectionMenu TeamRoleSelectionMenu(GameObject parent)
+        {
+            GameObject selection = Object("TeamRoleSelectionMenu", parent);
+            selection.SetActive(false);
+            var menu = Add<TeamRoleSelectionMenu>(selection);
+            GameObject role = Object("Role", selection);
+            UDropdown dropdown = Add<UDropdown>(role);
+            dropdown.AddOptions(new List<string> { "Team Leader", "Rifleman" });
+            Set(menu, ("m_roleDropdown", Add<DropdownUGUI>(role, ("m_dropdown", dropdown))), ("m_blueTeamToggle", Toggle("BlueTeam", selection, "Blue team", true)));
+            Button("Select", selection, "Select", menu.SelectTeamRole);
+            return menu;
+        }
+
+        /// <summary>
+        /// A network prefab: a NetworkObject with one network script.
+        /// </summary>
+        public static GameObject NetworkPrefab(string name, Type script)
+        {
+            return Host.Prefab(() =>
+            {
+                GameObject go = Object(name);
+                go.AddComponent<NetworkObject>();
+                go.AddComponent(script);
+                return go;
+            });
+        }
+
+        /// <summary>
+        /// The MLAPI session: a NetworkManager with its transport that knows the prefabs as network prefabs (each a
+        /// resource under its name too), and the MLAPINetworkSystemBootstrap over it.
+        /// </summary>
+        public static void MlapiSession(IEnumerable<GameObject> prefabs)
+        {
+            GameObject go = Object("NetworkManager");
+            Add<UNetTransport>(go);
+            NetworkManager manager = Add<NetworkManager>(go);
+            foreach (GameObject prefab in prefabs)
+            {
+                manager.NetworkConfig.NetworkPrefabs.Add(new NetworkPrefab { Prefab = prefab });
+                Host.AddResource(prefab.name, prefab);
+            }
+            Bootstrap<MLAPINetworkSystemBootstrap>(("m_mlapiNetworkManager", manager));
+        }
+
+        /// <summary>
+        /// A modal dialog on its own canvas, named after its type: the Title and Message labels, the confirm button (text
+        /// OK) and, on the two-button one, the deny button, whose clicks call the dialog's handlers.
+        /// </summary>
+        public static T ModalDialog<T>(string confirmButton, string denyButton = null, string denyText = null) where T : ModalDialogMenu
+        {
+            GameObject canvas = Canvas(typeof(T).Name);
+            var dialog = canvas.AddComponent<T>();
+            Set(dialog, ("m_titleLabel", Label("Title", canvas, "")), ("m_messageLabel", Label("Message", canvas, "")),
+                ("m_confirmButton", Button(confirmButton, canvas, "OK", dialog.OnConfirm)));
+            if (dialog is DoubleButtonModalDialogMenu twoButtons)
+            {
+                twoButtons.m_denyButton = Button(denyButton, canvas, denyText, dialog.OnDeny);
+            }
+            return dialog;
         }
 
         /// <summary>

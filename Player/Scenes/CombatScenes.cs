@@ -32,12 +32,12 @@ namespace Player.Scenes
             SceneKit.Bootstrap<EasingSystemBootstrap>();
             GameObject player = Soldier("Player", 0f, 0f, 0f);
             Armoury(Rifle(player));
-            Hud(SceneKit.Canvas("Hud"));
+            SceneKit.Hud(SceneKit.Canvas("Hud"));
             GameObject entities = SceneKit.Bootstrap<UnityGameObjectSystemBootstrap>(("m_priority", -48)).gameObject;
             // After the UI system (priority 0), which registers the dialogs it creates.
             SceneKit.Bootstrap<ModalDialogDisplayFromResourcePoolingSystemBootstrap>(("entitySystem", entities), ("m_priority", 1));
-            Host.AddResource("SingleButtonModalDialogMenu", Host.Prefab(() => Dialog<SingleButtonModalDialogMenu>("SingleButtonModalDialogMenu", "OkButton")));
-            Host.AddResource("DoubleButtonModalDialogMenu", Host.Prefab(() => Dialog<DoubleButtonModalDialogMenu>("DoubleButtonModalDialogMenu", "ConfirmButton")));
+            Host.AddResource("SingleButtonModalDialogMenu", Host.Prefab(() => SceneKit.ModalDialog<SingleButtonModalDialogMenu>("OkButton").gameObject));
+            Host.AddResource("DoubleButtonModalDialogMenu", Host.Prefab(() => SceneKit.ModalDialog<DoubleButtonModalDialogMenu>("ConfirmButton", "DenyButton", "Deny").gameObject));
         }
 
         /// <summary>
@@ -102,8 +102,8 @@ namespace Player.Scenes
             SceneKit.Bootstrap<EasingSystemBootstrap>();
             AiCombat(Rifle(player), enemy);
             GameObject canvas = SceneKit.Canvas();
-            Hud(SceneKit.Object("Hud", canvas));
-            CombatText(canvas);
+            SceneKit.Hud(SceneKit.Object("Hud", canvas));
+            SceneKit.CombatText(canvas);
         }
 
         /// <summary>
@@ -233,28 +233,6 @@ namespace Player.Scenes
         }
 
         /// <summary>
-        /// The HUD menu on go: health, ammo, safety and weapon-up labels.
-        /// </summary>
-        private static void Hud(GameObject go)
-        {
-            SceneKit.Add<HudMenu>(go, ("m_healthLabel", SceneKit.Label("Health", go, "")), ("m_ammoLabel", SceneKit.Label("Ammo", go, "")),
-                ("m_weaponSafetyLabel", SceneKit.Label("Safety", go, "")), ("m_weaponUpLabel", SceneKit.Label("WeaponUp", go, "")));
-        }
-
-        /// <summary>
-        /// The floating combat text menu and its template, an inactive CombatText label that it copies over an entity.
-        /// </summary>
-        private static GameObject CombatText(GameObject parent)
-        {
-            GameObject go = SceneKit.Object("CombatTextMenu", parent);
-            GameObject text = SceneKit.Object("CombatText", go);
-            text.SetActive(false);
-            TextMenu template = SceneKit.Add<TextMenu>(text, ("m_label", SceneKit.Label("Label", text, "")));
-            SceneKit.Add<EntityEventTextDisplay3DMenu>(go, ("m_textMenu", template));
-            return go;
-        }
-
-        /// <summary>
         /// A box with health that can be inspected and carries a disabled outline.
         /// </summary>
         private static GameObject Inspectable(string name, float x, float y, float z)
@@ -278,27 +256,11 @@ namespace Player.Scenes
             tag.SetActive(false);
             SceneKit.Add<EntityNameTag3DMenu>(tag, ("m_nameTag", SceneKit.Label("Label", tag, "")));
             SceneKit.Bootstrap<EntityDataMenuDisplaySystemBootstrap>(("m_displayMenu", tag));
-            SceneKit.Bootstrap<EntityCombatEventTextDisplaySystemBootstrap>(("displayMenuInternal", CombatText(canvas)));
+            SceneKit.Bootstrap<EntityCombatEventTextDisplaySystemBootstrap>(("displayMenuInternal", SceneKit.CombatText(canvas)));
             SceneKit.Button("ToggleName", canvas, "Toggle Name", toggleName);
             SceneKit.Button("HealthEvent", canvas, "Health Event", health);
             SceneKit.Button("SuppressiveAttackEvent", canvas, "Suppressive Attack Event", suppressiveAttack);
             SceneKit.Button("SuppressionEvent", canvas, "Suppression Event", suppression);
-        }
-
-        /// <summary>
-        /// A modal dialog: title, message and the confirm button (a DenyButton too on the two-button one), whose clicks
-        /// call the menu's handlers.
-        /// </summary>
-        private static GameObject Dialog<T>(string name, string confirmButton) where T : ModalDialogMenu
-        {
-            GameObject go = SceneKit.Canvas(name);
-            T menu = SceneKit.Add<T>(go, ("m_titleLabel", SceneKit.Label("Title", go, "")), ("m_messageLabel", SceneKit.Label("Message", go, "")));
-            menu.m_confirmButton = SceneKit.Button(confirmButton, go, "OK", menu.OnConfirm);
-            if (menu is DoubleButtonModalDialogMenu twoButtons)
-            {
-                twoButtons.m_denyButton = SceneKit.Button("DenyButton", go, "Deny", menu.OnDeny);
-            }
-            return go;
         }
     }
 }

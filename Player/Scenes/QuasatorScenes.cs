@@ -16,8 +16,6 @@ using Branelor.Scenario;
 using Branelor.UI;
 using EPOOutline;
 using MLAPI;
-using MLAPI.Configuration;
-using MLAPI.Transports.UNET;
 using Quasator;
 using UnityEngine;
 using UnityEngine.AI;
@@ -53,11 +51,7 @@ namespace Player.Scenes
         [Scene("ForestReactToFire")]
         public static void ForestReactToFire()
         {
-            GameObject menus = Drill<ForestReactToFire>().menus;
-            GameObject text = SceneKit.Object("CombatText", menus);
-            text.SetActive(false);
-            TextMenu template = SceneKit.Add<TextMenu>(text, ("m_label", SceneKit.Label("Label", text, "")));
-            SceneKit.Add<EntityEventTextDisplay3DMenu>(SceneKit.Object("CombatTextMenu", menus), ("m_textMenu", template));
+            SceneKit.CombatText(Drill<ForestReactToFire>().menus);
         }
 
         /// <summary>
@@ -155,21 +149,13 @@ namespace Player.Scenes
             // The session: the server's and each client's network entity, the trainees' players.
             var prefabs = new List<GameObject>
             {
-                NetworkEntity("ServerNetworkEntity", typeof(ServerToClientRpcs)),
-                NetworkEntity("ClientNetworkEntity", typeof(ClientToServerRpcs)),
+                SceneKit.NetworkPrefab("ServerNetworkEntity", typeof(ServerToClientRpcs)),
+                SceneKit.NetworkPrefab("ClientNetworkEntity", typeof(ClientToServerRpcs)),
                 Soldier("NetworkPlayerBlufor", Forces.Blufor, true),
                 Soldier("NetworkPlayerOpfor", Forces.Opfor, true),
             };
             prefabs.AddRange(players ?? new GameObject[0]);
-            GameObject managerObject = SceneKit.Object("NetworkManager");
-            SceneKit.Add<UNetTransport>(managerObject);
-            NetworkManager manager = SceneKit.Add<NetworkManager>(managerObject);
-            foreach (GameObject prefab in prefabs)
-            {
-                manager.NetworkConfig.NetworkPrefabs.Add(new NetworkPrefab { Prefab = prefab });
-                Host.AddResource(prefab.name, prefab);
-            }
-            SceneKit.Bootstrap<MLAPINetworkSystemBootstrap>(("m_mlapiNetworkManager", manager));
+            SceneKit.MlapiSession(prefabs);
             prefabs.Add(Host.Prefab(() =>
             {
                 GameObject weapon = SceneKit.Object("Weapon");
@@ -208,26 +194,16 @@ namespace Player.Scenes
             Waypoint("RedCover", WaypointSettings.Cover, 0f, 22f);
             Waypoint("RedFlank", WaypointSettings.Flank, 15f, 25f);
 
-            // The menus: connection, team and role, Lorvafen control, HUD, controls, name tags; the toast from Resources.
+            // The menus: connection, team and role, Lorvafen control, HUD, controls, name tags (the toast is a project resource).
             SceneKit.NetworkConnectionMenu();
             GameObject menus = SceneKit.Canvas("Menus");
-            GameObject selection = SceneKit.Object("TeamRoleSelectionMenu", menus);
-            selection.SetActive(false);
-            TeamRoleSelectionMenu roles = SceneKit.Add<TeamRoleSelectionMenu>(selection);
-            GameObject roleDropdown = SceneKit.Object("Role", selection);
-            UDropdown dropdown = SceneKit.Add<UDropdown>(roleDropdown);
-            dropdown.AddOptions(new List<string> { "Team Leader", "Rifleman" });
-            SceneKit.Set(roles, ("m_roleDropdown", SceneKit.Add<DropdownUGUI>(roleDropdown, ("m_dropdown", dropdown))),
-                ("m_blueTeamToggle", SceneKit.Toggle("BlueTeam", selection, "Blue team", true)));
-            SceneKit.Button("Select", selection, "Select", roles.SelectTeamRole);
+            SceneKit.TeamRoleSelectionMenu(menus);
             GameObject control = SceneKit.Object("LorvafenMessageMenu", menus);
             control.SetActive(false);
             var lorvafen = SceneKit.Add<LorvafenMessageMenu>(control);
             SceneKit.Button("Begin", control, "Begin", lorvafen.BeginSimulation);
             SceneKit.Button("End", control, "End", lorvafen.EndSimulation);
-            GameObject hud = SceneKit.Object("Hud", menus);
-            SceneKit.Add<HudMenu>(hud, ("m_healthLabel", SceneKit.Label("Health", hud, "")), ("m_ammoLabel", SceneKit.Label("Ammo", hud, "")),
-                ("m_weaponSafetyLabel", SceneKit.Label("Safety", hud, "")), ("m_weaponUpLabel", SceneKit.Label("WeaponUp", hud, "")));
+            SceneKit.Hud(SceneKit.Object("Hud", menus));
             GameObject controls = SceneKit.Object("ControlsMenu", menus);
             controls.SetActive(false);
             SceneKit.Add<ControlsMenu>(controls);
@@ -237,11 +213,6 @@ namespace Player.Scenes
             // The menu first: a copy's entity goes to its first behaviour.
             drill.m_nameTagMenu = SceneKit.Add<EntityNameTag3DMenu>(tag, ("m_nameTag", SceneKit.Label("Label", tag, "")));
             SceneKit.Add<LookAtTargetBootstrap>(tag);
-            Host.AddResource("ToastPopUpMenu", Host.Prefab(() =>
-            {
-                GameObject canvas = SceneKit.Canvas("ToastPopUpMenu");
-                return SceneKit.Add<ToastMenu>(canvas, ("uiText", SceneKit.Label("ToastText", canvas, ""))).gameObject;
-            }));
 
             SceneKit.Set(drill, ("m_bluforPath", path), ("m_ambushStartedClip", new AudioClip { name = "AmbushStarted" }), ("m_shiftFireClip", new AudioClip { name = "ShiftFire" }));
             return (drill, menus);
@@ -347,20 +318,6 @@ namespace Player.Scenes
             GameObject go = Waypoint(name, flags, 0f, z);
             go.layer = 2;
             SceneKit.Add<BoxCollider>(go, ("isTrigger", true), ("size", new Vector3(20f, 4f, 2f)));
-        }
-
-        /// <summary>
-        /// A network prefab: a NetworkObject with one network script.
-        /// </summary>
-        private static GameObject NetworkEntity(string name, System.Type rpcs)
-        {
-            return Host.Prefab(() =>
-            {
-                GameObject go = SceneKit.Object(name);
-                go.AddComponent<NetworkObject>();
-                go.AddComponent(rpcs);
-                return go;
-            });
         }
     }
 }

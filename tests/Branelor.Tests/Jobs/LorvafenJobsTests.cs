@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
@@ -14,18 +13,17 @@ using Branelor.Network;
 using Branelor.Scenario;
 using Branelor.UI;
 using BranelorUnity.Examples;
-using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using Player;
 using UnityEngine;
 using Xunit;
-using PlayerProcess = Branelor.Tests.Jobs.NetworkJobsTests.PlayerProcess;
 using DisplayFeedBackMessage = Branelor.Lorvafen.Protobuf.DisplayFeedBackMessage;
 using ProtoVector3 = Branelor.Lorvafen.Protobuf.Vector3;
 using SetEntityPositionMessage = Branelor.Lorvafen.Protobuf.SetEntityPositionMessage;
 using SetTimeOfDayMessage = Branelor.Lorvafen.Protobuf.SetTimeOfDayMessage;
 using SimulationStateMessage = Branelor.Lorvafen.Protobuf.SimulationStateMessage;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -35,15 +33,13 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class LorvafenJobsTests
     {
-        private static string FreePort() => NetworkJobsTests.FreePort();
-
         /// <summary>
         /// Runs ExampleLorvafen here as the host (Host pressed, the socket on a free port, the gRPC server on grpcPort)
         /// while client runs on another thread; the run ends when client does. Returns what the run printed.
         /// </summary>
-        private static string RunHost(string grpcPort, Action client)
+        private static string RunHost(int grpcPort, Action client)
         {
-            Host.Enqueue(() => UnityEngine.Object.FindObjectOfType<ExampleLorvafen>().m_grpcPort = int.Parse(grpcPort));
+            Host.Enqueue(() => UnityEngine.Object.FindObjectOfType<ExampleLorvafen>().m_grpcPort = grpcPort);
             Task task = Task.Run(() =>
             {
                 try
@@ -63,7 +59,7 @@ namespace Branelor.Tests.Jobs
         /// <summary>
         /// A channel to the gRPC server on this machine, once it is up.
         /// </summary>
-        private static Channel Connect(string grpcPort)
+        private static Channel Connect(int grpcPort)
         {
             var channel = new Channel("127.0.0.1:" + grpcPort, ChannelCredentials.Insecure);
             channel.ConnectAsync(System.DateTime.UtcNow.AddSeconds(30)).Wait();
@@ -93,7 +89,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void RpcServer_AnswersWithTheSimulationsStateActsOnItAndGivesAnUnknownEntityAnEmptyAnswer()
         {
-            string grpcPort = FreePort();
+            int grpcPort = FreePort();
             IWeaponActionSystem weapons = null;
             Entity weapon = Entity.Null, player = Entity.Null;
             Host.Enqueue(() =>
@@ -145,12 +141,12 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void RpcClient_TheDispatchersServiceClientsBringTheServersAnswersAsSimulationTypes()
         {
-            string grpcPort = FreePort();
+            int grpcPort = FreePort();
             RunHost(grpcPort, () =>
             {
                 Connect(grpcPort).ShutdownAsync().Wait();
                 var dispatcher = api.systemAccessor.GetSystem<ProtobufLorvafenMessageDispatcherSystem>();
-                dispatcher.ConnectRpcClient("127.0.0.1", int.Parse(grpcPort));
+                dispatcher.ConnectRpcClient("127.0.0.1", grpcPort);
 
                 Assert.Equal(new[] { "Player_TeamLeader 104", "Weapon 51", "Enemy 1" }, dispatcher.GetService<IEntityService>().GetSimulationEntities().Select(e => e.name + " " + e.simID.id));
                 Assert.Equal(new[] { "Weapon 51" }, dispatcher.GetService<IEquipmentService>().GetSimulationWeapons().Select(e => e.name + " " + e.simID.id));
@@ -159,28 +155,10 @@ namespace Branelor.Tests.Jobs
             });
         }
 
-        private static byte[] Frame(Lorvafen.Protobuf.EventType type, IMessage message)
-        {
-            byte[] payload = message.ToByteArray();
-            return Encoding.ASCII.GetBytes("MADA").Concat(BitConverter.GetBytes((short)type)).Concat(BitConverter.GetBytes(payload.Length)).Concat(payload).ToArray();
-        }
-
-        private static byte[] Read(Stream stream, int count)
-        {
-            byte[] data = new byte[count];
-            for (int read = 0; read < count; )
-            {
-                int n = stream.Read(data, read, count - read);
-                Assert.True(n > 0, "the stream ended");
-                read += n;
-            }
-            return data;
-        }
-
         [Fact]
         public void EventStream_AShotItsSuppressionAReloadAndBeginGoOutAsFramesAndFramesInMoveShowAndAreLogged()
         {
-            string port = FreePort();
+            int port = FreePort();
             var frames = new Dictionary<Lorvafen.Protobuf.EventType, byte[]>();
             Lorvafen.Protobuf.EventType[] wanted = { Lorvafen.Protobuf.EventType.EntityFireWeapon, Lorvafen.Protobuf.EventType.EntitySuppress,
                 Lorvafen.Protobuf.EventType.EntityWeaponReloadStart, Lorvafen.Protobuf.EventType.SimulationState };
@@ -198,7 +176,7 @@ namespace Branelor.Tests.Jobs
                 {
                     try
                     {
-                        client.Connect("127.0.0.1", int.Parse(port));
+                        client.Connect("127.0.0.1", port);
                     }
                     catch (SocketException)
                     {
@@ -208,9 +186,12 @@ namespace Branelor.Tests.Jobs
                 NetworkStream stream = client.GetStream();
                 while (!wanted.All(frames.ContainsKey))
                 {
-                    byte[] header = Read(stream, 10);
+                    var header = new byte[10];
+                    stream.ReadExactly(header);
                     Assert.Equal("MADA", Encoding.ASCII.GetString(header, 0, 4));
-                    frames.TryAdd((Lorvafen.Protobuf.EventType)BitConverter.ToInt16(header, 4), Read(stream, BitConverter.ToInt32(header, 6)));
+                    var payload = new byte[BitConverter.ToInt32(header, 6)];
+                    stream.ReadExactly(payload);
+                    frames.TryAdd((Lorvafen.Protobuf.EventType)BitConverter.ToInt16(header, 4), payload);
                 }
                 Timestamp now = Timestamp.FromDateTime(System.DateTime.UtcNow);
                 foreach (byte[] frame in new[]
@@ -251,7 +232,7 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ExampleLorvafen_TheClientsProxyMenuListsAndDrivesTheHostsEntitiesAndTheHostsMessageMenuSendsTheState()
         {
-            string port = FreePort();
+            int port = FreePort();
             using var host = new PlayerProcess("ExampleLorvafen");
             host.Send("ui Port " + port, "ui Host");
             host.ReadUntil("GrpcServer Started On ");

@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Branelor.Network;
@@ -12,6 +10,7 @@ using BranelorUnity.Examples;
 using Player;
 using UnityEngine;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -21,57 +20,6 @@ namespace Branelor.Tests.Jobs
     /// </summary>
     public class NetworkJobsTests
     {
-        /// <summary>
-        /// A Player program driven through its standard input and read line by line.
-        /// </summary>
-        internal sealed class PlayerProcess : IDisposable
-        {
-            private readonly Process m_process;
-
-            public PlayerProcess(string scene)
-            {
-                var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = AppContext.BaseDirectory };
-                start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-                start.ArgumentList.Add(scene);
-                m_process = Process.Start(start);
-            }
-
-            public void Send(params string[] commands)
-            {
-                foreach (string command in commands)
-                {
-                    m_process.StandardInput.WriteLine(command);
-                }
-                m_process.StandardInput.Flush();
-            }
-
-            /// <summary>
-            /// The next line that starts with start.
-            /// </summary>
-            public string ReadUntil(string start)
-            {
-                while (true)
-                {
-                    Task<string> line = m_process.StandardOutput.ReadLineAsync();
-                    Assert.True(line.Wait(30000) && line.Result != null, "no line starting with " + start);
-                    if (line.Result.StartsWith(start))
-                    {
-                        return line.Result;
-                    }
-                }
-            }
-
-            public void Dispose()
-            {
-                m_process.StandardInput.Close();
-                if (!m_process.WaitForExit(10000))
-                {
-                    m_process.Kill();
-                }
-                m_process.Dispose();
-            }
-        }
-
         /// <summary>
         /// A public service's request and reply, as JSON.
         /// </summary>
@@ -103,21 +51,12 @@ namespace Branelor.Tests.Jobs
             }
         }
 
-        internal static string FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port.ToString();
-        }
-
         /// <summary>
         /// A host that pressed Host and a client that typed 127.0.0.1 and pressed Connect, both on a free port.
         /// </summary>
         private static (PlayerProcess host, PlayerProcess client) Connect(string scene)
         {
-            string port = FreePort();
+            int port = FreePort();
             var host = new PlayerProcess(scene);
             host.Send("ui Port " + port, "ui Host");
             host.ReadUntil("Listening on ");

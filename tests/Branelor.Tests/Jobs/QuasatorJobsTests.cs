@@ -1,17 +1,14 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Branelor.Lorvafen.Protobuf;
-using Google.Protobuf;
 using Grpc.Core;
 using Player;
 using Xunit;
+using static Branelor.Tests.TestKit;
 
 namespace Branelor.Tests.Jobs
 {
@@ -23,21 +20,6 @@ namespace Branelor.Tests.Jobs
     public class QuasatorJobsTests
     {
         private const string Spawn = "ui Role 1\nui Select";
-
-        /// <summary>
-        /// Each expected line starts one of the output's lines, in this order (a * stands for any text).
-        /// </summary>
-        private static void AssertLinesInOrder(string output, params string[] expected)
-        {
-            string[] lines = output.Replace("\r", "").Split('\n');
-            int at = 0;
-            foreach (string line in expected)
-            {
-                at = Array.FindIndex(lines, at, l => Regex.IsMatch(l, "^" + Regex.Escape(line).Replace("\\*", ".*")));
-                Assert.True(at >= 0, "Missing \"" + line + "\" in order in:\n" + output);
-                at++;
-            }
-        }
 
         private static string[] Commands(params string[] lines)
         {
@@ -70,7 +52,7 @@ namespace Branelor.Tests.Jobs
         public void ForestReactToFire_FromArgumentsLorvafenPortsAnswerAndAMalfunctionShowsWeaponJammed()
         {
             int tmtPort = FreePort(), grpcPort = FreePort();
-            using var player = new PlayerProcess("ForestReactToFire", null, "-startserver", "host", "-servername", "Alpha", "-tmtport", tmtPort.ToString(), "-grpcport", grpcPort.ToString());
+            using var player = new PlayerProcess("ForestReactToFire", "3000", "-startserver", "host", "-servername", "Alpha", "-tmtport", tmtPort.ToString(), "-grpcport", grpcPort.ToString());
             player.WaitFor("GrpcServer Started");
             player.Send(Spawn);
 
@@ -78,10 +60,8 @@ namespace Branelor.Tests.Jobs
             var header = new byte[10];
             tool.GetStream().ReadExactly(header);
             Assert.Equal("MADA", Encoding.ASCII.GetString(header, 0, 4));
-            byte[] malfunction = new WeaponMalfunctionMessage { FiringEntity = new Lorvafen.Protobuf.Entity { SimID = 105 }, Weapon = new Lorvafen.Protobuf.Entity(),
-                When = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(System.DateTime.UtcNow) }.ToByteArray();
-            tool.GetStream().Write(Encoding.ASCII.GetBytes("MADA").Concat(BitConverter.GetBytes((short)Lorvafen.Protobuf.EventType.WeaponMalfunction))
-                .Concat(BitConverter.GetBytes(malfunction.Length)).Concat(malfunction).ToArray());
+            tool.GetStream().Write(Frame(Lorvafen.Protobuf.EventType.WeaponMalfunction, new WeaponMalfunctionMessage { FiringEntity = new Lorvafen.Protobuf.Entity { SimID = 105 },
+                Weapon = new Lorvafen.Protobuf.Entity(), When = Google.Protobuf.WellKnownTypes.Timestamp.FromDateTime(System.DateTime.UtcNow) }));
 
             var channel = new Channel("127.0.0.1:" + grpcPort, ChannelCredentials.Insecure);
             var entities = new EntityService.EntityServiceClient(channel).GetSimulationEntities(new GetSimulationEntitiesRequest()).Entities;
@@ -140,10 +120,10 @@ namespace Branelor.Tests.Jobs
         [Fact]
         public void ASASpeechAnalyzer_AResultGivenToTheServiceBecomesASpeechCommandInTheDrill()
         {
-            using var service = new PlayerProcess(null, null, "5000");
+            using var service = new PlayerProcess("SpeechService.dll", null, new[] { "5000" });
             string certificate = Regex.Match(service.WaitFor("Listening on"), "Certificate: (.*)").Groups[1].Value.Trim();
-            using var player = new PlayerProcess("RazishReactToFire", certificate, "-startserver", "host", "-servername", "Alpha",
-                "-tmtport", FreePort().ToString(), "-grpcport", FreePort().ToString());
+            using var player = new PlayerProcess("Player.dll", certificate, new[] { "RazishReactToFire", "3000", "-startserver", "host", "-servername", "Alpha",
+                "-tmtport", FreePort().ToString(), "-grpcport", FreePort().ToString() });
             player.WaitFor("Server Started");
             player.Send(Spawn + "\nframes 5\nshow Alpha");
             player.WaitFor("Alpha (shown)");
@@ -161,89 +141,6 @@ namespace Branelor.Tests.Jobs
             string output = PlayerProgram.Run("RazishReactToFire", 10, "key Escape", "frames 2", "show ControlsMenu", "key Escape", "frames 2", "show ControlsMenu");
 
             AssertLinesInOrder(output, "ControlsMenu (shown)", "ControlsMenu (hidden)");
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        /// <summary>
-        /// A Player process running a scene with arguments (or, without a scene, the speech service stand-in), its output
-        /// collected as it comes and its input sent a line at a time; certificate, when given, is its SSL_CERT_FILE.
-        /// </summary>
-        private sealed class PlayerProcess : IDisposable
-        {
-            private readonly Process m_process;
-            private readonly StringBuilder m_output = new StringBuilder();
-
-            public PlayerProcess(string scene, string certificate, params string[] args)
-            {
-                var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = AppContext.BaseDirectory };
-                start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, scene != null ? "Player.dll" : "SpeechService.dll"));
-                foreach (string arg in (scene != null ? new[] { scene, "3000" } : new string[0]).Concat(args))
-                {
-                    start.ArgumentList.Add(arg);
-                }
-                if (certificate != null)
-                {
-                    start.Environment["SSL_CERT_FILE"] = certificate;
-                }
-                m_process = Process.Start(start);
-                m_process.OutputDataReceived += (sender, e) => { lock (m_output) { m_output.AppendLine(e.Data); } };
-                m_process.BeginOutputReadLine();
-            }
-
-            public void Send(string lines)
-            {
-                m_process.StandardInput.WriteLine(lines);
-                m_process.StandardInput.Flush();
-            }
-
-            /// <summary>
-            /// Waits (up to 60 s) for a line of output containing text; returns the output so far.
-            /// </summary>
-            public string WaitFor(string text)
-            {
-                for (int i = 0; i < 600; i++)
-                {
-                    lock (m_output)
-                    {
-                        if (m_output.ToString().Contains(text))
-                        {
-                            return m_output.ToString();
-                        }
-                    }
-                    Thread.Sleep(100);
-                }
-                lock (m_output)
-                {
-                    throw new TimeoutException("No \"" + text + "\" in:\n" + m_output);
-                }
-            }
-
-            public string WaitForExit()
-            {
-                Assert.True(m_process.WaitForExit(60000));
-                m_process.WaitForExit();
-                lock (m_output)
-                {
-                    return m_output.ToString();
-                }
-            }
-
-            public void Dispose()
-            {
-                if (!m_process.HasExited)
-                {
-                    m_process.Kill();
-                }
-                m_process.Dispose();
-            }
         }
     }
 }
