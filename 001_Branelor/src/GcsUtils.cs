@@ -99,6 +99,13 @@ namespace Branelor
             double psi = System.Math.Atan2(f.y, f.x);
             double theta = System.Math.Atan2(-f.z, System.Math.Sqrt(f.x * f.x + f.y * f.y));
             double phi = System.Math.Atan2(r.z, -u.z);
+            if (f.x * f.x + f.y * f.y < 1e-12)
+            {
+                // Forward along the ECEF z axis (theta = +-90): psi and phi turn about the same axis, so psi is
+                // fixed at 0 and phi taken from the right and up axes' y components.
+                psi = 0.0;
+                phi = System.Math.Atan2(u.y, r.y);
+            }
             double scale = degrees ? 1.0 / degToRad : 1.0;
             orientation = new Vector3d(psi * scale, theta * scale, phi * scale);
         }

@@ -63,6 +63,20 @@ namespace Branelor.Tests.Core
             Near(new Vector3d(0, 0, 100), enu, 1e-6);
         }
 
+        // At lat 0, lon 0 an entity facing north has its forward axis along ECEF z (theta = -90), where psi and phi
+        // turn about the same axis. Rolled 30 degrees, its right axis is (sin 30, cos 30, 0) and its down axis
+        // (-cos 30, sin 30, 0) in ECEF: Rz(psi) Ry(theta) Rx(phi) must give them back.
+        [Fact]
+        public void EcefOrientation_AlongTheEarthsAxisGivesBackTheEntitysRotation()
+        {
+            GcsUtils.LhsYUpEulerToEcefOrientation(0, 0, new Vector3(0, 0, 30), false, out Vector3d o);
+            Assert.Equal(-System.Math.PI / 2, o.y, 6);
+            double sp = System.Math.Sin(o.x), cp = System.Math.Cos(o.x), st = System.Math.Sin(o.y), ct = System.Math.Cos(o.y);
+            double sf = System.Math.Sin(o.z), cf = System.Math.Cos(o.z), c30 = System.Math.Sqrt(3) / 2;
+            Near(new Vector3d(0.5, c30, 0), new Vector3d(cp * st * sf - sp * cf, sp * st * sf + cp * cf, ct * sf), 1e-6);
+            Near(new Vector3d(-c30, 0.5, 0), new Vector3d(cp * st * cf + sp * sf, sp * st * cf - cp * sf, ct * cf), 1e-6);
+        }
+
         // The Origin entity's LatLonHeight (lat 0, lon 90) is local zero: there east is -x, north
         // z and up y in ECEF.
         [Fact]
