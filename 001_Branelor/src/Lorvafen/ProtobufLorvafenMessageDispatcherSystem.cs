@@ -229,6 +229,7 @@ namespace Branelor.Lorvafen
         private readonly byte[] MessageBegin = new byte[] { (byte)'M', (byte)'A', (byte)'D', (byte)'A' };  //Start of Packet byte
         private List<IBaseLorvafenService> m_grpcServices = new List<IBaseLorvafenService>();
         private List<EventPoll> m_eventsPolled = new List<EventPoll>();
+        private byte[] m_receivedData = new byte[0];
 
         public ProtobufLorvafenMessageDispatcherSystem(Network.ISocketSystem socketSystem, Scenario.ISimulationIDSystem simulationIDSystem)
         {
@@ -474,13 +475,29 @@ namespace Branelor.Lorvafen
             return entityIdentityMessages.ToArray();
         }
 
+        /// <summary>
+        /// Cuts the bytes read into frames by the length in each frame's header and handles them in order; a frame
+        /// that a read cuts short waits for the rest of it.
+        /// </summary>
         public void OnSocketReceivedData(byte[] data)
         {
             if (data == null || data.Length == 0) return;
+            m_receivedData = ArrayUtils.Merge(m_receivedData, data);
+            int frameLength;
+            while (m_receivedData.Length >= MessageHeaderSize
+                && m_receivedData.Length >= (frameLength = MessageHeaderSize + BitConverter.ToInt32(m_receivedData, 6)))
+            {
+                byte[] frame = m_receivedData[..frameLength];
+                m_receivedData = m_receivedData[frameLength..];
+                OnFrameReceived(frame);
+            }
+        }
+
+        private void OnFrameReceived(byte[] data)
+        {
             IMessage protoMessage = null;
             ILorvafenMessage message = null;
             EventType eventType = (EventType)BitConverter.ToInt16(data, MessageBegin.Length);
-            int dataLength = BitConverter.ToInt32(data, 6);
 
             // Handle Protobuf messages
             switch (eventType)

@@ -186,13 +186,13 @@ namespace Branelor.Examples
 
 		private void OnSocketReceivedData(byte[] data)
 		{
-			// A null or empty buffer is dropped before the header is read.
-			if (data == null || data.Length == 0) return;
+			// The 10-byte header holds the event type (16 bits at byte offset 4) and the body's length (32 bits at
+			// offset 6). A read may hold more than one frame or a part of one, which the dispatcher puts together:
+			// a read that does not start with a whole frame is left to it, and of the others only the first frame is decoded.
+			if (data == null || data.Length < 10 || data.Length < 10 + BitConverter.ToInt32(data, 6)) return;
 
 			IMessage msg = null;
 
-			// The event type is a 16-bit value at byte offset 4. A buffer shorter than 6 bytes
-			// throws here.
 			Lorvafen.Protobuf.EventType eventType = (Lorvafen.Protobuf.EventType)BitConverter.ToInt16(data, 4);
 
 			switch (eventType)
@@ -208,9 +208,8 @@ namespace Branelor.Examples
 			// Only EnterArea and EntityUpdates packets are decoded. All other types are ignored.
 			if(msg == null) return;
 			
-			// The protobuf body starts after a 10-byte header. For a 50-byte packet this parses
-			// bytes 10 to 49.
-			msg = TextUtils.GetProtobufMessage(msg, data, 10, data.Length - 10);
+			// The protobuf body starts after the 10-byte header and is as long as the header says.
+			msg = TextUtils.GetProtobufMessage(msg, data, 10, BitConverter.ToInt32(data, 6));
 
 			string eventLog = $"{eventType} {JsonUtils.JsonSerialize(msg)}";
 			Logger.Log(eventLog);

@@ -156,7 +156,7 @@ namespace Branelor.Tests.Jobs
         }
 
         [Fact]
-        public void EventStream_AShotItsSuppressionAReloadAndBeginGoOutAsFramesAndFramesInMoveShowAndAreLogged()
+        public void EventStream_AShotItsSuppressionAReloadAndBeginGoOutAsFramesAndFramesInOneWriteOrSplitMoveShowAndAreLogged()
         {
             int port = FreePort();
             var frames = new Dictionary<Lorvafen.Protobuf.EventType, byte[]>();
@@ -194,14 +194,17 @@ namespace Branelor.Tests.Jobs
                     frames.TryAdd((Lorvafen.Protobuf.EventType)BitConverter.ToInt16(header, 4), payload);
                 }
                 Timestamp now = Timestamp.FromDateTime(System.DateTime.UtcNow);
-                foreach (byte[] frame in new[]
+                // A position and a feedback frame in one write; a time of day frame in two.
+                byte[] time = Frame(Lorvafen.Protobuf.EventType.SetTimeOfDay, new SetTimeOfDayMessage { TimeOfDay = now });
+                foreach (byte[] write in new[]
                 {
-                    Frame(Lorvafen.Protobuf.EventType.SetEntityPosition, new SetEntityPositionMessage { Entity = new Lorvafen.Protobuf.Entity { SimID = 1 }, Position = new ProtoVector3 { X = 3, Z = 10 }, When = now }),
-                    Frame(Lorvafen.Protobuf.EventType.SetTimeOfDay, new SetTimeOfDayMessage { TimeOfDay = now }),
-                    Frame(Lorvafen.Protobuf.EventType.DisplayFeedback, new DisplayFeedBackMessage { FeedbackMessage = "Cease fire", Duration = 5, When = now }),
+                    Frame(Lorvafen.Protobuf.EventType.SetEntityPosition, new SetEntityPositionMessage { Entity = new Lorvafen.Protobuf.Entity { SimID = 1 }, Position = new ProtoVector3 { X = 3, Z = 10 }, When = now })
+                        .Concat(Frame(Lorvafen.Protobuf.EventType.DisplayFeedback, new DisplayFeedBackMessage { FeedbackMessage = "Cease fire", Duration = 5, When = now })).ToArray(),
+                    time[..6],
+                    time[6..],
                 })
                 {
-                    stream.Write(frame);
+                    stream.Write(write);
                     Thread.Sleep(200);
                 }
             });
@@ -226,7 +229,8 @@ namespace Branelor.Tests.Jobs
             Assert.Equal(SimulationStateType.Begin, SimulationStateMessage.Parser.ParseFrom(frames[Lorvafen.Protobuf.EventType.SimulationState]).State);
             Assert.Equal(new UnityEngine.Vector3(3f, 0f, 10f), enemy);
             Assert.Equal("Cease fire", toast);
-            Assert.Contains("OnReceivedLorvafenMessage: SetTimeOfDay", output);
+            Assert.Single(Lines(output), l => l == "OnReceivedLorvafenMessage: SetTimeOfDay");
+            Assert.DoesNotContain("Exception", output);
         }
 
         [Fact]
