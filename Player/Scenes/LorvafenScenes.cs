@@ -10,6 +10,8 @@ using Branelor.Network;
 using Branelor.Scenario;
 using Branelor.Terrain;
 using Branelor.UI;
+using EPOOutline;
+using Quasator.Rendering;
 using UnityEngine;
 using Vector3 = UnityEngine.Vector3;
 
@@ -18,7 +20,7 @@ namespace Player.Scenes
     /// <summary>
     /// The Lorvafen bridge's example: the connection menu, the TCP socket and the protobuf dispatcher (its gRPC server
     /// on the entry point's m_grpcPort, 5001), the systems its services call (event relay, weapons, time of day,
-    /// geo reference, reference points, toast), the entities the example names and its two menus.
+    /// geo reference, reference points, outline highlight, toast), the entities the example names and its two menus.
     /// </summary>
     public static class LorvafenScenes
     {
@@ -43,8 +45,9 @@ namespace Player.Scenes
             var weapons = SceneKit.Bootstrap<WeaponActionSystemBootstrap>(("equipmentSystem", equipment.gameObject));
             SceneKit.Bootstrap<SinglePlayerEventRelaySystemBootstrap>(("weaponActionSystemBootstrap", weapons.gameObject), ("combatResolutionSystem", combat.gameObject));
             SceneKit.Bootstrap<DirectionalLightTimeOfDaySystemBootstrap>(("directionalLight", SceneKit.Add<Light>(SceneKit.Object("Directional Light"))));
+            SceneKit.Bootstrap<EPOutlineHighlightSystemBootstrap>();
             SceneKit.Bootstrap<ToastPopUpMessageSystemBootstrap>(("m_priority", (int)SystemPriority.Low));
-            SceneKit.Add<UnityMonoAudioClipCache>(SceneKit.Object("AudioClips"), ("m_cache", new[] { "Contact", "CeaseFire" }.Select(n => new AudioClip { name = n }).ToList()));
+            SceneKit.Add<UnityMonoAudioClipCache>(SceneKit.Object("AudioClipCache"), ("m_cache", new[] { "Contact", "CeaseFire" }.Select(n => new AudioClip { name = n }).ToList()));
 
             // The Blufor team leader at the origin looking at the Opfor enemy 10 m ahead; its weapon; an area at (0, 5, 0).
             GameObject player = Soldier("Player_TeamLeader", Forces.Blufor, 0f);
@@ -76,6 +79,7 @@ namespace Player.Scenes
             SceneKit.Add<AgentBootstrap>(go);
             SceneKit.Add<TeamBootstrap>(go, ("data", new Team { force = force }));
             SceneKit.Add<HealthBootstrap>(go, ("data", new Health { current = 100f, max = 100f }));
+            SceneKit.Add<Outlinable>(go).enabled = false;
             return go;
         }
 

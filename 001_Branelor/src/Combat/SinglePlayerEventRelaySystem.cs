@@ -99,6 +99,12 @@ namespace Branelor.Combat
 			if (highlightSystem != null)
 			{
 				highlightSystem.SetHighlighted(entity, highlight);
+				api.eventSystem.DispatchEvent(SimulationEventTypes.SetHighlight, new SetHighlightEvent()
+				{
+					entity = entity,
+					isHighlighted = highlight,
+					when = DateTime.Now()
+				});
 			}
 		}
 

@@ -234,7 +234,7 @@ namespace Branelor.Tests.Jobs
         }
 
         [Fact]
-        public void ExampleLorvafen_TheClientsProxyMenuListsAndDrivesTheHostsEntitiesAndTheHostsMessageMenuSendsTheState()
+        public void ExampleLorvafen_TheClientsProxyMenuListsHighlightsAndDrivesTheHostsEntitiesAndTheHostsMessageMenuSendsTheState()
         {
             int port = FreePort();
             using var host = new PlayerProcess("ExampleLorvafen");
@@ -251,6 +251,14 @@ namespace Branelor.Tests.Jobs
             client.ReadUntil("OnReceivedLorvafenMessage: EnterArea");
             host.Send("show ToastText");
             Assert.Matches(@"^ToastText \(shown\): .*, text hello trainee$", host.ReadUntil("ToastText"));
+            client.Send("ui Highlight");
+            client.ReadUntil("OnReceivedLorvafenMessage: SetHighlight");
+            host.Send("show Player_TeamLeader");
+            host.ReadUntil("  Outlinable: on");
+            client.Send("ui Highlight", "ui AudioClips 1", "ui PlayAudio");
+            Assert.EndsWith(" plays CeaseFire", host.ReadUntil("AudioSource "));
+            host.Send("show Player_TeamLeader");
+            host.ReadUntil("  Outlinable: off");
             client.Send("ui TimeOfDay");
             client.ReadUntil("OnReceivedLorvafenMessage: SetTimeOfDay");
             host.Send("ui Begin");
