@@ -186,9 +186,9 @@ namespace Branelor.Examples
 
 		private void OnSocketReceivedData(byte[] data)
 		{
-			// The 10-byte header holds the event type (16 bits at byte offset 4) and the body's length (32 bits at
-			// offset 6). A read may hold more than one frame or a part of one, which the dispatcher puts together:
-			// a read that does not start with a whole frame is left to it, and of the others only the first frame is decoded.
+			// The 10-byte header holds the event type (16 bits at byte offset 4) and the body's length (32 bits
+			// at offset 6). A read may hold several frames or a part of one, which the dispatcher puts together:
+			// here a read that does not start with a whole frame is skipped, and only its first frame is decoded.
 			if (data == null || data.Length < 10 || data.Length < 10 + BitConverter.ToInt32(data, 6)) return;
 
 			IMessage msg = null;
