@@ -42,7 +42,8 @@ namespace Branelor.Movement
                         // 0,1,2,3,2,1,0,1.
                         if (currWp == 0 && inReverse || currWp == numWps - 1 && !inReverse) 
                             inReverse = ! inReverse;
-                        currWp += inReverse ? -1 : 1;
+                        if (numWps > 1)
+                            currWp += inReverse ? -1 : 1;
                         break;
                     }
                 case PathPointReachedBehaviourType.Random:

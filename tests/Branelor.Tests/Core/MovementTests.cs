@@ -82,6 +82,12 @@ namespace Branelor.Tests.Core
             Assert.Equal(new[] { path[0], path[1], path[0] }, reached.Take(3));
             Assert.Single(finished);
             Assert.True(m_scene.ecs.HasComponent<PathStatus>(alpha));
+
+            // A ping-pong path of one point stays on it.
+            m_scene.api.navSystem.Move(alpha, new[] { path[2] }, PathPointReachedBehaviourType.PingPong);
+            m_scene.Run(3f);
+
+            Near(path[2], m_scene.api.transformSystem.GetPosition(alpha));
         }
     }
 }
