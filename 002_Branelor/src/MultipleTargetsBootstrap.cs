@@ -48,6 +48,8 @@ namespace Branelor
                     ecs.SetComponent(me, data);
                 }
             }
+
+            ecs.SetComponent(me, data);
         }
     }
 }
