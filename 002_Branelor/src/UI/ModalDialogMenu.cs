@@ -21,19 +21,21 @@ namespace Branelor.UI {
 		public void OnConfirm()
 		{
 			// Hidden before the callback so the callback can show this dialog again. Both
-			// callbacks are then cleared so they never fire twice.
+			// callbacks are cleared before it runs so they never fire twice.
 			Show(false);
-			m_onConfirm?.Invoke();
+			OnButtonPressed onConfirm = m_onConfirm;
 			m_onConfirm = null;
 			m_OnDeny = null;
+			onConfirm?.Invoke();
 		}
 
 		public void OnDeny()
 		{
 			Show(false);
-			m_OnDeny?.Invoke();
+			OnButtonPressed onDeny = m_OnDeny;
 			m_onConfirm = null;
 			m_OnDeny = null;
+			onDeny?.Invoke();
 		}
 	}
 
