@@ -112,9 +112,12 @@ namespace Branelor
 		{
 			base.Init(systemAccessor, conversionSystem, system );
 
-			// Reassigns the serialized cache after init, so a null field here clears any cache the
-			// system found on its own.
-			system.goCache = goCache;
+			// Reassigns the serialized cache after init when one is set; a null field here keeps any
+			// cache the system found on its own.
+			if (goCache != null)
+			{
+				system.goCache = goCache;
+			}
 		}
 
 		IResourceLoaderSystem<Object, GameObject> ISystemBootstrap<IResourceLoaderSystem<Object, GameObject>>.GetSystem( ISystemAccessSystem systemAccessor, IEntityConversionSystem conversionSystem)
