@@ -290,8 +290,8 @@ public class ExampleLorvafen : UnityApplicationEntryPoint {
             m_socket.Connect(e.ip, e.port);
             m_isConnected = true;
             m_isServer = false;
-            // The RPC client connects to this machine's own address on m_grpcPort, not to e.ip.
-            lorvafenMessageDispatcherSystem.ConnectRpcClient(DeviceUtils.GetLocalIPAddress(), m_grpcPort);
+            // The RPC client connects to the server's address e.ip on m_grpcPort.
+            lorvafenMessageDispatcherSystem.ConnectRpcClient(e.ip, m_grpcPort);
             lorvafenProxyMenu.Show(true);
             lorvafenProxyMenu.Query();
     }
