@@ -39,9 +39,6 @@ namespace Branelor.Examples
                         new Attachment { method = EntityCreationMethod.CreateFromResource, name = "BlueParticleSystem" }
                     }
                 });
-
-            // Set this reference point with a rotation
-            weaponMuzzleFlashPoint2 = refSystem.GetReferencePoint(weapon, ReferencePointType.FX);
         }
 
         public override void Update()
