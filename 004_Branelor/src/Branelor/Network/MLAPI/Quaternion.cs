@@ -25,17 +25,14 @@ namespace Branelor.Network.MLAPI
             };
         }
 
-        /// <summary>
-        /// Copies only x, y and z; w is left at its default, so this direction does not keep the
-        /// full rotation.
-        /// </summary>
         public static implicit operator Branelor.Quaternion(Quaternion quat)
         {
             return new Branelor.Quaternion()
             {
                 x = quat.data.x,
                 y = quat.data.y,
-                z = quat.data.z
+                z = quat.data.z,
+                w = quat.data.w
             };
         }
     }
