@@ -56,12 +56,13 @@ namespace Branelor.UI
             m_dropdown.options.RemoveAt(index);
 
             // Compares with the selection as it stands after the removal. If it matches and items
-            // remain, the caption is reset to the first item's text.
+            // remain, the selection and caption are reset to the first item.
             if (selection == index)
             {
                 if (numItems > 0)
                 {
-                    m_dropdown.captionText.text = GetItems()[0];
+                    m_dropdown.value = 0;
+                    m_dropdown.RefreshShownValue();
                 }
             }
         }
