@@ -30,14 +30,14 @@ namespace Quasator
 
 		private void OnSpeechAnalyzed(SpeechAnalyzedEvent e)
 		{
-			// Each command whose phrase contains the trimmed utterance runs, so one utterance can
-			// trigger several commands. For example, "on" matches "night vision on". An utterance
-			// that is empty after trimming matches every command.
+			// Each command whose phrase is contained in the trimmed utterance runs, so one utterance
+			// can trigger several commands. For example, "turn night vision on" matches "night vision
+			// on". An utterance that is empty after trimming matches no command.
 			string utterance = e.result.text.Trim();
 
 			foreach (var command in m_speechCommandLookupTable)
 			{
-				if (command.Key.Contains(utterance))
+				if (utterance.Contains(command.Key))
 				{
 					command.Value();
 				}

@@ -114,8 +114,8 @@ namespace Branelor.Tests.Jobs
 
         /// <summary>
         /// The speech service stand-in runs first; the drill trusts its certificate through SSL_CERT_FILE. An utterance
-        /// given to the service after the trainee spawned reaches the drill, and "show entity menu" shows the agents'
-        /// name tags (the trainee's own looks straight down at its camera).
+        /// given to the service after the trainee spawned reaches the drill: a part of a phrase runs no command, and
+        /// "show entity menu" shows the agents' name tags (the trainee's own looks straight down at its camera).
         /// </summary>
         [Fact]
         public void ASASpeechAnalyzer_AResultGivenToTheServiceBecomesASpeechCommandInTheDrill()
@@ -127,6 +127,10 @@ namespace Branelor.Tests.Jobs
             player.WaitFor("Server Started");
             player.Send(Spawn + "\nframes 5\nshow Alpha");
             player.WaitFor("Alpha (shown)");
+            service.Send("entity menu");
+            player.WaitFor("OnSpeechAnalysisResultCalculated: entity menu");
+            player.Send("frames 2\nshow Label\nshow BlueLeader");
+            Assert.DoesNotContain("Label (shown)", player.WaitFor("BlueLeader (shown)"));
             service.Send("show entity menu");
             player.WaitFor("OnSpeechAnalysisResultCalculated: show entity menu");
             player.Send("frames 2\nshow Label\nframes 1\nquit");
