@@ -33,14 +33,14 @@ namespace Branelor.Events
 	/// </summary>
 	public struct TargetAcquiredEvent : IEntitySimulationEvent
 	{
-		private Entity ep;
+		private Entity m_entity;
 		
 		public Entity target;
 
 		public Entity entity
 		{
-			get => ep;
-			set => ep = value;
+			get => m_entity;
+			set => m_entity = value;
 		}
 	}
 	
@@ -49,14 +49,14 @@ namespace Branelor.Events
 	/// </summary>
 	public struct TargetLostEvent : IEntitySimulationEvent
 	{
-		private Entity eq;
+		private Entity m_entity;
 		
 		public Entity target;
 
 		public Entity entity
 		{
-			get => eq;
-			set => eq = value;
+			get => m_entity;
+			set => m_entity = value;
 		}
 	}
 }

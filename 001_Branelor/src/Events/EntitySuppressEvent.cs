@@ -7,15 +7,15 @@ namespace Branelor.Events
 	/// </summary>
 	public struct EntitySuppressEvent : IEntitySimulationEvent
 	{
-		private Entity en;
+		private Entity m_entity;
 		
 		public float supression;
 		public DateTime when;
 
 		public Entity entity
 		{
-			get => en;
-			set => en = value;
+			get => m_entity;
+			set => m_entity = value;
 		}
 	}
 }

@@ -7,15 +7,15 @@ namespace Branelor.Events
 	/// </summary>
 	public struct SetHighlightEvent : IEntitySimulationEvent
 	{
-		private Entity eo;
+		private Entity m_entity;
 		
 		public bool isHighlighted;
 		public DateTime when;
 
 		public Entity entity
 		{
-			get => eo;
-			set => eo = value;
+			get => m_entity;
+			set => m_entity = value;
 		}
 	}
 }
