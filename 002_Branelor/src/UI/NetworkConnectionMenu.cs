@@ -107,8 +107,7 @@ namespace Branelor.UI {
 		public void SetState(NetworkConnectionState state)
 		{
 			for (int i = 0; i < m_panels.Length; i++) {
-				int state2 = (int)state;
-				m_panels[i].Show(i == state2);
+				m_panels[i].Show(i == (int)state);
 			}
 		}
 

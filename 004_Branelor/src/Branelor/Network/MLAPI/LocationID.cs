@@ -16,11 +16,11 @@ namespace Branelor.Network.MLAPI
         {
             return new LocationID() { data = loc };
         }
-        public static implicit operator Branelor.Movement.LocationID(LocationID sim)
+        public static implicit operator Branelor.Movement.LocationID(LocationID loc)
         {
             // Builds a fresh movement LocationID from value alone, matching what serialization
             // carries.
-            return new Branelor.Movement.LocationID(){value = sim.data.value};
+            return new Branelor.Movement.LocationID(){value = loc.data.value};
         }
     }
 }
