@@ -289,7 +289,7 @@ namespace Branelor
         private GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation, Transform parent)
         {
 
-            GameObject go = (GameObject)GameObject.Instantiate(original, position.ToUnityVector3(), rotation.ToUnityQuaternion(), parent);
+            GameObject go = GameObject.Instantiate(original, position.ToUnityVector3(), rotation.ToUnityQuaternion(), parent);
 
             //Lets us grab the instantiated prefab name instead of using the source prefab name.
             go.name = go.name.Replace("(Clone)", "");

@@ -33,7 +33,7 @@ namespace Branelor.UI
                 // and Init still run on both.
                 if (!m_elements.ContainsKey(entity))
                 {
-                    m_elements.Add( entity, elements[i] as IUIElement );
+                    m_elements.Add( entity, elements[i] );
                 }
 
                 elements[i].InitState();

@@ -53,7 +53,7 @@ namespace Branelor
             api.eventSystem.AddListener<ClientDisconnectedEvent>(SimulationEventTypes.ClientDisconnected, OnClientDisconnected);
 
             // Deactivate the front reference point of every waypoint
-            IReferencePointSystem refSys = (IReferencePointSystem)api.systemAccessor.GetSystem<IReferencePointSystem>();
+            IReferencePointSystem refSys = api.systemAccessor.GetSystem<IReferencePointSystem>();
             EntityQuery checkpoints = ecs.GetEntitiesWith(new Type[] { typeof(Waypoint) });
             for (int i = 0; i < checkpoints.entities.Length; i++)
             {
@@ -87,7 +87,7 @@ namespace Branelor
 
             // Equip the weapon
             IEquipmentSystem equipmentSystem = api.systemAccessor.GetSystem<IEquipmentSystem>();
-            IReferencePointSystem refSys = (IReferencePointSystem)api.systemAccessor.GetSystem<IReferencePointSystem>();
+            IReferencePointSystem refSys = api.systemAccessor.GetSystem<IReferencePointSystem>();
             Entity weapon = refSys.GetReferencePointInHierarchy(e.entity, ReferencePointType.Equipment_00);
             // If there is no primary equipment point, a Weapon preset is created and parented to
             // the agent, so there is still a weapon to equip.

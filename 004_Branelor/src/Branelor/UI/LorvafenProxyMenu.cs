@@ -119,7 +119,7 @@ namespace Branelor.UI
         {
             m_currentTab = tab;
 
-            ((Toggle)m_panelToggles[(int)tab]).isOn = true;
+            m_panelToggles[(int)tab].isOn = true;
 
             // Exactly one panel is shown, the one whose index equals the tab's value.
             for (int i = 0; i < m_panels.Length; i++)
