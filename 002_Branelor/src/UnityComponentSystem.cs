@@ -32,8 +32,7 @@ namespace Branelor
 
         public T GetComponent<T>(Entity entity) where T : Component
         {
-            T comp = GetComponent<T>(entity, false);
-            return comp;
+            return GetComponent<T>(entity, false);
         }
 
         public Component[] GetComponents(Entity entity)

@@ -412,8 +412,7 @@ namespace Branelor
 
         public Entity ConvertToEntity(int engineInstanceID)
         {
-            Entity entity = GetByEngineInstanceID_Internal(engineInstanceID, true);
-            return entity;
+            return GetByEngineInstanceID_Internal(engineInstanceID, true);
         }
 
         public Entity GetByEngineInstanceID_Internal(int engineInstanceID, bool logError)

@@ -78,8 +78,7 @@ namespace Branelor.Combat
 	
 			// The threshold is floored at 1 to avoid dividing by zero. With a threshold of 10 and
 			// a distance of 4, the value is 1 - 0.4 = 0.6, assuming LerpClamp clamps to 0..1.
-			float value = 1.0f - ( MathDefines.LerpClamp(distance / MathDefines.Max(distThreshold, 1)));
-			return value;
+			return 1.0f - ( MathDefines.LerpClamp(distance / MathDefines.Max(distThreshold, 1)));
 		}
 
 		private Vector3 GetEntityPosition(Entity e)

@@ -104,8 +104,7 @@ namespace Branelor.Network
         public static Entity GetItem(INetworkSystem networkSystem, IEquipmentSystem equipmentSystem, ulong owner, int itemSlot)
         {
             Entity e = networkSystem.GetEntityFromNetworkID(owner);
-            Entity item = equipmentSystem.GetItemFromSlot(e, itemSlot);
-            return item;
+            return equipmentSystem.GetItemFromSlot(e, itemSlot);
         }
     }
 }

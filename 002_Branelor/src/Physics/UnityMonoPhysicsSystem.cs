@@ -71,8 +71,7 @@ namespace Branelor.Physics
             // The hit data is only filled in when the ray hits; Convert checks the collider to
             // handle a miss.
             bool isHit = UnityEngine.Physics.Raycast(ray.ToUnityRay(), out unityHit, distance, layermask);
-            RayHit hit = Convert(isHit, unityHit);
-            return hit;
+            return Convert(isHit, unityHit);
         }
 
         public RayHit[] RaycastAll(Ray ray, float distance)

@@ -12,8 +12,7 @@ namespace Branelor.UI {
 		{
 			// The new item is parented to the layout group's entity, converted from its GameObject
 			// instance ID.
-			var newItem = api.entitySystem.CreateFromScene(sceneObjectName, ((IEntityConversionSystem)api.entitySystem).ConvertToEntity(layoutGroup.gameObject.GetInstanceID()));
-			return newItem;
+			return api.entitySystem.CreateFromScene(sceneObjectName, ((IEntityConversionSystem)api.entitySystem).ConvertToEntity(layoutGroup.gameObject.GetInstanceID()));
 		}
 
 		protected override void DoTransitionFade(bool show, Transition transition, bool wasTransitioning)

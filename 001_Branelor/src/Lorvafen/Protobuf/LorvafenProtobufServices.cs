@@ -26,8 +26,7 @@ namespace Branelor.Lorvafen.Protobuf
             // The inherited generated gRPC overload is what this calls; the request has no fields,
             // so every simulation entity is asked for.
             var ents = GetSimulationEntities(new GetSimulationEntitiesRequest());
-            var ret = ProtobufUtils.GetSimulatedEntities(ents.Entities);
-            return ret;
+            return ProtobufUtils.GetSimulatedEntities(ents.Entities);
         }
 
         public void SetHighlight(SimulationID entity, bool highlight)
@@ -66,8 +65,7 @@ namespace Branelor.Lorvafen.Protobuf
         public SimulatedEntity[] GetSimulationWeapons()
         {
             var res = GetSimulationWeapons(new GetSimulationWeaponsRequest());
-            var ret = ProtobufUtils.GetSimulatedEntities(res.Weapons);
-            return ret;
+            return ProtobufUtils.GetSimulatedEntities(res.Weapons);
         }
     }
 
