@@ -8,7 +8,7 @@ namespace Branelor
 		/// <summary>
 		/// Lower priority (SystemPriority.Low) than the other systems here, which use -49 and -50.
 		/// </summary>
-		public override int priority { get; set; } = 50;
+		public override int priority { get; set; } = (int)SystemPriority.Low;
 
 		private bool m_logEvents = false;
 

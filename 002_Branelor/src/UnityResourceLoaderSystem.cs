@@ -15,7 +15,7 @@ namespace Branelor
 		/// <summary>
 		/// Runs before the transform system, which uses -49.
 		/// </summary>
-		public override int priority { get; set; } = -50;
+		public override int priority { get; set; } = (int)SystemPriority.High;
 
 		public UnityResourceLoaderSystem() { }
 

@@ -189,7 +189,8 @@ namespace Branelor.Examples
 			// The 10-byte header holds the event type (16 bits at byte offset 4) and the body's length (32 bits
 			// at offset 6). A read may hold several frames or a part of one, which the dispatcher puts together:
 			// here a read that does not start with a whole frame is skipped, and only its first frame is decoded.
-			if (data == null || data.Length < 10 || data.Length < 10 + BitConverter.ToInt32(data, 6)) return;
+			if (data == null || data.Length < ProtobufLorvafenMessageDispatcherSystem.MessageHeaderSize
+				|| data.Length < ProtobufLorvafenMessageDispatcherSystem.MessageHeaderSize + BitConverter.ToInt32(data, 6)) return;
 
 			IMessage msg = null;
 
@@ -209,7 +210,7 @@ namespace Branelor.Examples
 			if(msg == null) return;
 			
 			// The protobuf body starts after the 10-byte header and is as long as the header says.
-			msg = TextUtils.GetProtobufMessage(msg, data, 10, BitConverter.ToInt32(data, 6));
+			msg = TextUtils.GetProtobufMessage(msg, data, ProtobufLorvafenMessageDispatcherSystem.MessageHeaderSize, BitConverter.ToInt32(data, 6));
 
 			string eventLog = $"{eventType} {JsonUtils.JsonSerialize(msg)}";
 			Logger.Log(eventLog);

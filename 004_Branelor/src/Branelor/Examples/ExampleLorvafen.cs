@@ -197,7 +197,8 @@ public class ExampleLorvafen : UnityApplicationEntryPoint {
         }
         if (msg != null) {
             // Skips the 10-byte header, so a 30-byte packet yields a 20-byte payload.
-            msg = msg.GetProtobufMessage(data, 10, data.Length - 10);
+            msg = msg.GetProtobufMessage(data, ProtobufLorvafenMessageDispatcherSystem.MessageHeaderSize,
+                data.Length - ProtobufLorvafenMessageDispatcherSystem.MessageHeaderSize);
             string message = string.Format("{0} {1}", msgType, JsonUtils.JsonSerialize(msg));
             Logger.Log(message);
             StartCoroutine(DisplayMessage(message));
