@@ -42,13 +42,11 @@ namespace Branelor
 
                     // Convert the gameobject target to a Branelor entity and assign it to the component data
                     data.targets[i] = entitySystem.ConvertToEntity(m_goTargets[i].gameObject.GetInstanceID());
-
-                    // IMPORTANT: Once we are done with changes to the component data, we must call SetComponent so that it 
-                    // makes its way we the Branelor ECS
-                    ecs.SetComponent(me, data);
                 }
             }
 
+            // IMPORTANT: Once we are done with changes to the component data, we must call SetComponent so that it 
+            // makes its way we the Branelor ECS
             ecs.SetComponent(me, data);
         }
     }
