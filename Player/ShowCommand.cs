@@ -80,7 +80,7 @@ namespace Player
                 case Animator a:
                     string state = a.GetCurrentAnimatorStateInfo(0).ToString();
                     return string.Join(", ", a.parameters.Select(p => p.name + "=" + Value(p.type == AnimatorControllerParameterType.Float ? a.GetFloat(p.name)
-                        : p.type == AnimatorControllerParameterType.Int ? (object)a.GetInteger(p.name) : a.GetBool(p.name)))) + (state.Length > 0 ? ", state " + state : "");
+                        : p.type == AnimatorControllerParameterType.Int ? a.GetInteger(p.name) : a.GetBool(p.name)))) + (state.Length > 0 ? ", state " + state : "");
                 case EPOOutline.Outlinable o:
                     return (o.enabled ? "on" : "off") + ", color " + o.OutlineParameters.Color;
                 case Branelor.Input.SimpleMovement m:

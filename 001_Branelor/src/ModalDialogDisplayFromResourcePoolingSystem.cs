@@ -42,7 +42,7 @@ namespace Branelor
                 {
                     var dialog = entitySystem.CreateFromResource(singleButtonDialogResource);
                     var menu = api.uiSystem.GetMenu<IModalDialogSingleButton>(dialog);
-                    ((IUIElement)menu).Show(false);
+                    menu.Show(false);
                     dialogs.Add(menu);
                     api.transformSystem.SetParent(dialog, parent);
                 }
@@ -51,7 +51,7 @@ namespace Branelor
                 {
                     var dialog = entitySystem.CreateFromResource(doubleButtonDialogResource);
                     var menu = api.uiSystem.GetMenu<IModalDialogDoubleButton>(dialog);
-                    ((IUIElement)menu).Show(false);
+                    menu.Show(false);
                     dialogs.Add(menu);
                     api.transformSystem.SetParent(dialog, parent);
                 }

@@ -237,7 +237,7 @@ namespace MLAPI
             {
                 decide(false, null, true, null, null);
             }
-            return connected ? clientId : (ulong?)null;
+            return connected ? clientId : null;
         }
 
         private NetworkObject SpawnPlayerObject(ulong clientId, ulong? prefabHash, Vector3? position, Quaternion? rotation)

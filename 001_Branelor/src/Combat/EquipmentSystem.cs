@@ -130,11 +130,9 @@ namespace Branelor.Combat
 		{
 			foreach (var keyPair in m_entityEquipment)
 			{
-				var val = (KeyValuePair<Entity, List<Entity>>)keyPair;
-
-				if (val.Value.Contains(item))
+				if (keyPair.Value.Contains(item))
 				{
-					return val.Key;
+					return keyPair.Key;
 				}
 			}
 			

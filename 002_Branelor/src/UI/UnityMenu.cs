@@ -12,7 +12,7 @@ namespace Branelor.UI {
 		{
 			// The new item is parented to the layout group's entity, converted from its GameObject
 			// instance ID.
-			return api.entitySystem.CreateFromScene(sceneObjectName, ((IEntityConversionSystem)api.entitySystem).ConvertToEntity(layoutGroup.gameObject.GetInstanceID()));
+			return api.entitySystem.CreateFromScene(sceneObjectName, api.entitySystem.ConvertToEntity(layoutGroup.gameObject.GetInstanceID()));
 		}
 
 		protected override void DoTransitionFade(bool show, Transition transition, bool wasTransitioning)
@@ -21,7 +21,7 @@ namespace Branelor.UI {
 			// switches on and off at once with no fade.
 			Canvas canvas = compSystem.GetComponent<Canvas>(GetEntity(), true);
 			if (canvas != null) {
-				var canvasEntity = ((IEntityConversionSystem)api.entitySystem).ConvertToEntity(canvas.gameObject.GetInstanceID());
+				var canvasEntity = api.entitySystem.ConvertToEntity(canvas.gameObject.GetInstanceID());
 				// Assumes the Canvas object has a CanvasGroup to fade.
 				CanvasGroup canvasGroup = compSystem.GetComponent<CanvasGroup>(canvasEntity);
 				EaseFade(show, transition, wasTransitioning, canvasGroup);
