@@ -107,6 +107,9 @@ public class PlayerController : Branelor.UnityMonoBehaviour
     {
         base.Update();
 
+        // The camera turns once a frame, by the mouse values stored by the last frame's input.
+        UpdateCameraControls();
+
         // Aim in AnimatePlayer reads the axis values stored earlier this frame.
         PlayerInput();
         MovePlayer();
@@ -118,9 +121,6 @@ public class PlayerController : Branelor.UnityMonoBehaviour
     /// </summary>
     public void FixedUpdate()
     {
-        // These run once per fixed step, using the mouse values stored by the last Update. Several
-        // steps in one frame apply the same mouse delta each time.
-        UpdateCameraControls();
         GroundCheck();
     }
 
@@ -268,8 +268,7 @@ public class PlayerController : Branelor.UnityMonoBehaviour
 
     private void UpdateThirdPersonCamera()
     {
-        // Inside FixedUpdate, Time.deltaTime is the fixed step, so the sum grows by input times
-        // that step.
+        // The sum grows by input times the frame's time.
         mouseHorizontalInputAccumulated += mouseHorizontalInput * Time.deltaTime;
         // The LookAt below runs before the pivot is recomputed. It aims at the pivot from the
         // previous step, which is the world origin on the first one.
@@ -278,7 +277,7 @@ public class PlayerController : Branelor.UnityMonoBehaviour
         // LOOK AT THAT CAMERA ORIENTATION !
         playerCamera.LookAt(thirdPersonCameraRotatePoint);
 
-        if (mouseHorizontalInputAccumulated < 1 || mouseHorizontalInputAccumulated > -1)
+        if (mouseHorizontalInputAccumulated < 1 && mouseHorizontalInputAccumulated > -1)
         {
             // The pivot takes x and y from the third-person location and z from its root.
             thirdPersonCameraRotatePoint = new Vector3(thirdPersonCameraLocation.position.x, thirdPersonCameraLocation.position.y, thirdPersonCameraLocation.root.position.z);
@@ -384,7 +383,7 @@ public class PlayerController : Branelor.UnityMonoBehaviour
         {
             Vector3 jumpVector = new Vector3(0, jumpForce, 0);
             //Apply Vertical Impulse
-            Rb.AddForceAtPosition(jumpVector, transform.position);
+            Rb.AddForceAtPosition(jumpVector, transform.position, ForceMode.Impulse);
             anim.SetTrigger("isJumping");
             // Jumping also leaves crouch.
             anim.SetBool("isCrouching", false);

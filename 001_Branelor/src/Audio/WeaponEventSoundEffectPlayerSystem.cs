@@ -100,11 +100,14 @@ namespace Branelor.Audio
 		}
 
 		/// <summary>
-		/// The surface is always Dirt here, so only Dirt entries ever play. The sound plays at the
-		/// impact location even on a miss, which the combat code leaves unset.
+		/// The surface is always Dirt here, so only Dirt entries ever play. A miss has no impact
+		/// location, so it plays nothing.
 		/// </summary>
 		private void OnAttackResultCalculated(AttackResultCalculatedEvent e)
 		{
+			if (!e.result.isHit)
+				return;
+
 			SurfaceType surfaceType = SurfaceType.Dirt;
 
 			for (int i = 0; i < surfaceBulletImpactSfx.Length; i++)

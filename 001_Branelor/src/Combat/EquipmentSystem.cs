@@ -26,6 +26,8 @@ namespace Branelor.Combat
 			}
 
 			m_entityEquipment[owner].Add(item);
+			// A bootstrap that equips at start-up runs before the system has an ECS to hold the slot.
+			ecs?.SetComponent(item, slot);
 			
 			return slot.value;
 		}

@@ -26,8 +26,8 @@ namespace Branelor.Examples
                 Logger.LogError("No network available. Check your network connetion and try again");
             }
             
-            // Only the socket system is fetched here; no receive callback is registered with it.
             m_socket = api.systemAccessor.GetSystem<AsyncTCPSocketSystem>();
+            m_socket.AddOnSocketReceivedData(OnSocketReceivedData);
 
             api.eventSystem.AddListener<ConnectClientEvent>(SimulationEventTypes.ConnectToHost, OnConnectClient);
             api.eventSystem.AddListener<StartHostEvent>(SimulationEventTypes.StartHost, OnStartHost);

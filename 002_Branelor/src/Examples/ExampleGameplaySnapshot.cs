@@ -16,6 +16,7 @@ namespace Branelor.Examples
         public override void InitApi()
         {
             base.InitApi();
+            transformSnapshotSystem = api.systemAccessor.GetSystem<EntityTransformSnapshotSystem>();
 
             EntityQuery playerQuery = QueryEntities(typeof(AIControlled));
         }

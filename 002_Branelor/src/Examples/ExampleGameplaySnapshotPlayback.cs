@@ -25,6 +25,8 @@ namespace Branelor.Examples
             // Find the playback menu
             IPlaybackMenu playbackMenu = api.uiSystem.GetMenu<IPlaybackMenu>();
 
+            api.systemAccessor.GetSystem<EntityTransformSnapshotPlaybackSystem>().Load(snapshots);
+
             // Tell the playback menu what playback system to track
             playbackMenu.SetPlaybackSystem(api.systemAccessor.GetSystem<EntityTransformSnapshotPlaybackSystem>());
         }

@@ -31,6 +31,7 @@ namespace Branelor.UI
         {
             base.Init();
             api.eventSystem.AddListener<EntityCreatedEvent>(SimulationEventTypes.EntityCreated, OnEntityCreated);
+            api.eventSystem.AddListener<EntityDestroyedEvent>(SimulationEventTypes.EntityDestroyed, OnEntityDestroyed);
         }
 
         /// <summary>
@@ -43,6 +44,14 @@ namespace Branelor.UI
                 FieldOfView fov = ecs.GetComponent<FieldOfView>(e.entity);
                 CreateFov(e.entity, fov.angle, fov.distance, fov.fidelity);
             }
+        }
+
+        /// <summary>
+        /// A destroyed unit's mesh is no longer updated.
+        /// </summary>
+        void OnEntityDestroyed(EntityDestroyedEvent e)
+        {
+            m_entityToFovMap.Remove(e.entity);
         }
 
         public override void Shutdown()

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using Branelor.Audio;
 using Branelor.Combat;
 using Branelor.Events;
+using Branelor.Terrain;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -170,6 +172,34 @@ namespace Branelor.Tests.Core
             Assert.False(weapons.CanFire(rifle));
             scene.Run(0.4f);
             Assert.True(weapons.CanFire(rifle));
+        }
+
+        [Fact]
+        public void Equipment_EachItemKeepsTheSlotItIsEquippedInAndTheNextTakesTheSlotAfterIt()
+        {
+            TestScene scene = Battle();
+            var equipment = scene.Get<IEquipmentSystem>();
+            Entity friend = scene["Friend"], rifle = scene.api.entitySystem.Create("FriendRifle"), pistol = scene.api.entitySystem.Create("FriendPistol");
+
+            Assert.Equal(new[] { 0, 1 }, new[] { rifle, pistol }.Select(item => equipment.Equip(friend, item)));
+            Assert.Equal(new[] { rifle, pistol }, new[] { 0, 1 }.Select(slot => equipment.GetItemFromSlot(friend, slot)));
+            Assert.Equal(1, equipment.GetItemSlot(friend, pistol));
+        }
+
+        [Fact]
+        public void ImpactSound_PlaysAtAHitsImpactAndNotForAMiss()
+        {
+            TestScene scene = m_scene = new TestScene(() => SceneKit.Bootstrap<WeaponEventSoundEffectPlayerSystemBootstrap>(
+                ("referencePointSystem", SceneKit.Bootstrap<DefaultReferencePointSystemBootstrap>(
+                    ("transformSystem", SceneKit.Bootstrap<UnityMonoTransformSystemBootstrap>().gameObject)).gameObject),
+                ("surfaceBulletImpactSfx", new[] { new SurfaceImpactSoundEffect { surface = SurfaceType.Dirt, sfx = "impact" } })));
+            var sounds = Listen<PlaySfxEvent>(scene, SimulationEventTypes.PlaySfx);
+
+            scene.api.eventSystem.DispatchEvent(SimulationEventTypes.AttackResultCalculated, new AttackResultCalculatedEvent { result = new AttackResult { isHit = false } });
+            scene.api.eventSystem.DispatchEvent(SimulationEventTypes.AttackResultCalculated,
+                new AttackResultCalculatedEvent { result = new AttackResult { isHit = true, attackImpactLocation = new Vector3(0f, 1f, 10f) } });
+
+            Assert.Equal(new Vector3(0f, 1f, 10f), Assert.Single(sounds).position);
         }
 
         [Fact]

@@ -77,6 +77,17 @@ namespace Branelor.Tests.Jobs
         }
 
         [Fact]
+        public void PlayerController_ThirdPersonCameraStopsOrbitingOnceTheSummedHorizontalAimReachesOne()
+        {
+            // The summed aim grows by the mouse's x movement times 0.02 s: 0.8 after 40 pixels, 2.2 after 70 more.
+            string[] lines = Lines(PlayerProgram.Run("PlayerController", 12, "key V", "frames 1", "mouse 40 0", "frames 2", "show Player/Main Camera",
+                "mouse 110 0", "frames 2", "show Player/Main Camera"));
+
+            Assert.Matches(@"rotation \([^)]*, 40\.00, 0\.00\)", Shown(lines, "Player/Main Camera"));
+            Assert.Equal(Shown(lines, "Player/Main Camera"), Shown(lines, "Player/Main Camera", 1));
+        }
+
+        [Fact]
         public void PlayerController_AimsOnlyWhenStillAndCrouchTogglesBack()
         {
             string[] lines = Lines(PlayerProgram.Run("PlayerController", 10, "key W", "click 1", "key C", "frames 1", "show Player", "key C", "frames 1",

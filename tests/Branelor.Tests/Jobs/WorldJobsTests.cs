@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Branelor.Physics;
+using Branelor.UI;
 using BranelorUnity.Examples;
 using Player;
 using UnityEngine;
@@ -151,6 +152,15 @@ namespace Branelor.Tests.Jobs
 
             Assert.Contains("  MeshFilter: vertices (0.00, 0.00, 0.00) (-5.00, 0.00, 8.66) (-2.59, 0.00, 9.66) (0.00, 0.00, 5.00) (1.34, 0.00, 5.00) (2.89, 0.00, 5.00)", lines);
             Assert.Equal(new[] { false, true, false }, lines.Where(l => l.StartsWith("FieldOfView (")).Select(l => l.Contains("(hidden)")));
+        }
+
+        [Fact]
+        public void ExampleFieldOfView_ADestroyedUnitsViewConeIsNoLongerUpdated()
+        {
+            using var scene = new TestScene("ExampleFieldOfView");
+
+            scene.api.entitySystem.Destroy(scene["Player"]);
+            scene.Get<IFieldOfViewDisplaySystem>().Update(0.02f);
         }
 
         [Fact]

@@ -20,9 +20,7 @@ namespace Branelor.Examples
 
             // Deserialize previously recorded snaphsots
             string savePath = unityDataPath + "/Scenes/Examples/Gameplay/" + saveFileName;
-            // The result of this call is not stored, so the snapshots it reads are not kept by
-            // this method.
-            JsonUtils.JsonDeserializeFromFile<EntityTransformsSnapshot[]>(savePath);
+            EntityTransformsSnapshot[] snapshots = JsonUtils.JsonDeserializeFromFile<EntityTransformsSnapshot[]>(savePath);
 
             // ISimulationIDSystem tranforms simID in preset to actual Entity.
             // The preset has a simID for the Entity, 
@@ -34,6 +32,7 @@ namespace Branelor.Examples
             // commands
             EntityTransformSnapshotPlaybackSystem playbackSystem = 
                 api.systemAccessor.GetSystem<EntityTransformSnapshotPlaybackSystem>();
+            playbackSystem.Load(snapshots);
             // The menu receives the system so that its controls can drive playback.
             api.uiSystem.GetMenu<IPlaybackMenu>().SetPlaybackSystem(playbackSystem);
         }

@@ -25,6 +25,7 @@ public class ExampleHud : UnityApplicationEntryPoint {
         api.eventSystem.AddListener<HealthModifiedEvent>(SimulationEventTypes.EntityHealthModified, OnHealthModified);
         waSystem = api.systemAccessor.GetSystem<IWeaponActionSystem>();
         healthSystem = api.systemAccessor.GetSystem<IHealthSystem>(); 
+        weapon = api.systemAccessor.GetSystem<IEquipmentSystem>().GetItem<Combat.Weapon>(player);
         hudMenu = api.uiSystem.GetMenu<IHudMenu>();
         hudMenu.SetTrackedEntity(player);
         modalDialogSystem = api.systemAccessor.GetSystem<IModalDialogDisplaySystem>();
