@@ -25,10 +25,11 @@ namespace Branelor.Examples
             // Find the playback menu
             IPlaybackMenu playbackMenu = api.uiSystem.GetMenu<IPlaybackMenu>();
 
-            api.systemAccessor.GetSystem<EntityTransformSnapshotPlaybackSystem>().Load(snapshots);
+            EntityTransformSnapshotPlaybackSystem playbackSystem = api.systemAccessor.GetSystem<EntityTransformSnapshotPlaybackSystem>();
+            playbackSystem.Load(snapshots);
 
             // Tell the playback menu what playback system to track
-            playbackMenu.SetPlaybackSystem(api.systemAccessor.GetSystem<EntityTransformSnapshotPlaybackSystem>());
+            playbackMenu.SetPlaybackSystem(playbackSystem);
         }
     }
 }
